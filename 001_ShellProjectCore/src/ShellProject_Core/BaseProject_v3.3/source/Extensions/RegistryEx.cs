@@ -1,0 +1,64 @@
+using Microsoft.Win32;
+using System;
+using ZenroTo.Core.Event;
+
+namespace ZenroTo.Core.Extensions {
+	public static class RegistryEx {
+		public static RegistryKey GetOrOpenEx(this RegistryKey registryKey, string strRegistryKey, bool writable = false) {
+			if (registryKey != null) return registryKey;
+			try {
+				registryKey = Core.RegistryHelper.RegGetter.GetKeyWithCheck(strRegistryKey, writable);
+			} catch (Exception ex) {
+				throw ex.InnerException;
+			}
+			return registryKey;
+		}
+
+		public static bool IsKeyExistEx(this RegistryKey baseKey, string tos, bool writable = false) {
+			if (baseKey == null)
+				throw new ArgumentNullException(tos);
+
+			var key = Core.RegistryHelper.RegGetter.OpenSubKey(baseKey, tos, writable);
+			bool isKeyExist = key != null;
+			return isKeyExist;
+		}
+
+		private static RegistryKey OpenSubKeyEx(this RegistryKey key, string name, bool writable) {
+			if (key == null)
+				throw new ArgumentNullException(name);
+			try {
+				return key.OpenSubKey(name, writable);
+			} catch (Exception) {
+				return null;
+			}
+		}
+
+		public static object GetValueEx(this RegistryKey key, string name) {
+			if (key == null)
+				return null;
+			var value = key.GetValue(name);
+			if (value == null)
+				Logging.Instance.WriteErrorWithBox(string.Format(Core.Properties.Resources.E_REG_VALUE_NOT_FOUND, name, key));
+			return value;
+		}
+
+		public static T GetValueEx<T>(this RegistryKey key, string name, object defaultvalue) {
+			if (key == null)
+				return default(T);
+
+			var value = key.GetValue(name, defaultvalue);
+
+			if (value == null)
+				Logging.Instance.WriteErrorWithBox(
+					string.Format(Core.Properties.Resources.E_REG_VALUE_NOT_FOUND, name, key));
+
+			if (value is T)
+				return (T) value;
+
+			Logging.Instance.WriteErrorWithBox(string.Format(Core.Properties.Resources.E_REG_VALUE_INVALID_FORMAT, name,
+				key, typeof (T).ToString()
+				));
+			return default(T);
+		}
+	}
+}

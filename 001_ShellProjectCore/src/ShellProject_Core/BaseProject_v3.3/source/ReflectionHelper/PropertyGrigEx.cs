@@ -1,0 +1,42 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace ZenroTo.Core.ReflectionHelper {
+	public static class PropertyGrigEx {
+		public static void SetFieldVisible(this PropertyGrid grid, string field, bool visible) {
+			// get all the properties
+			PropertyDescriptor pd = TypeDescriptor.GetProperties(grid.SelectedObject.GetType())[field];
+			// get the attributes of property describtor
+			BrowsableAttribute atts = pd.Attributes[typeof (BrowsableAttribute)] as BrowsableAttribute;
+			// get the existing field in the attributes
+			FieldInfo fld = atts.GetType().GetField("browsable",
+				BindingFlags.NonPublic | BindingFlags.Instance);
+			// if the field is found in the attributes, set its value
+			if (fld != null)
+				fld.SetValue(atts, visible);
+		}
+
+		/// <summary>
+		/// Moving Splitter position
+		/// </summary>
+		/// <param name="grid">Target PropertyGrid object</param>
+		/// <param name="value">Absolute Position</param>
+
+		public static void SetSplitterPos(this PropertyGrid grid, int value) {
+			//get a reference to PropertyGridView internal member
+			FieldInfo fi = grid.GetType().GetField("gridView",
+				BindingFlags.NonPublic | BindingFlags.Instance);
+
+			//when you get it - get its type
+			Object view = fi.GetValue(grid);
+			System.Type viewType = view.GetType();
+
+			//and call MoveSplitterTo method with value (ex. 100) passed as argument
+			viewType.InvokeMember("MoveSplitterTo",
+				BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod,
+				null, view, new object[] {value});
+		}
+	}
+}
