@@ -12,7 +12,8 @@ namespace ZenroTo.Core.ReflectionHelper {
 			BrowsableAttribute atts = pd.Attributes[typeof (BrowsableAttribute)] as BrowsableAttribute;
 			// get the existing field in the attributes
 			FieldInfo fld = atts.GetType().GetField("browsable",
-				BindingFlags.NonPublic | BindingFlags.Instance);
+				BindingFlags.NonPublic | BindingFlags.Instance)
+				?? atts.GetType().GetField("<Browsable>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance); // Mono
 			// if the field is found in the attributes, set its value
 			if (fld != null)
 				fld.SetValue(atts, visible);
@@ -27,11 +28,17 @@ namespace ZenroTo.Core.ReflectionHelper {
 		public static void SetSplitterPos(this PropertyGrid grid, int value) {
 			//get a reference to PropertyGridView internal member
 			FieldInfo fi = grid.GetType().GetField("gridView",
-				BindingFlags.NonPublic | BindingFlags.Instance);
+				BindingFlags.NonPublic | BindingFlags.Instance)
+				?? grid.GetType().GetField("property_grid_view", BindingFlags.NonPublic | BindingFlags.Instance); // Mono
 
 			//when you get it - get its type
 			Object view = fi.GetValue(grid);
 			System.Type viewType = view.GetType();
+			// в Mono нет MoveSplitterTo: положение задаётся долей ширины
+			if (viewType.GetMethod("MoveSplitterTo", BindingFlags.Instance | BindingFlags.NonPublic) == null) {
+				viewType.GetProperty("SplitterPercent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, (double) value / ((Control) view).Width);
+				return;
+			}
 
 			//and call MoveSplitterTo method with value (ex. 100) passed as argument
 			viewType.InvokeMember("MoveSplitterTo",
