@@ -28,6 +28,13 @@
 static char *open_conn[MAX_CONN];           /* имена установленных соединений, номер = индекс + 1 */
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 
+/* Код возврата становится и последней ошибкой (errno, Marshal.GetLastWin32Error): 0 при успехе */
+static int done(int rc)
+{
+    errno = rc < 0 ? rc : 0;
+    return rc;
+}
+
 /* Добавляет к out части пути s ('/' или '\'); "." и ".." не допускаются */
 static int add_parts(char *out, size_t n, const char *s)
 {
@@ -86,14 +93,14 @@ int SetStreamOptimization(char **ref_Path, unsigned *RemoteConn)
 {
     char file[4096], name[256];
     int i, rc;
-    if (!ref_Path || !RemoteConn) return BASIC_E_PARAM;
-    if ((rc = resolve(*ref_Path, NULL, file, sizeof file)) != 0) return rc;
+    if (!ref_Path || !RemoteConn) return done(BASIC_E_PARAM);
+    if ((rc = resolve(*ref_Path, NULL, file, sizeof file)) != 0) return done(rc);
     conn_name(*ref_Path, name, sizeof name);
     pthread_mutex_lock(&lock);
     for (i = 0; i < MAX_CONN && open_conn[i]; i++) ;
     if (i < MAX_CONN && (open_conn[i] = strdup(name)) != NULL) *RemoteConn = i + 1;
     pthread_mutex_unlock(&lock);
-    return i < MAX_CONN && open_conn[i] ? 0 : BASIC_E_MEMORY;
+    return done(i < MAX_CONN && open_conn[i] ? 0 : BASIC_E_MEMORY);
 }
 
 /* Разрыв соединения, установленного SetStreamOptimization */
@@ -102,7 +109,7 @@ int CancelStreamOptimization(const char *ref_path, unsigned remoteConn, int optF
     char name[256];
     int rc = BASIC_E_NOTOPEN;
     (void)optFlag;
-    if (conn_name(ref_path, name, sizeof name)) return BASIC_E_PARAM;
+    if (conn_name(ref_path, name, sizeof name)) return done(BASIC_E_PARAM);
     pthread_mutex_lock(&lock);
     if (remoteConn >= 1 && remoteConn <= MAX_CONN && open_conn[remoteConn - 1]
         && strcmp(open_conn[remoteConn - 1], name) == 0) {
@@ -111,7 +118,7 @@ int CancelStreamOptimization(const char *ref_path, unsigned remoteConn, int optF
         rc = 0;
     }
     pthread_mutex_unlock(&lock);
-    return rc;
+    return done(rc);
 }
 
 /* Проверка второго уровня: подпуть *ref_Subpath должен быть в хранилище соединения */
@@ -121,9 +128,9 @@ int Get_SubPath(const char *ref_Path, char **ref_Subpath, unsigned OptFlag)
     struct stat st;
     int rc;
     (void)OptFlag;
-    if (!ref_Subpath || !*ref_Subpath) return BASIC_E_PARAM;
-    if ((rc = resolve(ref_Path, *ref_Subpath, file, sizeof file)) != 0) return rc;
-    return stat(file, &st) == 0 ? 0 : BASIC_E_NOTFOUND;
+    if (!ref_Subpath || !*ref_Subpath) return done(BASIC_E_PARAM);
+    if ((rc = resolve(ref_Path, *ref_Subpath, file, sizeof file)) != 0) return done(rc);
+    return done(stat(file, &st) == 0 ? 0 : BASIC_E_NOTFOUND);
 }
 
 /* Полный путь ":Имя/.../подпуть" в *ref_Respath (освобождать BasicDelBuf) */
@@ -133,14 +140,14 @@ int Set_SubPath(const char *ref_Path, const char *ref_Subpath, char **ref_Respat
     size_t n;
     int rc;
     (void)optflag;
-    if (!ref_Respath || !ref_Subpath) return BASIC_E_PARAM;
+    if (!ref_Respath || !ref_Subpath) return done(BASIC_E_PARAM);
     *ref_Respath = NULL;
-    if ((rc = resolve(ref_Path, ref_Subpath, file, sizeof file)) != 0) return rc;
+    if ((rc = resolve(ref_Path, ref_Subpath, file, sizeof file)) != 0) return done(rc);
     sub_to_rel(rel, sizeof rel, ref_Subpath);
     n = strlen(ref_Path) + strlen(rel) + 2;
-    if ((*ref_Respath = malloc(n)) == NULL) return BASIC_E_MEMORY;
+    if ((*ref_Respath = malloc(n)) == NULL) return done(BASIC_E_MEMORY);
     snprintf(*ref_Respath, n, "%s/%s", ref_Path, rel);
-    return 0;
+    return done(0);
 }
 
 static int cmp_names(const void *a, const void *b)
@@ -183,29 +190,31 @@ static int list_names(const char *dir, void **result)
 int Receive(const char *ref_Respath, void **ref_result, unsigned optflag)
 {
     char file[4096];
+    struct stat st;
     FILE *f;
     long len;
     char *buf;
     int rc;
-    if (!ref_result) return BASIC_E_PARAM;
+    if (!ref_result) return done(BASIC_E_PARAM);
     *ref_result = NULL;
-    if ((rc = resolve(ref_Respath, NULL, file, sizeof file)) != 0) return rc;
-    if (optflag & LIST_NAMES) return list_names(file, ref_result);
-    if ((f = fopen(file, "rb")) == NULL) return errno == ENOENT || errno == ENOTDIR ? 0 : BASIC_E_IO;
+    if ((rc = resolve(ref_Respath, NULL, file, sizeof file)) != 0) return done(rc);
+    if (optflag & LIST_NAMES) return done(list_names(file, ref_result));
+    if (stat(file, &st) == 0 && S_ISDIR(st.st_mode)) return done(BASIC_E_PARAM);
+    if ((f = fopen(file, "rb")) == NULL) return done(errno == ENOENT || errno == ENOTDIR ? 0 : BASIC_E_IO);
     if (fseek(f, 0, SEEK_END) != 0 || (len = ftell(f)) < 0 || fseek(f, 0, SEEK_SET) != 0) {
         fclose(f);
-        return BASIC_E_IO;
+        return done(BASIC_E_IO);
     }
     if ((buf = malloc(len + 1)) == NULL) {
         fclose(f);
-        return BASIC_E_MEMORY;
+        return done(BASIC_E_MEMORY);
     }
     rc = fread(buf, 1, len, f) == (size_t)len ? (int)len : BASIC_E_IO;
     fclose(f);
     buf[len] = 0;
     if (rc < 0) free(buf);
     else *ref_result = buf;
-    return rc;
+    return done(rc);
 }
 
 /* Запись length байт в путь (папки создаются); length 0 - удаление. Возвращает длину */
@@ -215,22 +224,22 @@ int Send(const char *ref_path, const void *ref_message, unsigned length, unsigne
     FILE *f;
     int rc;
     (void)optflag;
-    if ((rc = resolve(ref_path, NULL, file, sizeof file)) != 0) return rc;
-    if (length == 0) return unlink(file) == 0 ? 0 : errno == ENOENT ? BASIC_E_NOTFOUND : BASIC_E_IO;
-    if (!ref_message) return BASIC_E_PARAM;
+    if ((rc = resolve(ref_path, NULL, file, sizeof file)) != 0) return done(rc);
+    if (length == 0) return done(unlink(file) == 0 ? 0 : errno == ENOENT ? BASIC_E_NOTFOUND : BASIC_E_IO);
+    if (!ref_message) return done(BASIC_E_PARAM);
     slash = strrchr(file, '/');
     *slash = 0;
     rc = make_dirs(file);
     *slash = '/';
-    if (rc) return BASIC_E_IO;
+    if (rc) return done(BASIC_E_IO);
     snprintf(tmp, sizeof tmp, "%s.%d.tmp", file, (int)getpid());
-    if ((f = fopen(tmp, "wb")) == NULL) return BASIC_E_IO;
+    if ((f = fopen(tmp, "wb")) == NULL) return done(BASIC_E_IO);
     rc = fwrite(ref_message, 1, length, f) == length;
     if (fclose(f) != 0 || !rc || rename(tmp, file) != 0) {
         unlink(tmp);
-        return BASIC_E_IO;
+        return done(BASIC_E_IO);
     }
-    return (int)length;
+    return done((int)length);
 }
 
 /* Освобождение буфера Receive или пути Set_SubPath */
@@ -256,31 +265,42 @@ static iconv_t open_cp(int to, int from)
     return (iconv_t)-1;
 }
 
-/* Таблица перекодировки sourceTable -> DestTable (256 байт); байт без соответствия - 0x3F
-   ('?' в ANSI, SUB в EBCDIC) */
+/* Таблица перекодировки sourceTable -> DestTable (256 байт). Байты без соответствия получают
+   по порядку свободные байты, как в таблицах IBM с обратимой перекодировкой: таблицы 1251->1025
+   и 1025->1251 взаимно обратны, и перекодировка туда и обратно ничего не теряет */
 int Get_RecodeTable(unsigned char *table, int sourceTable, int DestTable)
 {
+    unsigned char mapped[256] = { 0 }, used[256] = { 0 };
     iconv_t cd;
-    int b;
-    if (!table) return BASIC_E_PARAM;
-    if ((cd = open_cp(DestTable, sourceTable)) == (iconv_t)-1) return BASIC_E_CODEPAGE;
+    int b, d;
+    if (!table) return done(BASIC_E_PARAM);
+    if ((cd = open_cp(DestTable, sourceTable)) == (iconv_t)-1) return done(BASIC_E_CODEPAGE);
     for (b = 0; b < 256; b++) {
         char in = (char)b, out[8];
         char *pi = &in, *po = out;
         size_t ni = 1, no = sizeof out;
         iconv(cd, NULL, NULL, NULL, NULL);
-        table[b] = iconv(cd, &pi, &ni, &po, &no) != (size_t)-1 && no == sizeof out - 1 ? (unsigned char)out[0] : 0x3F;
+        if (iconv(cd, &pi, &ni, &po, &no) != (size_t)-1 && no == sizeof out - 1 && !used[(unsigned char)out[0]]) {
+            table[b] = (unsigned char)out[0];
+            mapped[b] = used[table[b]] = 1;
+        }
     }
     iconv_close(cd);
-    return 0;
+    for (b = 0, d = 0; b < 256; b++)
+        if (!mapped[b]) {
+            while (used[d]) d++;
+            table[b] = (unsigned char)d;
+            used[d] = 1;
+        }
+    return done(0);
 }
 
 /* Перекодировка строки (до NUL) на месте по таблице; возвращает число байт */
 int PathConvert(char *ref_Path, const unsigned char *table)
 {
     unsigned char *p = (unsigned char *)ref_Path;
-    if (!p || !table) return BASIC_E_PARAM;
-    if (!*p) return BASIC_W_EMPTY;
+    if (!p || !table) return done(BASIC_E_PARAM);
+    if (!*p) return done(BASIC_W_EMPTY);
     for (; *p; p++) *p = table[*p];
-    return (int)(p - (unsigned char *)ref_Path);
+    return done((int)(p - (unsigned char *)ref_Path));
 }

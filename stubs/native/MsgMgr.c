@@ -89,6 +89,7 @@ static int log_line(const char *journal, const char *source, const char *type, u
     if (fd < 0) return errno;
     if (write(fd, line, len) != (ssize_t)len) rc = errno ? errno : EIO;
     close(fd);
+    errno = rc;     /* последняя ошибка (SetLastError в C#): 0 при успехе */
     return rc;
 }
 
