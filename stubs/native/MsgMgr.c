@@ -84,6 +84,8 @@ static int log_line(const char *journal, const char *source, const char *type, u
         len += snprintf(line + len, sizeof line - len, "\tdump:");
         for (i = 0; i < dumpsize; i++) len += snprintf(line + len, sizeof line - len, "%02X", dump[i]);
     }
+    for (i = 0; i < len; i++)      /* запись - одна строка журнала */
+        if (line[i] == '\n' || line[i] == '\r') line[i] = ' ';
     line[len++] = '\n';
     fd = open(path, O_WRONLY | O_CREAT | O_APPEND, 0666);
     if (fd < 0) return errno;
