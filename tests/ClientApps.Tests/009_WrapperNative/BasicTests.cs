@@ -6,17 +6,23 @@ using ZenroTo.Wrapper.Native;
 
 namespace ClientApps.Tests.WrapperNative
 {
-    public class BasicTests
+    public class BasicTests : IDisposable
     {
         private const int Start = 0, Stop = 1, Suspend = 2, Resume = 3;
         private const int Working = 2, Stopped = 3, Suspended = 6;
 
-        private readonly string server = @"\\PKS-" + Guid.NewGuid().ToString("N") + @"\ToS";
+        private const string server = @"\\PKS\ToS";
         private readonly StringBuilder err = new StringBuilder(256);
+        private readonly string store = Path.Combine(Path.GetTempPath(), "csmmccn-" + Guid.NewGuid().ToString("N"));
 
-        static BasicTests()
+        public BasicTests()
         {
-            Environment.SetEnvironmentVariable("CSMMCCN_DIR", Path.Combine(Path.GetTempPath(), "csmmccn-tests"));
+            Environment.SetEnvironmentVariable("CSMMCCN_DIR", store);
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(store)) Directory.Delete(store, true);
         }
 
         private void SaveHandler(string name, int number)
