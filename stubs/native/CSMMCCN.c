@@ -220,7 +220,8 @@ static int handler_state(const char *server, int number, time_t *when, char *err
 	return atoi(text);
 }
 
-#define BEGIN(opt) const char *srv; int rc; pthread_mutex_lock(&lock); \
+/* serverPathLen не нужна: строка передаётся с нулём в конце */
+#define BEGIN(opt) const char *srv; int rc; (void)serverPathLen; pthread_mutex_lock(&lock); \
 	if (!(srv = resolve(serverPath, opt))) { rc = fail(errorStr, errorStrLength, E_CONN, "Соединение не открыто"); goto out; }
 #define END out: pthread_mutex_unlock(&lock); return rc;
 
@@ -229,7 +230,6 @@ int ReceiveDWORD(const char *serverPath, int serverPathLen, void *optimizedPath,
 {
 	char path[4096], text[32];
 	BEGIN(optimizedPath)
-	(void)serverPathLen;
 	if (!nameParam || !receiveDword) { rc = fail(errorStr, errorStrLength, E_ARG, "Неверный аргумент"); goto out; }
 	item_path(path, sizeof path, srv, "dword", nameParam, 0);
 	if (read_text(path, text, sizeof text)) rc = fail(errorStr, errorStrLength, E_NOTFOUND, "Параметр \"%s\" не найден на сервере \"%s\"", nameParam, srv);
@@ -242,7 +242,6 @@ int SaveDWORD(const char *serverPath, int serverPathLen, const char *nameParam, 
 {
 	char path[4096], text[32];
 	BEGIN(NULL)
-	(void)serverPathLen;
 	if (!nameParam || !*nameParam || !saveDword) { rc = fail(errorStr, errorStrLength, E_ARG, "Неверный аргумент"); goto out; }
 	snprintf(text, sizeof text, "%u\n", *saveDword);
 	if (item_path(path, sizeof path, srv, "dword", nameParam, 1) || write_text(path, text, strlen(text)))
@@ -256,7 +255,6 @@ int ReceiveString(const char *serverPath, int serverPathLen, void *optimizedPath
 {
 	char path[4096], text[8192];
 	BEGIN(optimizedPath)
-	(void)serverPathLen;
 	if (!nameParam || !receiveString || receiveStringLenght <= 0) { rc = fail(errorStr, errorStrLength, E_ARG, "Неверный аргумент"); goto out; }
 	item_path(path, sizeof path, srv, "string", nameParam, 0);
 	if (read_text(path, text, sizeof text)) rc = fail(errorStr, errorStrLength, E_NOTFOUND, "Параметр \"%s\" не найден на сервере \"%s\"", nameParam, srv);
@@ -271,7 +269,6 @@ int SaveString(const char *serverPath, int serverPathLen, const char *nameParam,
 	size_t len = 0;
 	int chars;
 	BEGIN(NULL)
-	(void)serverPathLen;
 	if (!nameParam || !*nameParam || !saveString) { rc = fail(errorStr, errorStrLength, E_ARG, "Неверный аргумент"); goto out; }
 	/* saveStringLenght — длина в символах, а в UTF-8 символ занимает несколько байтов */
 	for (chars = 0; saveString[len] && (saveStringLenght < 0 || chars < saveStringLenght); len++)
@@ -287,7 +284,6 @@ int ReceiveOptionsCn(const char *serverPath, int serverPathLen, void *optimizedP
 {
 	char path[4096];
 	BEGIN(optimizedPath)
-	(void)serverPathLen;
 	server_dir(path, sizeof path, srv, "options.cn", 0);
 	if (!options) rc = fail(errorStr, errorStrLength, E_ARG, "Неверный аргумент");
 	else if (load_struct(path, cn_fields, options, CN_SIZE)) rc = fail(errorStr, errorStrLength, E_NOTFOUND, "Параметры ЦН не заданы на сервере \"%s\"", srv);
@@ -299,7 +295,6 @@ int SaveOptionsCn(const char *serverPath, int serverPathLen, const void *options
 {
 	char path[4096];
 	BEGIN(NULL)
-	(void)serverPathLen;
 	if (!options) { rc = fail(errorStr, errorStrLength, E_ARG, "Неверный аргумент"); goto out; }
 	if (server_dir(path, sizeof path, srv, NULL, 1) || (strcat(path, "/options.cn"), save_struct(path, cn_fields, options)))
 		rc = fail(errorStr, errorStrLength, E_IO, "Не удалось сохранить параметры ЦН: %s", strerror(errno));
@@ -312,7 +307,6 @@ int ReceiveOptionsHandler(const char *serverPath, int serverPathLen, void *optim
 {
 	char path[4096];
 	BEGIN(optimizedPath)
-	(void)serverPathLen;
 	if (!handler || !options) { rc = fail(errorStr, errorStrLength, E_ARG, "Неверный аргумент"); goto out; }
 	item_path(path, sizeof path, srv, "handlers", handler, 0);
 	if (load_struct(path, handler_fields, options, HANDLER_SIZE))
@@ -326,7 +320,6 @@ int SaveOptionsHandler(const char *serverPath, int serverPathLen, const char *ha
 {
 	char path[4096];
 	BEGIN(NULL)
-	(void)serverPathLen;
 	if (!handler || !*handler || !options) { rc = fail(errorStr, errorStrLength, E_ARG, "Неверный аргумент"); goto out; }
 	if (item_path(path, sizeof path, srv, "handlers", handler, 1) || save_struct(path, handler_fields, options))
 		rc = fail(errorStr, errorStrLength, E_IO, "Не удалось сохранить обработчик \"%s\": %s", handler, strerror(errno));
@@ -348,7 +341,6 @@ int HandlerService(const char *serverPath, int serverPathLen, void *optimizedPat
 	char path[4096], num[32], text[32];
 	time_t when;
 	BEGIN(optimizedPath)
-	(void)serverPathLen;
 	snprintf(num, sizeof num, "%d", handlerNumber);
 	if (handlerAction < 0 || handlerAction > 3) {
 		snprintf(text, sizeof text, "%d", handlerAction);
@@ -373,7 +365,6 @@ int UpdateHandlerService(const char *serverPath, int serverPathLen, void *optimi
 {
 	time_t when;
 	BEGIN(optimizedPath)
-	(void)serverPathLen;
 	if ((rc = handler_state(srv, handlerNumber, &when, errorStr, errorStrLength)) >= 0) ok(errorStr, errorStrLength);
 	END
 }
@@ -385,7 +376,6 @@ int UpdateStateTimeService(const char *serverPath, int serverPathLen, void *opti
 	time_t when = 0;
 	struct tm tm;
 	BEGIN(optimizedPath)
-	(void)serverPathLen;
 	if ((rc = handler_state(srv, handlerNumber, &when, errorStr, errorStrLength)) < 0) goto out;
 	if (receiveString) strftime(receiveString, 20, "%d.%m.%Y %H:%M:%S", localtime_r(&when, &tm));
 	ok(errorStr, errorStrLength);
