@@ -4,33 +4,19 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Xunit;
-using ZenroTo.Core.Event;
+using ClientApps.Tests.Core;
 using ZenroTo.Wrapper.Native;
 
 namespace ClientApps.Tests.WrapperNative
 {
     public class CrcTests : IDisposable
     {
-        private static readonly string EventDir = Path.Combine(Path.GetTempPath(), "spfi-events-" + Process.GetCurrentProcess().Id);
         private readonly string baseDir = Path.Combine(Path.GetTempPath(), "crc-" + Guid.NewGuid().ToString("N"));
-
-        /// <summary>Журнал событий Mono в файлах</summary>
-        public static void InitLogging()
-        {
-            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + EventDir);
-            Logging.Instance.Initialize("ClientApps.Tests", "Тесты");
-        }
-
-        private static string EventLogText()
-        {
-            var dir = Path.Combine(EventDir, "NORNELINEvents");
-            return Directory.Exists(dir) ? string.Join("\n", Directory.GetFiles(dir).Select(File.ReadAllText)) : "";
-        }
 
         /// <summary>SYSTEM и BIN с файлами и их списками CRC-32 (crc.sfv)</summary>
         public CrcTests()
         {
-            InitLogging();
+            CoreTests.InitLogging();
             Environment.SetEnvironmentVariable("CRC_BASE_DIR", baseDir);
             Directory.CreateDirectory(Path.Combine(baseDir, "SYSTEM"));
             Directory.CreateDirectory(Path.Combine(baseDir, "BIN"));
@@ -52,12 +38,12 @@ namespace ClientApps.Tests.WrapperNative
 
             File.AppendAllText(Path.Combine(baseDir, "SYSTEM", "check.dat"), "0");
             Assert.Equal(CRC.CRCStatus.Error, CRC.Instance.CheckCrc());
-            Assert.Contains("Нарушена целостность ПО. Контрольная сумма файлов не совпадает.\nCrcSysFiles, код возврата: 1 (Fail). ", EventLogText());
+            Assert.Contains("Нарушена целостность ПО. Контрольная сумма файлов не совпадает.\nCrcSysFiles, код возврата: 1 (Fail). ", CoreTests.EventLogText());
 
             File.Delete(Path.Combine(baseDir, "BIN", "prog 1.exe"));
             File.WriteAllText(Path.Combine(baseDir, "BIN", "other.dll"), "");
             Assert.Equal(CRC.CRCStatus.Error, CRC.Instance.CheckCrc());
-            Assert.Contains("CrcSysFiles, код возврата: 1 (Fail). CrcForBinDir, код возврата: 4 (CantFindAllFiles). ", EventLogText());
+            Assert.Contains("CrcSysFiles, код возврата: 1 (Fail). CrcForBinDir, код возврата: 4 (CantFindAllFiles). ", CoreTests.EventLogText());
         }
 
         [Fact]
@@ -69,7 +55,7 @@ namespace ClientApps.Tests.WrapperNative
 
             Environment.SetEnvironmentVariable("CRC_BASE_DIR", Path.Combine(baseDir, "none"));
             Assert.Equal(CRC.CRCStatus.Error, CRC.Instance.CheckCrc());
-            Assert.Contains("CrcSysFiles, код возврата: 3 (BasePathNotFound). CrcForBinDir, код возврата: 3 (BasePathNotFound). ", EventLogText());
+            Assert.Contains("CrcSysFiles, код возврата: 3 (BasePathNotFound). CrcForBinDir, код возврата: 3 (BasePathNotFound). ", CoreTests.EventLogText());
         }
 
         [Fact]
@@ -107,7 +93,7 @@ namespace ClientApps.Tests.WrapperNative
         {
             public CRC.CRCStatus CheckCrc()
             {
-                InitLogging();
+                CoreTests.InitLogging();
                 return CRC.Instance.CheckCrc();
             }
         }
@@ -130,7 +116,7 @@ namespace ClientApps.Tests.WrapperNative
             {
                 AppDomain.Unload(domain);
             }
-            Assert.Contains("Не удалось подсчитать контрольную сумму файлов.\nDll_Crc10x64.dll", EventLogText());
+            Assert.Contains("Не удалось подсчитать контрольную сумму файлов.\nDll_Crc10x64.dll", CoreTests.EventLogText());
         }
     }
 }
