@@ -13,6 +13,6 @@ namespace NORNELIN.Interop
         /// true, если освобождение успешно, иначе false.
         /// </returns>
         [DllImport("MemMgr.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern bool MemoryFree(Int32 memory);
+        public static extern bool MemoryFree(IntPtr memory);
     }
 }

@@ -24,7 +24,7 @@ namespace NORNELIN.Interop
         /// Код нажатой кнопки сообщения (1-ok, 2-cancel, 3-abort, 4-retry, 5-ignore, 6-yes, 7-no)
         /// </returns>
         [DllImport("MsgMgr.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern Int32 FormatedMessageBox(UInt32 Code, Int32 pmes, byte Count, Int32 Flags, Int32 Handle, string Caption);
+        public static extern Int32 FormatedMessageBox(UInt32 Code, IntPtr pmes, byte Count, Int32 Flags, IntPtr Handle, string Caption);
 
         /// <summary>
         /// Запись только в системный журнал ошибок
@@ -40,7 +40,7 @@ namespace NORNELIN.Interop
         /// Код ошибки (0 - успешно, 832 - Error_MemoryAllocated)
         /// </returns>
         [DllImport("MsgMgr.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern Int32 WriteEventLogDumpEx(string LogName, string SourceName, UInt32 Code, UInt32 DumpSize, Int32 Dump, string pmes, byte Count);
+        public static extern Int32 WriteEventLogDumpEx(string LogName, string SourceName, UInt32 Code, UInt32 DumpSize, IntPtr Dump, string pmes, byte Count);
 
         /// <summary>
         /// Запись в журнал регистрации и в системный журнал ошибок
@@ -57,7 +57,7 @@ namespace NORNELIN.Interop
         /// Код ошибки (0 - успешно, 832 - Error_MemoryAllocated)
         /// </returns>
         [DllImport("MsgMgr.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern Int32 WriteLogDumpEx(string LogName, string SourceName, Byte TypeID, UInt16 Code, UInt32 DumpSize, Int32 Dump, string pmes, byte Count);
+        public static extern Int32 WriteLogDumpEx(string LogName, string SourceName, Byte TypeID, UInt16 Code, UInt32 DumpSize, IntPtr Dump, string pmes, byte Count);
 
         /// <summary>
         /// Запись только в системный журнал ошибок
@@ -69,7 +69,7 @@ namespace NORNELIN.Interop
         /// Код ошибки (0 - успешно, 832 - Error_MemoryAllocated)
         /// </returns>
         [DllImport("MsgMgr.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern Int32 WriteEventLog(UInt32 Code, Int32 pmes, byte Count);
+        public static extern Int32 WriteEventLog(UInt32 Code, IntPtr pmes, byte Count);
 
         /// <summary>
         /// Получение сообщения может быть выделена литерная часть
@@ -83,7 +83,7 @@ namespace NORNELIN.Interop
         /// Код ошибки (0 - успешно, 832 - Error_MemoryAllocated)
         /// </returns>
         [DllImport("MsgMgr.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern Int32 GetMessageDescription(out Int32 Buff, UInt32 Code, Int32 pmes, byte Count, byte OptFlag);
+        public static extern Int32 GetMessageDescription(out IntPtr Buff, UInt32 Code, IntPtr pmes, byte Count, byte OptFlag);
 
         /// <summary>
         /// Получение названия фонда
@@ -95,6 +95,6 @@ namespace NORNELIN.Interop
         /// Код ошибки (0 - успешно, 832 - Error_MemoryAllocated)
         /// </returns>
         [DllImport("MsgMgr.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Ansi)]
-        public static extern Int32 GetFacilityDescription(out Int32 Buff, UInt16 Facility, Byte OptFlag);
+        public static extern Int32 GetFacilityDescription(out IntPtr Buff, UInt16 Facility, Byte OptFlag);
     }
 }
