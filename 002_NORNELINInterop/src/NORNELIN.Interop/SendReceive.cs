@@ -141,8 +141,9 @@ namespace NORNELIN.Interop
             serial = (serial ?? string.Empty).Trim('\0', ' ');
             if (serial.Length == 0) return 0;
             int ret = Read(source, CertDir + "/" + serial, out rec);
-            if (ret > 0 && rec.Length < Basic_certificate.Size) Array.Resize(ref rec, Basic_certificate.Size);
-            return ret;
+            if (ret <= 0) return ret;
+            if (rec.Length < Basic_certificate.Size) Array.Resize(ref rec, Basic_certificate.Size);
+            return 1;
         }
 
         static uint ReadParam(string name, out string text)
@@ -155,22 +156,42 @@ namespace NORNELIN.Interop
 
         #region Basic.dll
 
-        // Чтение данных: больше 0 - прочитано, 0 - нет данных, меньше 0 - код ошибки Basic
-        static int Read(string connection, string path, out byte[] data)
+        [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true, EntryPoint = "Receive")]
+        static extern int Receive(string ref_Respath, out IntPtr ref_result, uint optflag);
+
+        [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true, EntryPoint = "Send")]
+        static extern int Send(string ref_path, byte[] ref_message, uint length, uint optflag);
+
+        [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "BasicDelBuf")]
+        static extern int BasicDelBuf(IntPtr p);
+
+        const uint ListNames = 0x80000000;
+
+        // Чтение пути соединения: больше 0 - длина прочитанного, 0 - нет данных, меньше 0 - код ошибки Basic
+        static int Read(string connection, string path, out byte[] data, uint flag = 0)
         {
-            data = null;
-            return -1;
+            IntPtr buf;
+            int ret = Receive(connection + "/" + path, out buf, flag);
+            data = new byte[Math.Max(ret, 0)];
+            if (buf == IntPtr.Zero) return ret;
+            if (ret > 0) Marshal.Copy(buf, data, 0, ret);
+            BasicDelBuf(buf);
+            return ret;
         }
 
         static uint Write(string connection, string path, byte[] data)
         {
-            return 0xC0000001;
+            int ret = Send(connection + "/" + path, data, (uint)data.Length, 0);
+            return ret < 0 ? (uint)ret : 0;
         }
 
+        // Имена под путём
         static uint List(string connection, string path, out string[] names)
         {
-            names = new string[0];
-            return 0;
+            byte[] data;
+            int ret = Read(connection, path, out data, ListNames);
+            names = ret > 0 ? Encoding.UTF8.GetString(data).Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+            return ret < 0 ? (uint)ret : 0;
         }
 
         #endregion

@@ -104,8 +104,8 @@ namespace NORNELIN.Interop
             Token token = new Token(type);
             PSW psw = new PSW(true);
             KEY_PERSONAL key = new KEY_PERSONAL(true);
-            uint ret = token.GetKeyPsw(ref psw, false);
-            if (ret == 0) ret = token.ReadPersonalKey(ref key, ref psw);
+            token.GetKeyPsw(ref psw, false); // пароль не задан - ключ без пароля
+            uint ret = token.ReadPersonalKey(ref key, ref psw);
             if (ret != 0) return ret;
             string cert = newKey ? string.Empty : key.GetSerialAsStr();
             if (!newKey && cert.Length == 0) return (uint)TDSS_ERROR.TDSS_E_CERT_NOT_FOUND;
