@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Runtime.InteropServices;
 
 namespace NORNELIN.Interop
@@ -54,7 +53,7 @@ namespace NORNELIN.Interop
         /// <param name="text">Текст записи</param>
         public static void WriteLog(byte type, string text)
         {
-            MsgMgrCall.WriteLogDumpEx(string.Empty, Process.GetCurrentProcess().ProcessName, type, 0, 0, IntPtr.Zero, text, 1);
+            MsgMgrCall.WriteLogDumpEx(string.Empty, AppDomain.CurrentDomain.FriendlyName, type, 0, 0, IntPtr.Zero, text, 1);
         }
 
         public static void WriteLog(MessageType type, string text)

@@ -101,6 +101,14 @@ namespace NORNELIN.Interop
             {
                 return XmlLoadError;
             }
+            return Sign(ref xml, newKey, type);
+        }
+
+        /// <summary>
+        /// Подписывает документ любого типа личным ключом с носителя type: добавляет блок подписи
+        /// </summary>
+        internal static uint Sign(ref byte[] doc, bool newKey, TokenType type)
+        {
             Token token = new Token(type);
             PSW psw = new PSW(true);
             KEY_PERSONAL key = new KEY_PERSONAL(true);
@@ -110,12 +118,12 @@ namespace NORNELIN.Interop
             string cert = newKey ? string.Empty : key.GetSerialAsStr();
             if (!newKey && cert.Length == 0) return (uint)TDSS_ERROR.TDSS_E_CERT_NOT_FOUND;
             BigInteger x = KeyPair.FromBytes(KeyPair.Mask(key.data, psw, key.sc));
-            string block = string.Format("\r\n<!--TDSS cert=\"{0}\" crc=\"{1:X8}\" sign=\"{2}\"-->", cert, Crc32(xml, xml.Length),
-                ToHex(KeyPair.Sign(x, Hash(xml, xml.Length, cert))));
+            string block = string.Format("\r\n<!--TDSS cert=\"{0}\" crc=\"{1:X8}\" sign=\"{2}\"-->", cert, Crc32(doc, doc.Length),
+                ToHex(KeyPair.Sign(x, Hash(doc, doc.Length, cert))));
             byte[] b = Encoding.ASCII.GetBytes(block);
-            int n = xml.Length;
-            Array.Resize(ref xml, n + b.Length);
-            Array.Copy(b, 0, xml, n, b.Length);
+            int n = doc.Length;
+            Array.Resize(ref doc, n + b.Length);
+            Array.Copy(b, 0, doc, n, b.Length);
             return TDSSRCode.TDSS_S_OK;
         }
 

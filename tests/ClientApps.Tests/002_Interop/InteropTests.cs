@@ -248,6 +248,10 @@ namespace ClientApps.Tests.Interop
             Assert.Equal(TDSSRCode.TDSS_S_OK, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_XML, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref doc));
             Assert.Equal((uint)TDSS_ERROR.TDSS_E_CERT_NOT_FOUND, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_XML, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_REMOTE, ref doc));
 
+            byte[] biss = Encoding.ASCII.GetBytes("SOH 001 BISS message");
+            Assert.Equal(0u, Signature.Sign(ref biss, false, TokenType.iKey));
+            Assert.Equal(0u, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_BISS, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref biss));
+
             doc[20] ^= 1;
             Assert.Equal((uint)TDSS_ERROR.TDSS_E_BAD_SIGNATURE, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_BISS, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref doc));
             Assert.Equal((uint)TDSS_ERROR.TDSS_E_BAD_CRC, Signature.CompareCRC(ref doc, (uint)doc.Length));
