@@ -118,7 +118,7 @@ namespace NORNELIN.Interop
     }
 
     /// <summary>
-    /// Пароль (ANSI, дополнен нулями)
+    /// Пароль (Windows-1251, дополнен нулями)
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct PSW
@@ -139,7 +139,7 @@ namespace NORNELIN.Interop
 
         public PSW(string password) : this()
         {
-            byte[] b = Encoding.Default.GetBytes(password ?? string.Empty);
+            byte[] b = Encoding.GetEncoding(1251).GetBytes(password ?? string.Empty);
             Array.Copy(b, data, Math.Min(b.Length, Size));
         }
 
