@@ -148,14 +148,16 @@ namespace ClientApps.Tests.Interop
         }
 
         [Fact]
-        public void WriteLog_GoesToMsgMgrLog()
+        public void WriteLogAndEventLog_GoToMsgMgrLog()
         {
             Common.WriteLog((byte)MsgType.LOGTYPE_WARNING, "проверка журнала");
             Common.WriteLog(MessageType.Error, "ошибка журнала");
+            Common.WriteEventLog(0xC0D50003, 0, 0);
             string log = File.ReadAllText(Path.Combine(root, "msgmgr", "msgmgr.log"));
             Assert.Contains("WARNING", log);
             Assert.Contains("проверка журнала", log);
             Assert.Contains("ошибка журнала", log);
+            Assert.Contains("0xC0D50003", log);
         }
 
         [Fact]
