@@ -30,7 +30,7 @@ namespace RegCenterApp {
             }
         }
 
-        public static void ShowErrorMessage(uint code, string caption, string prefixMessage, string logMessage) {
+        public static void ShowErrorMessage(uint code, string caption, string prefixMessage, string logMessage = "") {
             MessageBoxIcon icon;
 
             switch (code >> 30) {
@@ -69,6 +69,10 @@ namespace RegCenterApp {
 
         public static void WriteMessageToLog(byte messageType, string message) {
             NORNELIN.Interop.Common.WriteLog(messageType, message);
+        }
+
+        public static void WriteMessageToLog(uint messageType, string message) {
+            WriteMessageToLog((byte)messageType, message);
         }
     }
 }

@@ -1,0 +1,44 @@
+// Заглушка DevExpress.LookAndFeel и DevExpress.Utils (DevExpress WinForms): тема оформления,
+// DefaultBoolean, форматы отображения и окно ожидания WaitDialogForm на System.Windows.Forms.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.LookAndFeel
+{
+    public class UserLookAndFeel
+    {
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+        public string SkinName { get; private set; } = "DevExpress Style";
+        public void SetSkinStyle(string skinName) { SkinName = skinName; }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+
+    public enum FormatType { None, Numeric, DateTime, Custom }
+
+    public class FormatInfo
+    {
+        public string FormatString { get; set; } = string.Empty;
+        public FormatType FormatType { get; set; }
+    }
+
+    /// <summary>Окно «Пожалуйста, подождите»: показывается и прорисовывается сразу, до блокирующего вызова за ним.</summary>
+    public class WaitDialogForm : Form
+    {
+        public WaitDialogForm(string caption, string title)
+        {
+            Text = title;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            ControlBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = new Size(260, 50);
+            Controls.Add(new Label { Text = caption, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
+            Show();
+            Refresh();
+        }
+    }
+}
