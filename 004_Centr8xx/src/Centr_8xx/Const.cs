@@ -11,9 +11,9 @@ namespace RegCenterApp
         public static class LogLevel
         {
             /// <summary>
-            /// Информационное сообщение в журнал регистрации: запуск и остановка программы
+            /// Информационное сообщение в файл регистрации: запуск и остановка программы
             /// </summary>
-            public const byte AppDefault = 1;
+            public const byte AppDefault = (byte)NORNELIN.Interop.MessageType.Informator;
         }
     }
 }

@@ -113,13 +113,13 @@ namespace RegCenterApp
             KEY_TRANSPORT transportKey = new KEY_TRANSPORT(true);
             uint struction = 0;
 
-            uint retCode = token.ReadKeys(TokenKeyInfo.All, ref regNumber,
+            uint retCode = token.ReadKeys(TokenKeyInfo.GET_REG_NUM | TokenKeyInfo.GET_P_KEY | TokenKeyInfo.GET_T_KEY, ref regNumber,
                                             ref keyPersonal, ref psw,
                                             ref transportKey, ref struction);
 
             if (retCode == 0)
             {
-                if (struction == (uint)TokenKeyInfo.All)
+                if (struction == (uint)(TokenKeyInfo.GET_REG_NUM | TokenKeyInfo.GET_P_KEY | TokenKeyInfo.GET_T_KEY))
                 {
                     if (transportKey.IsSerialNonZero())
                     {
@@ -155,7 +155,7 @@ namespace RegCenterApp
                                                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                else if ((struction & (uint)TokenKeyInfo.REG_NUMBER) == 0)
+                else if ((struction & (uint)TokenKeyInfo.GET_REG_NUM) == 0)
                 {               
                     Common.WriteMessageToLog(1, "Ошибка загрузки информации о ключе шифрования из локальной базы: идентификатор ключа ЭЦП на носителе отсутствует.");
                     DevExpress.XtraEditors.XtraMessageBox.Show("Идентификатор ключа ЭЦП на носителе отсутствует.", this.errCaption,

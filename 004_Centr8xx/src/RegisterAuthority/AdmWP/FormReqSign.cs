@@ -81,7 +81,7 @@ namespace RegCenterApp
         /// <summary>
         /// Тип создаваемой заявки
         /// </summary>
-        NodeType type = NodeType.ARM_OTHER;
+        NodeType type = NodeType.OPER;
         string errCaption = string.Empty;
 
         protected override void Dispose(bool disposing)
@@ -1009,7 +1009,7 @@ namespace RegCenterApp
             Text = RegCenterConst.appCaption;
             type = t;
             InitializeComponent();
-            if(type == NodeType.ARM_SEC)
+            if(type == NodeType.ARMSEC)
             {
                 lblForm.Text = RegCenterConst.frmReqSignStrARMSEC;
                 errCaption = "Заявка на ключ администратора";
@@ -1042,7 +1042,7 @@ namespace RegCenterApp
         /// <returns></returns>
         private bool CheckDataBeforeCreateRequest()
         {
-            if (type == NodeType.ARM_SEC)
+            if (type == NodeType.ARMSEC)
             {
                 if (cmbReason.SelectedIndex > 1)
                 {
@@ -1096,7 +1096,7 @@ namespace RegCenterApp
             req.DateStart = dateStart.DateTime.ToUniversalTime().ToString("s");
             req.DateStop = dateStop.DateTime.ToUniversalTime().ToString("s");
             req.AlgorithmID = txtAlgorithmID.Text;
-            if (type == NodeType.ARM_SEC)
+            if (type == NodeType.ARMSEC)
             {
                 req.KeyUsage_DS = "true";
                 req.KeyUsage_NR = "true";
@@ -1342,7 +1342,7 @@ namespace RegCenterApp
             KEY_TRANSPORT keyTr = new KEY_TRANSPORT(true);
             uint fldsok = 0;
             uint ret = 0;
-            ret = token.ReadKeys(TokenKeyInfo.RegNumber | TokenKeyInfo.PersonalKey, ref regNum, ref key, ref pin, ref keyTr, ref fldsok);
+            ret = token.ReadKeys(TokenKeyInfo.GET_REG_NUM | TokenKeyInfo.GET_P_KEY, ref regNum, ref key, ref pin, ref keyTr, ref fldsok);
             if (ret == 0)
             {
                 if (fldsok == 3)
