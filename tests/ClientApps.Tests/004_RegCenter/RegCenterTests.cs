@@ -1,0 +1,167 @@
+using System;
+using System.Diagnostics;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using Microsoft.Win32;
+using NORNELIN.Interop;
+using RegCenterApp;
+using Xunit;
+
+namespace ClientApps.Tests.RegCenter
+{
+    // Формы программы регистрации ключей под Xvfb: носитель eToken, менеджеры ключей и журнал - папки заглушек
+    [Collection("native stand-ins")]
+    public class RegCenterTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "regcenter-" + Guid.NewGuid().ToString("N"));
+        readonly string eToken, local, center;
+        readonly List<string> messages = new List<string>();
+
+        public RegCenterTests()
+        {
+            Environment.SetEnvironmentVariable("BASIC_DIR", Path.Combine(root, "basic"));
+            Environment.SetEnvironmentVariable("MSGMGR_DIR", Path.Combine(root, "msgmgr"));
+            foreach (string t in new[] { "ET", "IK", "TM", "MEM" })
+                Environment.SetEnvironmentVariable("FDT_" + t + "_DIR", Path.Combine(root, t));
+            eToken = Directory.CreateDirectory(Path.Combine(root, "ET")).FullName;
+            local = Directory.CreateDirectory(Path.Combine(root, "basic", "KeyMgr", "CERT")).FullName;
+            center = Directory.CreateDirectory(Path.Combine(root, "basic", "KeyMgrCN", "CERT")).FullName;
+            File.WriteAllText(Path.Combine(local, "..", "UnitID"), "123");
+            File.WriteAllText(Path.Combine(local, "..", "DistrGroup"), "77");
+            new Token(TokenType.eToken).ResetKeyPsw();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(root, true);
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // Нажимает кнопку формы; окна, открытые ею модально, закрываются: текст сообщения - в messages,
+        // выбор носителя - ОК (eToken)
+        void Click(Form form, string button)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (f.Controls["message"] != null)
+                        {
+                            messages.Add(f.Controls["message"].Text);
+                            f.DialogResult = DialogResult.OK;
+                        }
+                        else if (f is FormSelectTokenType)
+                            f.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                Field<SimpleButton>(form, button).PerformClick();
+            }
+        }
+
+        void Fill(Form form, params string[] nameValue)
+        {
+            for (int i = 0; i < nameValue.Length; i += 2)
+                Field<BaseEdit>(form, nameValue[i]).Text = nameValue[i + 1];
+        }
+
+        void FillPerson(Form form)
+        {
+            Fill(form, "txtOrg", "Банк", "txtDepart", "Отдел", "txtSurname", "Иванов", "txtName", "Иван",
+                "txtInitials", "И.И.", "txtID", "1234567A001PB1", "txtPhone", "+375 17 1234567");
+        }
+
+        string Log()
+        {
+            string path = Path.Combine(root, "msgmgr", "msgmgr.log");
+            return File.Exists(path) ? File.ReadAllText(path, Encoding.UTF8) : string.Empty;
+        }
+
+        string[] Requests()
+        {
+            string dir = Path.Combine(center, "..", "REQUEST");
+            return Directory.Exists(dir) ? Directory.GetFiles(dir).Select(p => File.ReadAllText(p, Encoding.UTF8)).ToArray() : new string[0];
+        }
+
+        // Ключ ЭЦП на eToken (пароль, регистрационный номер, серийный номер сертификата), как после регистрации в центре
+        static void CreateSignKey(string password, string regNum, string serial)
+        {
+            Token token = new Token(TokenType.eToken);
+            PSW pin = new PSW(password);
+            token.SetKeyPsw(ref pin, (uint)password.Length);
+            REG_NUMBER reg = new REG_NUMBER(regNum);
+            token.Format(ref reg);
+            SignKeys keys = new SignKeys(pin);
+            keys.GenerateKeyPair();
+            KEY_PERSONAL key = new KEY_PERSONAL(true);
+            keys.GetPrivateKey(ref key.data);
+            keys.GetSecretCounter(ref key.sc);
+            Encoding.ASCII.GetBytes(serial).CopyTo(key.serial, 0);
+            Assert.Equal(0u, token.WritePersonalKey(ref key));
+        }
+
+        // Запись сертификата в папке менеджера ключей по раскладке Basic_certificate
+        static void PutCert(string dir, string sn, string keyId, string surname)
+        {
+            byte[] r = new byte[2341];
+            Action<int, string> put = (o, s) => Encoding.UTF8.GetBytes(s).CopyTo(r, o);
+            put(0, sn);
+            r[32] = 1;
+            put(61, keyId);
+            put(67, "2026-01-02 03:04:05");
+            put(94, "2028-01-02 03:04:05");
+            put(747, "Иван");
+            put(1002, surname);
+            put(1257, "И.И.");
+            put(1512, "+375 17 7654321");
+            put(1767, "Банк");
+            put(2022, "Отдел");
+            put(2277, "1234567A001PB1");
+            File.WriteAllBytes(Path.Combine(dir, sn), r);
+        }
+
+        [Fact]
+        public void Start_LogsStartAndStop_SecondStartEnds()
+        {
+            string exe = typeof(FormMain).Assembly.Location;
+            int secondExit = -1;
+            bool secondEnded = false;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                FormMain main = Application.OpenForms.OfType<FormMain>().FirstOrDefault();
+                if (main == null || !main.Visible) return;
+                timer.Stop();
+                Assert.Equal(RegCenterConst.appCaption, main.Text);
+                using (Process second = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false }))
+                {
+                    secondEnded = second.WaitForExit(60000);
+                    if (secondEnded) secondExit = second.ExitCode;
+                    else second.Kill();
+                }
+                main.Close();
+            };
+            timer.Start();
+            typeof(FormMain).Assembly.EntryPoint.Invoke(null, null);
+            timer.Dispose();
+
+            Assert.True(secondEnded);
+            Assert.Equal(0, secondExit);
+            string log = Log();
+            Assert.Single(log.Split('\n').Where(l => l.Contains(RegCenterConst.appCaption + " запущена")));
+            Assert.Single(log.Split('\n').Where(l => l.Contains(RegCenterConst.appCaption + " остановлена")));
+        }
+    }
+}
