@@ -22,6 +22,7 @@ namespace ClientApps.Tests.RegCenter
         readonly string root = Path.Combine(Path.GetTempPath(), "regcenter-" + Guid.NewGuid().ToString("N"));
         readonly string eToken, local, center;
         readonly List<string> messages = new List<string>();
+        const string Caption = "Программа регистрации ключей СКЗИ";
 
         public RegCenterTests()
         {
@@ -144,7 +145,7 @@ namespace ClientApps.Tests.RegCenter
                 FormMain main = Application.OpenForms.OfType<FormMain>().FirstOrDefault();
                 if (main == null || !main.Visible) return;
                 timer.Stop();
-                Assert.Equal(RegCenterConst.appCaption, main.Text);
+                Assert.Equal(Caption, main.Text);
                 using (Process second = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false }))
                 {
                     secondEnded = second.WaitForExit(60000);
@@ -160,8 +161,8 @@ namespace ClientApps.Tests.RegCenter
             Assert.True(secondEnded);
             Assert.Equal(0, secondExit);
             string log = Log();
-            Assert.Single(log.Split('\n').Where(l => l.Contains(RegCenterConst.appCaption + " запущена")));
-            Assert.Single(log.Split('\n').Where(l => l.Contains(RegCenterConst.appCaption + " остановлена")));
+            Assert.Single(log.Split('\n').Where(l => l.Contains(Caption + " запущена")));
+            Assert.Single(log.Split('\n').Where(l => l.Contains(Caption + " остановлена")));
         }
     }
 }
