@@ -164,5 +164,108 @@ namespace ClientApps.Tests.RegCenter
             Assert.Single(log.Split('\n').Where(l => l.Contains(Caption + " запущена")));
             Assert.Single(log.Split('\n').Where(l => l.Contains(Caption + " остановлена")));
         }
+
+        [Fact]
+        public void AdminRequest_NewKey_KeyOnTokenUnderPassword_SelfSignedRequestSent()
+        {
+            using (FormReqSign form = new FormReqSign(NodeType.ARMSEC))
+            {
+                form.Show();
+                Assert.Equal("Заявка на ключ администратора", Field<LabelControl>(form, "lblForm").Text);
+                Assert.Equal("12301", Field<BaseEdit>(form, "txtRegNum").Text);
+                FillPerson(form);
+                Fill(form, "txtPassword", "password1", "txtPasswordConfirm", "password1");
+                Click(form, "btnCreate");
+            }
+            string sent = "Заявка на ключ ЭЦП (Новый ключ) с идентификатором 12301 отправлена.";
+            Assert.Equal(new[] { sent }, messages);
+            Assert.Contains(sent, Log());
+            string req = Assert.Single(Requests());
+            Assert.Contains("<reason>new_key_reg</reason>", req);
+            Assert.Contains("keyCertSign=\"true\"", req);
+            Assert.Contains("<distribution_group>77</distribution_group>", req);
+            Assert.Contains("<!--TDSS cert=\"\"", req);
+
+            Token token = new Token(TokenType.eToken);
+            REG_NUMBER reg = new REG_NUMBER(true);
+            Assert.Equal(0u, token.ReadRegNumber(ref reg));
+            Assert.Equal("12301", reg.GetStr());
+            token.ResetKeyPsw();
+            KEY_PERSONAL key = new KEY_PERSONAL(true);
+            PSW psw = new PSW("password2");
+            Assert.NotEqual(0u, token.ReadPersonalKey(ref key, ref psw));
+            psw = new PSW("password1");
+            Assert.Equal(0u, token.ReadPersonalKey(ref key, ref psw));
+        }
+
+        [Fact]
+        public void OperatorRequest_Superseded_LoadsFromTokenAndStore_NewKeySignedWithCurrent()
+        {
+            CreateSignKey("oldpass12", "12302", "SN0001");
+            PutCert(local, "SN0001", "K12302", "Петров");
+            Directory.CreateDirectory(Path.Combine(root, "IK"));
+            using (FormReqSign form = new FormReqSign(NodeType.OPER))
+            {
+                form.Show();
+                Assert.Equal("Заявка на ключ ЭЦП", Field<LabelControl>(form, "lblForm").Text);
+                Field<ComboBoxEdit>(form, "cmbReason").SelectedIndex = 1;
+                Assert.True(Field<SimpleButton>(form, "btnLoad").Enabled);
+                Assert.True(Field<BaseEdit>(form, "txtSurname").ReadOnly);
+                Click(form, "btnLoad");
+                Assert.Equal("Петров", Field<BaseEdit>(form, "txtSurname").Text);
+                Assert.Equal("12302", Field<BaseEdit>(form, "txtRegNum").Text);
+                Assert.Equal("1234567A001PB1", Field<BaseEdit>(form, "txtID").Text);
+                Assert.Equal("Отдел", Field<BaseEdit>(form, "txtDepart").Text);
+                // новый ключ - на iKey, подпись - действующим ключом с eToken
+                Field<ComboBoxEdit>(form, "cmbTokenType").SelectedIndex = 1;
+                Fill(form, "txtPassword", "newpass12", "txtPasswordConfirm", "newpass12");
+                Click(form, "btnCreate");
+            }
+            Assert.Equal(new[] { "Заявка на ключ ЭЦП (Смена ключа (продление)) с идентификатором 12302 отправлена." }, messages);
+            string req = Assert.Single(Requests());
+            Assert.Contains("<reason>superseded</reason>", req);
+            Assert.Contains(">Петров</name_form>", req);
+            Assert.Contains("keyCertSign=\"false\"", req);
+            Assert.Contains("<!--TDSS cert=\"SN0001\"", req);
+            KEY_PERSONAL key = new KEY_PERSONAL(true);
+            PSW psw = new PSW("newpass12");
+            Assert.Equal(0u, new Token(TokenType.iKey).ReadPersonalKey(ref key, ref psw));
+        }
+
+        [Fact]
+        public void EncryptionRequest_TransportKeyOnToken_OldKeySentAfterSuccess()
+        {
+            CreateSignKey("signpass1", "12303", "SN0002");
+            Token token = new Token(TokenType.eToken);
+            KEY_TRANSPORT old = new KEY_TRANSPORT(true);
+            new Random(1).NextBytes(old.data);
+            Encoding.ASCII.GetBytes("TK0001").CopyTo(old.serial, 0);
+            Assert.Equal(0u, token.WriteTransportKey(ref old));
+            PutCert(local, "TK0001", "K12300", "Сидоров");
+            using (FormReqEnc form = new FormReqEnc())
+            {
+                form.Show();
+                Field<ComboBoxEdit>(form, "cmbReason").SelectedIndex = 1;
+                Assert.True(Field<BaseEdit>(form, "dateStart").ReadOnly);
+                Click(form, "btnLoad");
+                Assert.Equal("Сидоров", Field<BaseEdit>(form, "txtSurname").Text);
+                Click(form, "bntCreate");
+            }
+            Assert.Single(messages);
+            Assert.StartsWith("Заявка на ключ шифрования (Смена ключа (продление)) с идентификатором 123", messages[0]);
+            string req = Assert.Single(Requests());
+            Assert.Contains("<algorithm_id>1.3.6.1.4.1.12656.1.40</algorithm_id>", req);
+            Assert.Contains("dataEncipherment=\"true\"", req);
+            Assert.Contains("<!--TDSS cert=\"SN0002\"", req);
+            Assert.True(File.Exists(Path.Combine(local, "..", "OLDKEY", "TK0001")));
+
+            REG_NUMBER reg = new REG_NUMBER(true);
+            KEY_PERSONAL key = new KEY_PERSONAL(true);
+            PSW psw = new PSW(true);
+            KEY_TRANSPORT now = new KEY_TRANSPORT(true);
+            uint found = 0;
+            Assert.Equal(0u, token.ReadKeys(TokenKeyInfo.GET_T_KEY, ref reg, ref key, ref psw, ref now, ref found));
+            Assert.NotEqual(old.data, now.data);
+        }
     }
 }
