@@ -267,5 +267,166 @@ namespace ClientApps.Tests.RegCenter
             Assert.Equal(0u, token.ReadKeys(TokenKeyInfo.GET_T_KEY, ref reg, ref key, ref psw, ref now, ref found));
             Assert.NotEqual(old.data, now.data);
         }
+
+        const string Layout = @"Software\VELVERO\RegCenter\Layouts\Certificates";
+
+        static FormCertDB ShowCertDB()
+        {
+            FormCertDB form = new FormCertDB();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void Certificates_ListRefreshActualize_LayoutRestoredAndSaved()
+        {
+            PutCert(local, "SN0001", "K12301", "Иванов");
+            PutCert(local, "SN0002", "K12302", "Петров");
+            Registry.CurrentUser.DeleteSubKeyTree(Layout, false);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Layout))
+                key.SetValue("grCertColSN", "-1;100");
+            try
+            {
+                using (FormCertDB form = ShowCertDB())
+                {
+                    DataGridView grid = Field<GridControl>(form, "gridCertDB").Grid;
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.Equal("Отображено сертификатов: 2.", Field<DevExpress.XtraBars.BarStaticItem>(form, "barStatus").Caption);
+                    Assert.DoesNotContain(grid.Columns.Cast<DataGridViewColumn>(), c => c.DataPropertyName == "SN");
+
+                    PutCert(local, "SN0003", "K12303", "Сидоров");
+                    Click(form, "btnRefresh");
+                    Assert.Equal(3, grid.Rows.Count);
+
+                    PutCert(center, "SN0004", "K12304", "Кузнецов");
+                    Click(form, "btnReloadRefresh");
+                    Assert.Equal(4, grid.Rows.Count);
+                    Assert.True(File.Exists(Path.Combine(local, "SN0004")));
+                    Assert.Equal("Отображено сертификатов: 4.", Field<DevExpress.XtraBars.BarStaticItem>(form, "barStatus").Caption);
+                    grid.Columns["grCertColSurname"].Width = 150;
+                    form.Close();
+                }
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Layout))
+                {
+                    Assert.EndsWith(";150", (string)key.GetValue("grCertColSurname"));
+                    Assert.StartsWith("-1;", (string)key.GetValue("grCertColSN"));
+                }
+                Assert.Contains("Актуализация локальной базы выполнена.", Log());
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(Layout, false);
+            }
+        }
+
+        // Отзыв сертификата SN0002 (фокусная строка), подпись ключом с eToken; возвращает сообщение
+        string Revoke()
+        {
+            messages.Clear();
+            using (FormCertDB form = ShowCertDB())
+            {
+                DataGridView grid = Field<GridControl>(form, "gridCertDB").Grid;
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((Basic_certificate)r.DataBoundItem).SN == "SN0002").Cells[0];
+                Click(form, "btnRevoke");
+            }
+            return Assert.Single(messages);
+        }
+
+        [Fact]
+        public void Certificates_RevokeFocusedRow_SignedRevocationSent()
+        {
+            CreateSignKey("signpass1", "12301", "SN0001");
+            PutCert(local, "SN0001", "K12301", "Иванов");
+            PutCert(local, "SN0002", "K12302", "Петров");
+            Assert.StartsWith("Сертификат открытого ключа отозван.\n\nДанные о сертификате:\n - серийный номер: SN0002\n - идентификатор ключа: K12302", Revoke());
+            string req = Assert.Single(Requests());
+            Assert.Contains("<serial_number>SN0002</serial_number><cert_status>revoked</cert_status>", req);
+            Assert.Contains("<!--TDSS cert=\"SN0001\"", req);
+        }
+
+        [Fact]
+        public void ErrorPaths_NoToken_NoKey_WrongPassword_CentreRefuses()
+        {
+            PutCert(local, "SN0002", "K12302", "Петров");
+            string unsigned = "Заявка на отзыв сертификата открытого ключа c идентификатором K12302 не подписана.";
+
+            Directory.Delete(eToken);
+            Assert.StartsWith(unsigned + "\n\n", Revoke());
+
+            Directory.CreateDirectory(eToken);
+            REG_NUMBER reg = new REG_NUMBER("12301");
+            new Token(TokenType.eToken).Format(ref reg);
+            Assert.StartsWith(unsigned + "\n\n", Revoke());
+
+            // носитель подменён: пароль, запомненный драйвером, - от другого носителя
+            CreateSignKey("rightpass", "12301", "SN0001");
+            byte[] right = File.ReadAllBytes(Path.Combine(eToken, "token.bin"));
+            CreateSignKey("otherpass", "12301", "SN0001");
+            File.WriteAllBytes(Path.Combine(eToken, "token.bin"), right);
+            Assert.StartsWith(unsigned + "\n\n", Revoke());
+
+            CreateSignKey("rightpass", "12301", "SN0001");
+            Directory.Delete(Path.Combine(center, ".."), true);
+            Assert.StartsWith("Ошибка отзыва сертификата открытого ключа.", Revoke());
+            Assert.Empty(Requests());
+
+            string[] errors = Log().Split('\n').Where(l => l.Contains(unsigned) || l.Contains("Ошибка отзыва")).ToArray();
+            Assert.Equal(4, errors.Length);
+        }
+
+        [Fact]
+        public void RequestRules_FieldsDatesRegNumberPassword_AdminReasons()
+        {
+            using (FormReqSign form = new FormReqSign(NodeType.ARMSEC))
+            {
+                form.Show();
+                var errors = Field<DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider>(form, "dxErrorProviderReqSign");
+                Assert.True(errors.HasErrors);
+                Click(form, "btnCreate");
+                Assert.StartsWith("Заявка не отправлена!", Assert.Single(messages));
+
+                FillPerson(form);
+                Fill(form, "txtPassword", "password1", "txtPasswordConfirm", "password1");
+                Assert.False(errors.HasErrors);
+                Action<string, string, bool> rule = (field, value, bad) =>
+                {
+                    string was = Field<BaseEdit>(form, field).Text;
+                    Fill(form, field, value);
+                    Assert.True(bad == errors.HasErrors, field + " = " + value);
+                    Fill(form, field, was);
+                    Assert.False(errors.HasErrors);
+                };
+                rule("txtSurname", " ", true);
+                rule("txtRegNum", "12300", true);
+                rule("txtRegNum", "1230", true);
+                rule("txtRegNum", "12399", false);
+                rule("txtPassword", "short", true);
+                rule("txtPasswordConfirm", "password2", true);
+
+                DateEdit start = Field<DateEdit>(form, "dateStart"), stop = Field<DateEdit>(form, "dateStop");
+                DateTime created = start.DateTime;
+                start.DateTime = created.AddDays(-1);
+                Assert.Equal(created, start.DateTime);
+                start.DateTime = created.AddMonths(2);
+                Assert.True(errors.HasErrors);
+                start.DateTime = created;
+                stop.DateTime = created.AddDays(-1);
+                Assert.True(errors.HasErrors);
+                stop.DateTime = created.AddYears(2).AddDays(1);
+                Assert.True(errors.HasErrors);
+                stop.DateTime = created.AddYears(1);
+                Assert.False(errors.HasErrors);
+
+                messages.Clear();
+                Field<ComboBoxEdit>(form, "cmbReason").SelectedIndex = 2;
+                Assert.True(errors.HasErrors);
+                FillPerson(form);
+                Fill(form, "txtRegNum", "12301");
+                Click(form, "btnCreate");
+                Assert.Equal(new[] { "Выбранная причина изменения не может быть принята для заявки на ключ администратора." }, messages);
+            }
+            Assert.Empty(Requests());
+        }
     }
 }
