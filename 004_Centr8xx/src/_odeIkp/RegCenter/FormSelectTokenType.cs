@@ -43,12 +43,12 @@ namespace RegCenterApp {
             cmbTokenType.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             cmbTokenType.Size = new Size(124, 20);
             btnOK.DialogResult = DialogResult.OK;
-            btnOK.Location = new Point(276, 58);
+            btnOK.Location = new Point(372, 58);
             btnOK.Name = "btnOK";
             btnOK.Size = new Size(96, 24);
             btnOK.Text = "ОК";
             AcceptButton = btnOK;
-            ClientSize = new Size(384, 94);
+            ClientSize = new Size(480, 94);
             Controls.Add(lblMessage);
             Controls.Add(cmbTokenType);
             Controls.Add(btnOK);
