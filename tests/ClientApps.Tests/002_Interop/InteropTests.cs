@@ -148,14 +148,16 @@ namespace ClientApps.Tests.Interop
         }
 
         [Fact]
-        public void WriteLog_GoesToMsgMgrLog()
+        public void WriteLogAndEventLog_GoToMsgMgrLog()
         {
             Common.WriteLog((byte)MsgType.LOGTYPE_WARNING, "проверка журнала");
             Common.WriteLog(MessageType.Error, "ошибка журнала");
+            Common.WriteEventLog(0xC0D50003, 0, 0);
             string log = File.ReadAllText(Path.Combine(root, "msgmgr", "msgmgr.log"));
             Assert.Contains("WARNING", log);
             Assert.Contains("проверка журнала", log);
             Assert.Contains("ошибка журнала", log);
+            Assert.Contains("0xC0D50003", log);
         }
 
         [Fact]
@@ -247,6 +249,10 @@ namespace ClientApps.Tests.Interop
             Assert.Equal(0u, Signature.CompareCRC(ref doc, (uint)doc.Length));
             Assert.Equal(TDSSRCode.TDSS_S_OK, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_XML, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref doc));
             Assert.Equal((uint)TDSS_ERROR.TDSS_E_CERT_NOT_FOUND, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_XML, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_REMOTE, ref doc));
+
+            byte[] biss = Encoding.ASCII.GetBytes("SOH 001 BISS message");
+            Assert.Equal(0u, Signature.Sign(ref biss, false, TokenType.iKey));
+            Assert.Equal(0u, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_BISS, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref biss));
 
             doc[20] ^= 1;
             Assert.Equal((uint)TDSS_ERROR.TDSS_E_BAD_SIGNATURE, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_BISS, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref doc));
