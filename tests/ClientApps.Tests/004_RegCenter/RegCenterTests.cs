@@ -49,7 +49,7 @@ namespace ClientApps.Tests.RegCenter
         }
 
         // Нажимает кнопку формы; окна, открытые ею модально, закрываются: текст сообщения - в messages,
-        // выбор носителя - ОК (eToken)
+        // выбор носителя - ОК (eToken), иное окно (например, об исключении) - "? заголовок" в messages
         void Click(Form form, string button)
         {
             using (Timer timer = new Timer { Interval = 50 })
@@ -65,6 +65,11 @@ namespace ClientApps.Tests.RegCenter
                         }
                         else if (f is FormSelectTokenType)
                             f.DialogResult = DialogResult.OK;
+                        else if (f.Modal)
+                        {
+                            messages.Add("? " + f.Text);
+                            f.DialogResult = DialogResult.Cancel;
+                        }
                     }
                 };
                 timer.Start();
@@ -139,25 +144,33 @@ namespace ClientApps.Tests.RegCenter
             string exe = typeof(FormMain).Assembly.Location;
             int secondExit = -1;
             bool secondEnded = false;
+            string caption = null;
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 FormMain main = Application.OpenForms.OfType<FormMain>().FirstOrDefault();
                 if (main == null || !main.Visible) return;
                 timer.Stop();
-                Assert.Equal(Caption, main.Text);
-                using (Process second = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false }))
+                caption = main.Text;
+                try
                 {
-                    secondEnded = second.WaitForExit(60000);
-                    if (secondEnded) secondExit = second.ExitCode;
-                    else second.Kill();
+                    using (Process second = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false }))
+                    {
+                        secondEnded = second.WaitForExit(60000);
+                        if (secondEnded) secondExit = second.ExitCode;
+                        else second.Kill();
+                    }
                 }
-                main.Close();
+                finally
+                {
+                    main.Close();
+                }
             };
             timer.Start();
             typeof(FormMain).Assembly.EntryPoint.Invoke(null, null);
             timer.Dispose();
 
+            Assert.Equal(Caption, caption);
             Assert.True(secondEnded);
             Assert.Equal(0, secondExit);
             string log = Log();
