@@ -21,6 +21,10 @@ namespace ZenroTo.Common.ControlSnapIn.Service
         /// <summary>
         /// ИТС ПКС
         /// </summary>
-        ITS_PKS = 4
+        ITS_PKS = 4,
+        /// <summary>
+        /// Служба этой оснастки (ПК "Связь")
+        /// </summary>
+        AT_TOSService = ITS_PKS
     }
 }

@@ -12,7 +12,11 @@ namespace ZenroTo.Common.ControlSnapIn.TaskManager
         Stop,
         Restart,
         Suspend,
-        Resume
+        Resume,
+        /// <summary>
+        /// Загрузка в службу: запуск обработчиков, работающих в автоматическом режиме
+        /// </summary>
+        LoadToService = AutoRun
     }
 
     /// <summary>
