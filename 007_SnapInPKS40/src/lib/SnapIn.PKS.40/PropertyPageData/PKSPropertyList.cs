@@ -6,7 +6,7 @@ using ZenroTo.Core.Extensions;
 using ZenroTo.Core.Security;
 using ZenroTo.Common.ControlSnapIn.Util;
 using ZenroTo.Common.ControlSnapIn.Property;
-using ZenroTo.Common.ControlSnapIn.Property.PropertyConverters;
+using static ZenroTo.Common.ControlSnapIn.Property.PropertyConverters;
 
 namespace ZenroTo.Common.ControlSnapIn.PKS.Property
 {
