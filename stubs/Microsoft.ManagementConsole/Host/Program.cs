@@ -54,10 +54,13 @@ namespace Microsoft.ManagementConsole.Host
             Width = 900;
             Height = 500;
             _statusStrip.Items.Add(_status);
+            var menu = new MenuStrip();
+            menu.Items.Add(new ToolStripMenuItem("Консоль", null, new ToolStripMenuItem("Выход", null, (s, e) => Close())));
             Controls.Add(_list);
             Controls.Add(_actions);
             Controls.Add(_tree);
             Controls.Add(_statusStrip);
+            Controls.Add(menu);
             _tree.ImageList = Images();
             _tree.Nodes.Add(Build(snapIn.RootNode));
             _tree.ExpandAll();
