@@ -15,7 +15,7 @@ namespace ZenroTo.Core.ProcessEx {
 				if (pid > 0) {
 					try {
 						var process = Process.GetProcessById(pid);
-						if (process.Responding) {
+						if (process.Responding || Type.GetType("Mono.Runtime") != null) { // Mono: Responding всегда false
 							IntPtr hWnd = process.MainWindowHandle;
 							if (hWnd != IntPtr.Zero) {
 								WindowsNative.ShowWindow(hWnd, ZenroTo.Wrapper.WinApi.WindowsNative.SW.SW_SHOWNORMAL);
