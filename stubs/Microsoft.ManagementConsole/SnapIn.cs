@@ -1,9 +1,13 @@
 // Заглушка Microsoft.ManagementConsole (MMC 3.0): атрибуты оснастки, SnapIn, NamespaceSnapInBase,
 // SnapInImageList и SnapInInstaller — только то, чего касается оснастка.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Configuration.Install;
 using System.Drawing;
+using System.IO;
+using System.Linq;
+using Microsoft.Win32;
 
 namespace Microsoft.ManagementConsole
 {
@@ -61,8 +65,49 @@ namespace Microsoft.ManagementConsole
         internal void Shutdown() { OnShutdown(new AsyncStatus()); }
     }
 
-    /// <summary>Установщик оснастки: регистрирует её для MMC (InstallUtil)</summary>
+    /// <summary>
+    /// Установщик оснастки (InstallUtil): регистрирует каждый класс SnapIn своей сборки
+    /// в HKLM\SOFTWARE\Microsoft\MMC\SnapIns\FX:{guid} по его SnapInSettingsAttribute
+    /// </summary>
     public class SnapInInstaller : Installer
     {
+        private const string SnapInsKey = @"SOFTWARE\Microsoft\MMC\SnapIns";
+
+        private IEnumerable<Type> SnapIns()
+        {
+            return GetType().Assembly.GetTypes().Where(t => typeof(SnapIn).IsAssignableFrom(t) && t.IsDefined(typeof(SnapInSettingsAttribute), false));
+        }
+
+        private static SnapInSettingsAttribute Settings(Type type)
+        {
+            return (SnapInSettingsAttribute)type.GetCustomAttributes(typeof(SnapInSettingsAttribute), false)[0];
+        }
+
+        public override void Install(IDictionary stateSaver)
+        {
+            base.Install(stateSaver);
+            foreach (Type type in SnapIns())
+            {
+                SnapInSettingsAttribute settings = Settings(type);
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(SnapInsKey + @"\FX:{" + settings.Guid + "}"))
+                {
+                    key.SetValue("NameString", settings.DisplayName ?? type.Name);
+                    key.SetValue("Provider", settings.Vendor ?? string.Empty);
+                    key.SetValue("Description", settings.Description ?? string.Empty);
+                    key.SetValue("Type", type.AssemblyQualifiedName);
+                    key.SetValue("ApplicationBase", Path.GetDirectoryName(type.Assembly.Location));
+                    key.SetValue("ModuleName", Path.GetFileName(type.Assembly.Location));
+                }
+            }
+        }
+
+        public override void Uninstall(IDictionary savedState)
+        {
+            base.Uninstall(savedState);
+            foreach (Type type in SnapIns())
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(SnapInsKey + @"\FX:{" + Settings(type).Guid + "}", false);
+            }
+        }
     }
 }

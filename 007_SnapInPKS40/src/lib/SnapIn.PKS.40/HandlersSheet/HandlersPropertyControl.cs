@@ -20,11 +20,6 @@ namespace ZenroTo.Common.ControlSnapIn.PKS.HandlersSheet
             Controls.Add(_grid);
         }
 
-        public PropertyGrid Grid
-        {
-            get { return _grid; }
-        }
-
         public void InitializePageControl()
         {
             _saved.Clear();
