@@ -8,22 +8,15 @@ namespace Microsoft.ManagementConsole
     public enum StandardVerbs
     {
         None = 0,
-        Copy = 1,
-        Delete = 2,
-        Paste = 4,
-        Print = 8,
         Properties = 16,
-        Refresh = 32,
         Rename = 64
     }
 
     [Flags]
     public enum MmcListViewOptions
     {
-        None = 0,
         SingleSelect = 1,
-        ExcludeScopeNodes = 2,
-        HideSelection = 4
+        ExcludeScopeNodes = 2
     }
 
     public class MmcListViewDescription

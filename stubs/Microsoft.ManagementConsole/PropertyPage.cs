@@ -8,7 +8,6 @@ namespace Microsoft.ManagementConsole
     {
         public string Title { get; set; }
         public Control Control { get; set; }
-        public bool Dirty { get; set; }
 
         protected virtual void OnInitialize() { }
         protected virtual bool OnApply() { return true; }

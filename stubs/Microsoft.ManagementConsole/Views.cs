@@ -7,7 +7,7 @@ namespace Microsoft.ManagementConsole
     /// <summary>Состояние асинхронного вызова оснастки; хост показывает его текст</summary>
     public class AsyncStatus
     {
-        public bool ManualCompletion { get; private set; }
+        internal bool ManualCompletion { get; private set; }
         public bool IsCompleted { get; private set; }
         public bool Succeeded { get; private set; }
         public string StatusText { get; private set; }
@@ -31,8 +31,6 @@ namespace Microsoft.ManagementConsole
 
     public class Action
     {
-        public Action() { }
-
         public Action(string displayName, string description, int imageIndex, object tag)
         {
             DisplayName = displayName;
@@ -70,7 +68,6 @@ namespace Microsoft.ManagementConsole
         private readonly List<ResultNode> _selectedNodes = new List<ResultNode>();
         private readonly List<Action> _actions = new List<Action>();
 
-        public ScopeNode ScopeNode { get; internal set; }
         public List<MmcListViewColumn> Columns { get { return _columns; } }
         public List<ResultNode> ResultNodes { get { return _resultNodes; } }
         public List<ResultNode> SelectedNodes { get { return _selectedNodes; } }
@@ -81,8 +78,13 @@ namespace Microsoft.ManagementConsole
         protected virtual void OnAction(Action action, AsyncStatus status) { }
 
         // Вызовы хоста (mmc)
-        internal void Initialize(ScopeNode node, AsyncStatus status) { ScopeNode = node; OnInitialize(status); }
+        internal void Initialize(AsyncStatus status) { OnInitialize(status); }
 
-        internal void DoAction(Action action, AsyncStatus status) { OnAction(action, status); }
+        // Без EnableManualCompletion вызов завершён, когда метод вернулся
+        internal void DoAction(Action action, AsyncStatus status)
+        {
+            OnAction(action, status);
+            if (!status.ManualCompletion && !status.IsCompleted) status.Complete(action.DisplayName, true);
+        }
     }
 }

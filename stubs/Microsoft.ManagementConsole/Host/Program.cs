@@ -100,7 +100,7 @@ namespace Microsoft.ManagementConsole.Host
             if (node.ViewDescriptions.Count > 0 && !_views.TryGetValue(node, out _view))
             {
                 _view = (MmcListView)Activator.CreateInstance(node.ViewDescriptions[node.ViewDescriptions.DefaultIndex].ViewType);
-                _view.Initialize(node, NewStatus());
+                _view.Initialize(NewStatus());
                 _views[node] = _view;
             }
             _actions.Controls.Clear();

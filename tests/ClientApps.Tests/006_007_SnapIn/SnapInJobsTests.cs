@@ -60,7 +60,7 @@ namespace ClientApps.Tests.SnapIn
             Assert.Equal((int)IconLoader.Icon.ModulesView, Node("Модули").SelectedImageIndex);
 
             var modules = new ModulesListView();
-            modules.Initialize(Node("Модули"), new AsyncStatus());
+            modules.Initialize(new AsyncStatus());
             Assert.Equal(6, modules.ResultNodes.Count);
             Assert.All(modules.ResultNodes, n => Assert.Equal((int)IconLoader.Icon.Module, n.ImageIndex));
         }
@@ -69,7 +69,7 @@ namespace ClientApps.Tests.SnapIn
         public void HandlersView_RunSuspendResumeStop_ShowStateIcons()
         {
             var view = new HandlersListView();
-            view.Initialize(Node("Обработчики"), new AsyncStatus());
+            view.Initialize(new AsyncStatus());
             Assert.Equal(new[] { "PKSInClient", "PKSInFin", "PKSOut" }, view.ResultNodes.Select(n => n.DisplayName));
             ResultNode node = view.ResultNodes[0];
             Assert.Equal((int)IconLoader.Icon.HandlerStop, node.ImageIndex);
