@@ -97,6 +97,7 @@ namespace Microsoft.ManagementConsole
                     key.SetValue("Type", type.AssemblyQualifiedName);
                     key.SetValue("ApplicationBase", Path.GetDirectoryName(type.Assembly.Location));
                     key.SetValue("ModuleName", Path.GetFileName(type.Assembly.Location));
+                    key.Flush();
                 }
             }
         }

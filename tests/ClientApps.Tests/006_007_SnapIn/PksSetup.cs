@@ -23,6 +23,15 @@ namespace ClientApps.Tests.SnapIn
             get { return snapIn.Value; }
         }
 
+        /// <summary>
+        /// Оснастка создана (реестр заполнен), хранилище службы — свежее: все обработчики остановлены
+        /// </summary>
+        public static void Start()
+        {
+            snapIn.Value.ToString();
+            NewService();
+        }
+
         public static RegistryKey OptionsKey
         {
             get { return Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\ITS_PKS", true); }
@@ -38,7 +47,7 @@ namespace ClientApps.Tests.SnapIn
             string machine = Path.Combine(Seed, "registry", "LocalMachine");
             foreach (string file in Directory.GetFiles(machine, "values.xml", SearchOption.AllDirectories))
             {
-                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Path.GetDirectoryName(file).Substring(machine.Length + 1)))
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Path.GetDirectoryName(file).Substring(machine.Length + 1).Replace('/', '\\')))
                 {
                     foreach (XElement value in XDocument.Load(file).Root.Elements("value"))
                     {
@@ -48,7 +57,6 @@ namespace ClientApps.Tests.SnapIn
                     }
                 }
             }
-            NewService();
             PksSettings.Default.Modules = "-";
             PksSettings.Default.Save();
             var created = new SnapInPKS();
@@ -57,10 +65,7 @@ namespace ClientApps.Tests.SnapIn
             return created;
         }
 
-        /// <summary>
-        /// Свежая копия хранилища службы: все обработчики остановлены
-        /// </summary>
-        public static void NewService()
+        private static void NewService()
         {
             string dir = Path.Combine(Path.GetTempPath(), "csmmccn-snapin-" + Guid.NewGuid().ToString("N"));
             foreach (string file in Directory.GetFiles(Path.Combine(Seed, "csmmccn"), "*", SearchOption.AllDirectories))

@@ -24,7 +24,7 @@ namespace ClientApps.Tests.SnapIn
     {
         public SnapInJobsTests()
         {
-            PksSetup.NewService();
+            PksSetup.Start();
         }
 
         private static ScopeNode Node(string name)
@@ -95,7 +95,6 @@ namespace ClientApps.Tests.SnapIn
         [Fact]
         public void AutomaticHandlers_AreStartedByLoadToService()
         {
-            PksSetup.SnapIn.ToString();
             var handlers = Config.GetHandlers().ToList();
             TaskLauncher.Execute(handlers.Where(n => n.RunMode == HandlerBase.RunType.AutomaticMode), TaskType.LoadToService, "ПК", null);
 

@@ -15,8 +15,7 @@ namespace ClientApps.Tests.SnapIn
     {
         public SnapInRulesTests()
         {
-            PksSetup.NewService();
-            PksSetup.SnapIn.ToString();
+            PksSetup.Start();
         }
 
         [Fact]
