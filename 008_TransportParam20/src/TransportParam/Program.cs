@@ -29,7 +29,7 @@ namespace TransportParam_2_0 {
 
         // Вброс сообщения в системный журнал
         [DllImport("MsgMgr.dll", SetLastError = true)]
-        public static extern Int32 WriteLog(Byte TypeID, UInt32 Code, Int32 ref_mes, Byte Count);    
+        public static extern Int32 WriteLog(Byte TypeID, UInt32 Code, IntPtr ref_mes, Byte Count);    
 
         /// <summary>
         /// Главная точка входа для приложения. Запуск формы программы

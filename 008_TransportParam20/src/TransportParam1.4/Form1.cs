@@ -383,11 +383,11 @@ namespace TransportParam_2_0
         private void GetPCRoutes(RegistryManager rM)
 		{
             dataGridView1.Rows.Clear();
-            string[] PCRouteNames = Program.rM.BTCRoot.GetSubKeyNames();
+            string[] PCRouteNames = Program.rM.VELVERORoot.GetSubKeyNames();
             Program.PCRouteCollection.Clear();
 			foreach( string i in PCRouteNames)
 			{
-                Program.PCRouteCollection.Add(rM.RTAConversion(rM.BTCRoot.OpenSubKey(i)));
+                Program.PCRouteCollection.Add(rM.RTAConversion(rM.VELVERORoot.OpenSubKey(i)));
                 dataGridView1.Rows.Add(
                                         i,
                                         0

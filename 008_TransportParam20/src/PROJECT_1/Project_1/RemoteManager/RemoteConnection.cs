@@ -9,9 +9,9 @@ namespace TransportParam_2_0
 {
     class RemoteManager
     {
-        public int refPath;
-        int refSubpath;
-        int refRespath;
+        public IntPtr refPath;
+        IntPtr refSubpath;
+        IntPtr refRespath;
         public uint RemoteConnect;
         bool _hasConnection;        
         #region basicDLL
@@ -20,23 +20,23 @@ namespace TransportParam_2_0
 
         // Функция получения данных из буфера (после выполнения чтения)
         [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "Receive")]
-        public static extern int Receive(int ref_Respath, out int ref_result, uint optflag);
+        public static extern int Receive(IntPtr ref_Respath, out IntPtr ref_result, uint optflag);
 
         // Функция записи данных в буфер ПЕРЕД вызовом функции записи
         [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "Send")]
-        public static extern int Send(int ref_path, int ref_message, uint length, uint optflag);
+        public static extern int Send(IntPtr ref_path, IntPtr ref_message, uint length, uint optflag);
 
         // Функция установки второго уровня маршрута (для подключения ЦВК)
         [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "Get_SubPath")]
-        public static extern int Get_SubPath(int ref_Path, ref int ref_Subpath, uint OptFlag);
+        public static extern int Get_SubPath(IntPtr ref_Path, ref IntPtr ref_Subpath, uint OptFlag);
 
         // Функция установки указателя на буфер данных с мейнфрейма
         [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "Set_SubPath")]
-        public static extern int Set_SubPath(int ref_Path, int ref_Subpath, out int ref_Respath, uint optflag);
+        public static extern int Set_SubPath(IntPtr ref_Path, IntPtr ref_Subpath, out IntPtr ref_Respath, uint optflag);
 
         // Функция удаления буфер данных после обработки
         [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "BasicDelBuf")]
-        public static extern int BasicDelBuf(int p);
+        public static extern int BasicDelBuf(IntPtr p);
 
         // Функция получения таблицы перекодировки
         [DllImport("Basic.dll", SetLastError = true, EntryPoint = "Get_RecodeTable")]
@@ -44,13 +44,13 @@ namespace TransportParam_2_0
 
         // Функция конвертации строки в нужную кодировку
         [DllImport("Basic.dll", SetLastError = true, EntryPoint = "PathConvert")]
-        public static extern int PathConvert(int ref_Path, sbyte[] table);
+        public static extern int PathConvert(IntPtr ref_Path, sbyte[] table);
 
         [DllImport("Basic.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "SetStreamOptimization")]
-        public static extern int SetStreamOptimization([In, Out] ref int ref_Path, ref uint RemoteConn); // Фунция для установки соединения
+        public static extern int SetStreamOptimization([In, Out] ref IntPtr ref_Path, ref uint RemoteConn); // Фунция для установки соединения
 
         [DllImport("Basic.dll", SetLastError = true, EntryPoint = "CancelStreamOptimization")]
-        public static extern int CancelStreamOptimization(int ref_path, uint remoteConn, int optFlag); // Функция для разрыва соединения
+        public static extern int CancelStreamOptimization(IntPtr ref_path, uint remoteConn, int optFlag); // Функция для разрыва соединения
 
         
 
@@ -77,7 +77,7 @@ namespace TransportParam_2_0
 
                 string Filename = ":Remote_RouteTable";
                 string Filename1 = ":RRTPROC";
-                refPath = (int)Marshal.StringToCoTaskMemAnsi(Filename);
+                refPath = Marshal.StringToCoTaskMemAnsi(Filename);
                 UInt32 Optflag = 0;
                 int result = SetStreamOptimization(ref refPath, ref Optflag);
                 RemoteConnect = Optflag;
@@ -89,7 +89,7 @@ namespace TransportParam_2_0
                     return false;
                 }
                 
-                refSubpath = (int)Marshal.StringToCoTaskMemAnsi(Filename1);
+                refSubpath = Marshal.StringToCoTaskMemAnsi(Filename1);
                 UInt32 Optflag1 = 1;
                 result = Get_SubPath(refPath, ref refSubpath, Optflag1); 
                 if (result < 0)
@@ -149,10 +149,10 @@ namespace TransportParam_2_0
         public List<string> ExtrtactMFRoutes()
         {
             List<string> mfRoutes = new List<string>();
-            int refResult = 0;
+            IntPtr refResult = IntPtr.Zero;
             string newpath = "";
 
-            refRespath = (int)Marshal.StringToCoTaskMemAnsi(newpath);
+            refRespath = Marshal.StringToCoTaskMemAnsi(newpath);
             int result = Set_SubPath(refPath, refSubpath, out refRespath, 0);
             if (result < 0)
             {
@@ -203,8 +203,8 @@ namespace TransportParam_2_0
 
         public object GetMFRoute(string name)
         {
-            int refPath = 0;
-            int refResult = 0;
+            IntPtr refPath = IntPtr.Zero;
+            IntPtr refResult = IntPtr.Zero;
             int result = Get_Qualify_Set(name, out refPath);
 
             if (result < 0)
@@ -330,14 +330,14 @@ namespace TransportParam_2_0
                 case 2064:
                     {
                         KeyDBTransParamMF buf = (KeyDBTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(KeyDBTransParamMF));
-                        int temp1;
-                        temp1 = (int)Marshal.StringToCoTaskMemAnsi(new string(buf.schemaName));
+                        IntPtr temp1;
+                        temp1 = Marshal.StringToCoTaskMemAnsi(new string(buf.schemaName));
                         PathConvert(temp1, Table1025to1251);
                         buf.schemaName = Marshal.PtrToStringAnsi((IntPtr)temp1).ToCharArray();
-                        temp1 = (int)Marshal.StringToCoTaskMemAnsi(new string(buf.subsysName));
+                        temp1 = Marshal.StringToCoTaskMemAnsi(new string(buf.subsysName));
                         PathConvert(temp1, Table1025to1251);
                         buf.subsysName = Marshal.PtrToStringAnsi((IntPtr)temp1).ToCharArray();
-                        temp1 = (int)Marshal.StringToCoTaskMemAnsi(new string(buf.planName));
+                        temp1 = Marshal.StringToCoTaskMemAnsi(new string(buf.planName));
                         PathConvert(temp1, Table1025to1251);
                         buf.planName = Marshal.PtrToStringAnsi((IntPtr)temp1).ToCharArray();
                         //обертки для функций выше нужны для преобразования char массива в string
@@ -380,12 +380,12 @@ namespace TransportParam_2_0
             return BitConverter.ToInt32(rawValueAsBytes, 0);
         }
 
-        int Get_Qualify_Set(string name, out int ref_newpath)
+        int Get_Qualify_Set(string name, out IntPtr ref_newpath)
         {
             string q = "DD:TBROUTER(" + name + ")";
-            int new_path = (int)Marshal.StringToCoTaskMemAnsi(q);
+            IntPtr new_path = Marshal.StringToCoTaskMemAnsi(q);
             string newpath1 = "";
-            int ref_Respath = (int)Marshal.StringToCoTaskMemAnsi(newpath1);
+            IntPtr ref_Respath = Marshal.StringToCoTaskMemAnsi(newpath1);
             int result = Set_SubPath(refPath, new_path, out ref_Respath, 2);
             if (result < 0)
             {
@@ -397,7 +397,7 @@ namespace TransportParam_2_0
                 ApplicationLogRecord.SendLog(1, 0xE887C241,
                     "Не удалось установить маршрут второго уровня: ошибка " +
                     Convert.ToString(result, 16));
-                ref_newpath = 0;
+                ref_newpath = IntPtr.Zero;
                 return result;
             }
             ref_newpath = ref_Respath;
@@ -408,7 +408,7 @@ namespace TransportParam_2_0
         public void SendToMF(object route, string name, bool code)
         {
             uint bufflength = 0;
-            int refPath = 0;
+            IntPtr refPath = IntPtr.Zero;
             int result = Get_Qualify_Set(name, out refPath);
             if (result < 0)
             {
@@ -428,7 +428,7 @@ namespace TransportParam_2_0
                 // если code == FALSE -> делаем удаление
                 if (!code) 
                 {
-                    result = Send(refPath, 0, 0, 0);
+                    result = Send(refPath, IntPtr.Zero, 0, 0);
                     if (result < 0) 
                     {
                         ApplicationLogRecord.ShowErrorMessage(1, 0xE887C341,
@@ -445,7 +445,7 @@ namespace TransportParam_2_0
                 // иначе обновляем данные
                 else 
                 {
-                    int bufferstr = (int)GetPointerToRoute(route, code, out bufflength);
+                    IntPtr bufferstr = GetPointerToRoute(route, code, out bufflength);
                     result = PathConvert(bufferstr + Marshal.SizeOf(typeof(MFRoute)), Table1251to1025);
                     if (result < 0 && !Convert.ToString(result, 16).Equals("e80300f0"))
                     {
@@ -619,14 +619,14 @@ namespace TransportParam_2_0
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(KeyDBTransParamMF));
                         else bufflength = 0;
-                        int temp1;
-                        temp1 = (int)Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).SchemaName);
+                        IntPtr temp1;
+                        temp1 = Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).SchemaName);
                         int result1 = PathConvert(temp1, Table1251to1025);
                         string ss1 = Marshal.PtrToStringAnsi((IntPtr)temp1);
-                        temp1 = (int)Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).SubsysName);
+                        temp1 = Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).SubsysName);
                         result1 = PathConvert(temp1, Table1251to1025);
                         string ss2 = Marshal.PtrToStringAnsi((IntPtr)temp1);
-                        temp1 = (int)Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).PlanName);
+                        temp1 = Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).PlanName);
                         result1 = PathConvert(temp1, Table1251to1025);
                         string ss3 = Marshal.PtrToStringAnsi((IntPtr)temp1);
 
@@ -639,7 +639,7 @@ namespace TransportParam_2_0
                 #endregion
                 default:
                     {
-                        route = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UndefTransParamMF)));
+                        route = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ExternTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(ExternTransParamMF));
                         else bufflength = 0;
