@@ -152,7 +152,7 @@ namespace TransportParam_2_0
                         throw te;
                     foreach (PCUndefTP s in Program.PCRouteCollection)
                     {
-                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1)))
+                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1), StringComparison.OrdinalIgnoreCase))
                             throw eq;
                     }
                     object newRoute = CreateNewRoute(Convert.ToInt32(RouteTypeText.Text), 
@@ -207,7 +207,7 @@ namespace TransportParam_2_0
                 {
                     foreach (PCUndefTP s in Program.PCRouteCollection)
                     {
-                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1)))
+                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1), StringComparison.OrdinalIgnoreCase))
                             throw eq;
                     }
                     String oldName = dgw.SelectedRows[0].Cells[0].Value.ToString();

@@ -384,6 +384,7 @@ namespace TransportParam_2_0
 		{
             dataGridView1.Rows.Clear();
             string[] PCRouteNames = Program.rM.VELVERORoot.GetSubKeyNames();
+            Array.Sort(PCRouteNames, StringComparer.OrdinalIgnoreCase);   // порядок реестра Windows
             Program.PCRouteCollection.Clear();
 			foreach( string i in PCRouteNames)
 			{
@@ -416,7 +417,7 @@ namespace TransportParam_2_0
         private void AddRoute(bool useMF)
         {
             DataGridView temp = SetDataGrid(useMF);
-            SetRoute F = new SetRoute(this, 0, temp.SelectedRows[0].Index, useMF);
+            SetRoute F = new SetRoute(this, 0, temp.SelectedRows.Count > 0 ? temp.SelectedRows[0].Index : -1, useMF);
             F.Show();
         }
 
@@ -493,6 +494,7 @@ namespace TransportParam_2_0
             }
             DataGridView temp=SetDataGrid(Program.UseMF);
             DataGridViewSelectedRowCollection x = temp.SelectedRows;
+            if (x.Count == 0) return;
             SetRoute F = new SetRoute(this, 1, temp.SelectedRows[0].Index, Program.UseMF);
             F.Show();
         }
@@ -501,7 +503,7 @@ namespace TransportParam_2_0
         {
          
             DataGridView temp=SetDataGrid(Program.UseMF);
-             if (temp.SelectedRows.Count != 0)
+             if (temp.SelectedRows.Count != 0 && temp.SelectedRows[0].Cells[0].Value != null)
              {
                if (changed)
                 {

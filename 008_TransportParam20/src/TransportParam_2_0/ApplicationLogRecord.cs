@@ -10,22 +10,22 @@ namespace TransportParam_2_0
     /// </summary>
     static class ApplicationLogRecord
     {
+        // Тип записи MsgMgr в файле регистрации: 1 - информация, 5 - ошибка, 6 - предупреждение
+        private static readonly byte[] LogTypes = { 1, 5, 6 };
+
         public static void SendLog(byte type, uint code, string text)
         {
             if (!Program.log)
                 return;
-            // Строка подстановки передаётся массивом указателей на строки
-            IntPtr str = Marshal.StringToHGlobalAnsi(text);
-            IntPtr mes = Marshal.AllocHGlobal(IntPtr.Size);
+            // Текст записи - единственная строка подстановки (ANSI)
+            IntPtr mes = Marshal.StringToHGlobalAnsi(text);
             try
             {
-                Marshal.WriteIntPtr(mes, str);
-                Program.WriteLog(type, code, mes, 1);
+                Program.WriteLog(LogTypes[type], code, mes, 1);
             }
             finally
             {
                 Marshal.FreeHGlobal(mes);
-                Marshal.FreeHGlobal(str);
             }
         }
 

@@ -180,7 +180,7 @@ namespace TransportParam_2_0
             {
                 for (int i = 0; i < subs.Length; i++)
                 {
-                    VELVERORoot.OpenSubKey(name, true).DeleteSubKey(subs[i]);
+                    VELVERORoot.OpenSubKey(name, true).DeleteSubKeyTree(subs[i]);
                 }
             }
 
@@ -746,8 +746,8 @@ namespace TransportParam_2_0
                         VELVERORoot.SetValue(pi.Name, BitConverter.ToInt32((byte[])pi.GetValue(pcr, null), 0));
                     else
                     {
-                        if ((pi.Name.Equals("ShortRetryCount") || pi.Name.Equals("ShortInterval")
-                            || pi.Name.Equals("LongInterval") || pi.Name.Equals("LongRetryCount"))
+                        if ((pi.Name.Equals("ShortRetryCount") || pi.Name.Equals("ShortRetryInterval")
+                            || pi.Name.Equals("LongRetryInterval") || pi.Name.Equals("LongRetryCount"))
                             && pi.GetValue(pcr, null) == null)
                             VELVERORoot.SetValue(pi.Name, 0);
                         else

@@ -91,8 +91,8 @@ namespace TransportParam_2_0
             FillTextBox(Secondary5, r, "SecondaryUnitCount");
             FillTextBox(AdditionalParams5, r, "AdditionalParams");
             if (Convert.ToInt32(r.GetType().GetProperty("RemCall").GetValue(r, null)) == 1)
-                RemCall999.Checked = true;
-            else RemCall999.Checked = false;
+                RemCall5.Checked = true;
+            else RemCall5.Checked = false;
             if (Convert.ToInt32(r.GetType().GetProperty("Alcunit").GetValue(r, null)) == 0)
             {
                 trk.Checked = true;
@@ -559,6 +559,7 @@ namespace TransportParam_2_0
                
             }
             DataGridView dgv = SetDataGrid(Program.UseMF);
+            if (dgv.SelectedRows.Count == 0) return;
             Program.buffer =  GetRouteBySelection(dgv.SelectedRows[0].Cells[0].Value.ToString(), Convert.ToInt32(dgv.SelectedRows[0].Cells[1].Value));
             SetRoute RC = new SetRoute(this, 2, dgv.SelectedRows[0].Index, Program.UseMF);
             RC.Show();

@@ -78,7 +78,7 @@ namespace TransportParam_2_0
                         if (!(Program.UseMF || Path3.Text == ""))
                         {
                             bool flag = false;
-                            List<string> keyList = new List<string> { "^HKEY_CLASSES_ROOT", "^HKEY_LOCAL_MACHINE", "^HKEY_CURRENT_USER", "^HKEY_USERS", "^HKEY_CLASSES_CONFIG"};
+                            List<string> keyList = new List<string> { "^HKEY_CLASSES_ROOT", "^HKEY_LOCAL_MACHINE", "^HKEY_CURRENT_USER", "^HKEY_USERS", "^HKEY_CURRENT_CONFIG"};
                             foreach (string key in keyList)
                             {
                                 if (new Regex(key).IsMatch(Path3.Text))
@@ -108,6 +108,7 @@ namespace TransportParam_2_0
                         GetValueFromTextBox(paramlist, Lrecl5, "Lrecl", true, names);
                         GetValueFromTextBox(paramlist, Blksize5, "Blksize", true, names);
                         GetValueFromTextBox(paramlist, Primary5, "PrimaryUnitCount", true, names);
+                        GetValueFromTextBox(paramlist, Secondary5, "SecondaryUnitCount", true, names);
                         GetValueFromTextBox(paramlist, AdditionalParams5, "AdditionalParams", false, names);
                         GetValueFromCheckBox(paramlist, RemCall5, "RemCall", names, false);
                         if (cyl.Checked) 
@@ -172,6 +173,7 @@ namespace TransportParam_2_0
                     default:
                         GetValueFromTextBox(paramlist, DllName999, "DllName", false, names);
                         GetValueFromCheckBox(paramlist, RemCall999, "RemCall", names, false);
+                        if (t == 0x0811) GetValueFromTextBox(paramlist, Schema999, "Schema", false, names);
                         break;
                 }
                 return 0;
@@ -345,7 +347,7 @@ namespace TransportParam_2_0
                     type = Convert.ToInt32(route.GetType().GetProperty("TransferType").GetValue(route, null));
                 }
                 else type = Convert.ToInt32(at);
-                if (name1.Equals(name) && type == t)
+                if (name1.Equals(name, StringComparison.OrdinalIgnoreCase) && type == t)
                 {
                     return route;
                 }
@@ -360,7 +362,7 @@ namespace TransportParam_2_0
                 string n = route.GetType().GetProperty("Name").GetValue(route, null).ToString();
                 string name1 = n.Substring(n.LastIndexOf("\\") + 1);
                 Object at = route.GetType().GetCustomAttributes(false)[0].GetType().GetField("routeType").GetValue(route.GetType().GetCustomAttributes(false)[0]);
-                if (name1.Equals(name))
+                if (name1.Equals(name, StringComparison.OrdinalIgnoreCase))
                 {
                     return route;
                 }
@@ -495,7 +497,7 @@ namespace TransportParam_2_0
             if (e.RowIndex >=0)
             {
                 dgv.Rows[e.RowIndex].Selected = true;
-                if (e.Button == MouseButtons.Right)
+                if (e.Button == MouseButtons.Right && AcsessMode)
                 {
                     contextRoutePC.Show(Cursor.Position);
                 }
@@ -586,9 +588,9 @@ namespace TransportParam_2_0
                     string opr = Program.rM.GetRouterValue("OptimizedRoute").ToString().Remove(0, 1);
                     for (int i = 0; i < routes.Length; i++)
                     {
-                        if (routes[i].Substring(routes[i].LastIndexOf("\\") + 1).Equals(opr))
+                        if (routes[i].Substring(routes[i].LastIndexOf("\\") + 1).Equals(opr, StringComparison.OrdinalIgnoreCase))
                         {
-                            ROptimization.SelectedItem = opr;
+                            ROptimization.SelectedItem = routes[i].Substring(routes[i].LastIndexOf("\\") + 1);
                             break;
                         }
                         else ROptimization.SelectedItem = "Отключено";
