@@ -696,7 +696,7 @@ namespace TransportParam_2_0
             string[] s = keypath.GetSubKeyNames();
             for (int i = 0; i < s.Length; i++)
             {
-                if (s[i].Equals(keyname))
+                if (s[i].Equals(keyname, StringComparison.OrdinalIgnoreCase))
                     return true;
             }
             return false;

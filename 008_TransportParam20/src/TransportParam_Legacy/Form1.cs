@@ -270,22 +270,22 @@ namespace TransportParam_2_0
             Path2054.Items.Add("Отключено");
 
             if (!(r.GetType().GetProperty("ArchiveIn").GetValue(r, null).ToString() == ""))
-                ArchiveIn.SelectedItem = r.GetType().GetProperty("ArchiveIn").GetValue(r, null).ToString().Substring(1);
+                ArchiveIn.SelectedIndex = ArchiveIn.FindStringExact(r.GetType().GetProperty("ArchiveIn").GetValue(r, null).ToString().Substring(1));
             else
                 ArchiveIn.SelectedIndex = ArchiveIn.Items.Count - 1;
 
             if (!(r.GetType().GetProperty("ArchiveOut").GetValue(r, null).ToString() == ""))
-                ArchiveOut.SelectedItem = r.GetType().GetProperty("ArchiveOut").GetValue(r, null).ToString().Substring(1);
+                ArchiveOut.SelectedIndex = ArchiveOut.FindStringExact(r.GetType().GetProperty("ArchiveOut").GetValue(r, null).ToString().Substring(1));
             else
                 ArchiveOut.SelectedIndex = ArchiveIn.Items.Count - 1;
 
             if (!(r.GetType().GetProperty("Trash").GetValue(r, null).ToString() == ""))
-                Trash.SelectedItem = r.GetType().GetProperty("Trash").GetValue(r, null).ToString().Substring(1);
+                Trash.SelectedIndex = Trash.FindStringExact(r.GetType().GetProperty("Trash").GetValue(r, null).ToString().Substring(1));
             else
                 Trash.SelectedIndex = ArchiveIn.Items.Count - 1;
 
             if (!(r.GetType().GetProperty("Path").GetValue(r, null).ToString() == ""))
-                Path2054.SelectedItem = r.GetType().GetProperty("Path").GetValue(r, null).ToString().Substring(1);
+                Path2054.SelectedIndex = Path2054.FindStringExact(r.GetType().GetProperty("Path").GetValue(r, null).ToString().Substring(1));
             else
                 Path2054.SelectedIndex = ArchiveIn.Items.Count - 1;
 

@@ -74,6 +74,9 @@ namespace TransportParam_2_0
         {
             Description = "Обмен данными через MQ Series";
             MQTransportType = new byte[4];
+            WaitInterval = 0;
+            LocalCodeTable = 0;
+            RemoteCodeTable = 0;
         }
 
         public PCMQTransParam(string name, string path, int rc, byte mqstype, string manager, string put, string get,

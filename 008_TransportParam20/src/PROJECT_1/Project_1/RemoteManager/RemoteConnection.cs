@@ -671,7 +671,7 @@ namespace TransportParam_2_0
             }
         }
 
-        public sbyte[] Table1251to1025 = new sbyte[255];
-        public sbyte[] Table1025to1251 = new sbyte[255];
+        public sbyte[] Table1251to1025 = new sbyte[256];
+        public sbyte[] Table1025to1251 = new sbyte[256];
     }
 }
