@@ -110,6 +110,7 @@ namespace TransportParam_2_0
                             throw te;
                         object newType = CreateNewRoute(Convert.ToInt32(RouteTypeText.Text), 
                             textBox1.Text, RouteTypeText.Text);
+                        Program.RouteType = Convert.ToInt32(RouteTypeText.Text);
                         if (mf)
                             Program.RemM.SendToMF(newType, textBox1.Text, true);
                         else
@@ -159,8 +160,7 @@ namespace TransportParam_2_0
                         textBox1.Text, RouteTypeText.Text);
                     if (mf)
                     {
-                        if (newRoute.GetType().Equals(typeof(PCUnknownTP)))
-                            Program.RouteType = Convert.ToInt32(RouteTypeText.Text); 
+                        Program.RouteType = Convert.ToInt32(RouteTypeText.Text); 
                         Program.RemM.SendToMF(newRoute, textBox1.Text, true);
                     }
                     else

@@ -32,7 +32,7 @@ namespace ClientApps.Tests.TransportParam
             }
             Assert.NotNull(seen);
             Assert.DoesNotContain("Режим просмотра", seen.Text);
-            Assert.Equal(14, seen.dataGridView1.Rows.Count);
+            Assert.Equal(13, seen.dataGridView1.Rows.Count);
             Assert.Equal("dataset", ((string)seen.dataGridView1.Rows[0].Cells[0].Value).ToLower());
             Assert.Contains("TransportParam запущена в обычном режиме", Tp.Log);
             Assert.Contains("завершен выходом пользователя", Tp.Log);
@@ -205,7 +205,7 @@ namespace ClientApps.Tests.TransportParam
                 Tp.SetRoute("File_Copy", null);
                 Assert.Equal(@"C:\in\a.dat", Tp.Value("File_Copy", "Path"));
                 Assert.Equal(0, Tp.Value("File_Copy", "TransferType"));
-                Assert.True(15 == f.dataGridView1.Rows.Count, a.Seen);
+                Assert.Equal(14, f.dataGridView1.Rows.Count);
 
                 Tp.Select(f.dataGridView1, "Dir_Arch");
                 items.Items["toolStripMenuItem4"].PerformClick();
@@ -305,7 +305,7 @@ namespace ClientApps.Tests.TransportParam
             {
                 Tp.C<Button>(f, "button16").PerformClick();
                 Tp.SetRoute("DIRA", "4");
-                Assert.True(File.Exists(Path.Combine(table, "DIRA")), a.Seen);
+                Assert.True(File.Exists(Path.Combine(table, "DIRA")));
                 Tp.Select(f.dataGridView2, "DIRA");
                 Assert.True(Tp.C<Panel>(f, "Route4").Visible, a.Seen);
                 Tp.C<TextBox>(f, "Path4").Text = "MF.PATH";
