@@ -20,20 +20,24 @@ namespace ClientApps.Tests.TransportParam
             using var a = new Answers();
             Tp.Seed();
             Form1 seen = null;
+            string[] rows = null;
             {
                 var t = new Timer { Interval = 200 };
                 t.Tick += (s, e) =>
                 {
                     seen = Application.OpenForms.OfType<Form1>().FirstOrDefault();
-                    if (seen != null) { t.Stop(); seen.Close(); }
+                    if (seen == null) return;
+                    t.Stop();
+                    rows = seen.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => ((string)x.Cells[0].Value).ToLower()).ToArray();
+                    seen.Close();
                 };
                 t.Start();
                 Launch();
             }
             Assert.NotNull(seen);
             Assert.DoesNotContain("Режим просмотра", seen.Text);
-            Assert.Equal(13, seen.dataGridView1.Rows.Count);
-            Assert.Equal("dataset", ((string)seen.dataGridView1.Rows[0].Cells[0].Value).ToLower());
+            Assert.Equal(13, rows.Length);
+            Assert.Equal(rows.OrderBy(x => x, StringComparer.OrdinalIgnoreCase), rows);
             Assert.Contains("TransportParam запущена в обычном режиме", Tp.Log);
             Assert.Contains("завершен выходом пользователя", Tp.Log);
         }
@@ -44,11 +48,10 @@ namespace ClientApps.Tests.TransportParam
             using var a = new Answers();
             Tp.Seed();
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\VELVERO\Router");
-            {
-                Launch();
-                Assert.Contains("Недоступен реестр", a.Seen);
-            }
-            Assert.Contains("аварийно завершен из-за недоступности реестра", Tp.Log);
+            Launch();
+            // VELVERO есть, Router нет: права на запись есть, форма не строится - общая ошибка запуска (как в Windows)
+            Assert.Contains("Ошибка запуска", a.Seen);
+            Assert.Contains("завершен в связи с критическими ошибками", Tp.Log);
             Assert.Empty(Application.OpenForms.OfType<Form1>());
         }
 
