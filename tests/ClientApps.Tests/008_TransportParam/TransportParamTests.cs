@@ -199,7 +199,6 @@ namespace ClientApps.Tests.TransportParam
         {
             using var a = new Answers();
             Tp.Seed();
-            Tp.Route("Ext").SetValue("DllName", "ext.dll");
             Form1 f = Tp.Open();
             var items = (ContextMenuStrip)typeof(Form1).GetField("contextRoutePC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             {
@@ -216,11 +215,10 @@ namespace ClientApps.Tests.TransportParam
                 items.Items["toolStripMenuItem5"].PerformClick();
                 Assert.Contains("не совпадают", a.Seen);
                 Tp.Select(f.dataGridView1, "File_Copy");
+                Tp.C<TextBox>(f, "Path0").Text = @"E:\copied";
+                Save(f);
                 items.Items["toolStripMenuItem4"].PerformClick();
                 Tp.Select(f.dataGridView1, "File_In");
-                Tp.Route("File_Copy").SetValue("Path", @"E:\copied");
-                Program.buffer = f.GetRouteBySelection("file_copy");
-                ((PCUndefTP)Program.buffer).Path = @"E:\copied";
                 items.Items["toolStripMenuItem5"].PerformClick();
                 Assert.Equal(@"E:\copied", Tp.Value("File_In", "Path"));
             }
