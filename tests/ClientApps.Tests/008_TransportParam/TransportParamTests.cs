@@ -288,6 +288,8 @@ namespace ClientApps.Tests.TransportParam
             Tp.C<Button>(f, "SaveRouter").PerformClick();
             Assert.Null(Tp.Router.GetValue("OptimizedRoute"));
             Assert.Contains("Параметры маршрутизатора изменены", Tp.Log);
+            tabs.SelectedIndex = 0;                                 // список строится заново на видимой форме
+            Assert.Equal(13, f.dataGridView1.Rows.Count);
             f.Close();
         }
 
@@ -317,7 +319,15 @@ namespace ClientApps.Tests.TransportParam
                 var route = (PCDirTP)Program.RemM.GetMFRoute("DIRA");
                 Assert.Equal("MF.PATH", route.Path.TrimEnd('\0'));
                 Assert.Equal(9, route.WaitInterval);
-                Assert.Equal(new[] { "DIRA" }, Program.RemM.ExtrtactMFRoutes());
+                Tp.C<Button>(f, "button16").PerformClick();
+                Tp.SetRoute("MQB", "2");
+                Assert.Equal(new[] { "DIRA", "MQB" }, Program.RemM.ExtrtactMFRoutes());
+                tabs.SelectedIndex = 0;
+                tabs.SelectedIndex = 2;
+                Assert.Equal(2, f.dataGridView2.Rows.Count);
+                Tp.Select(f.dataGridView2, "MQB");
+                Assert.True(Tp.C<Panel>(f, "Route2").Visible);
+                Tp.Select(f.dataGridView2, "DIRA");
 
                 Tp.C<Button>(f, "button14").PerformClick();
                 Tp.SetRoute(null, "2058");
