@@ -112,7 +112,7 @@ namespace ClientApps.Tests.TransportParam
             Assert.Equal("NODE43", Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Nodes").GetValue("NodeID"));
 
             Tp.Select(f.dataGridView1, "Dataset");
-            Tp.C<CheckBox>(f, "RemCall5").Checked = false;
+            Assert.False(Tp.C<CheckBox>(f, "RemCall5").Checked);
             Tp.C<TextBox>(f, "Secondary5").Text = "7";
             Save(f);
             Assert.Equal(7, Tp.Value("Dataset", "SecondaryUnitCount"));
