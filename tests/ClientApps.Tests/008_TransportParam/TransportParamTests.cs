@@ -9,6 +9,10 @@ using Xunit;
 
 namespace ClientApps.Tests.TransportParam
 {
+    // Формы, реестр и Application.Exit программы: без параллельного запуска с другими тестами
+    [CollectionDefinition("TransportParam", DisableParallelization = true)]
+    public class TransportParamCollection { }
+
     [Collection("TransportParam")]
     public class TransportParamTests
     {
@@ -39,6 +43,27 @@ namespace ClientApps.Tests.TransportParam
             Assert.Equal(13, rows.Length);
             Assert.Equal(rows.OrderBy(x => x, StringComparer.OrdinalIgnoreCase), rows);
             Assert.Contains("TransportParam запущена в обычном режиме", Tp.Log);
+            Assert.Contains("завершен выходом пользователя", Tp.Log);
+        }
+
+        [Fact]
+        public void Exit_WithUnsavedChanges_SavesThem()
+        {
+            using var a = new Answers();
+            Tp.Seed();
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                Form1 f = Application.OpenForms.OfType<Form1>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                Tp.Select(f.dataGridView1, "Dir_Arch");
+                Tp.C<TextBox>(f, "Path4").Text = @"C:\unsaved";
+                Tp.C<Button>(f, "button5").PerformClick();
+            };
+            t.Start();
+            Launch();
+            Assert.Equal(@"C:\unsaved", Tp.Value("Dir_Arch", "Path"));
             Assert.Contains("завершен выходом пользователя", Tp.Log);
         }
 
