@@ -49,7 +49,7 @@ namespace ClientApps.Tests.TransportParam
                 Add(r, "Reg_Node", 3, "Path", @"HKEY_LOCAL_MACHINE\SOFTWARE\VELVERO\Nodes\NodeID");
                 Registry.LocalMachine.CreateSubKey(@"SOFTWARE\VELVERO\Nodes").SetValue("NodeID", "NODE42");
                 Add(r, "Dir_Arch", 4, "Path", @"C:\arch", "WaitInterval", 5);
-                Add(r, "Dataset", 5, "DatasetName", "A.B.C", "Lrecl", 80, "RemCall", 0);
+                Add(r, "Dataset", 5, "DatasetName", "A.B.C", "Lrecl", 80);
                 Add(r, "Ext", 16, "DllName", "my.dll", "Path", "p16");
                 Add(r, "Notify", 2053, "DllName", "KC_AdmNotify.dll", "PlaySound", 1, "StartSound", "start.wav");
                 Add(r, "DocSign", 2054, "DllName", "DocSignc.dll", "Options", 5, "ArchiveIn", ":Dir_Arch", "Path", ":File_In");

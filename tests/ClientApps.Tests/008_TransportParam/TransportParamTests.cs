@@ -137,7 +137,8 @@ namespace ClientApps.Tests.TransportParam
             Assert.Equal("NODE43", Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Nodes").GetValue("NodeID"));
 
             Tp.Select(f.dataGridView1, "Dataset");
-            Assert.False(Tp.C<CheckBox>(f, "RemCall5").Checked);
+            Assert.True(Tp.C<CheckBox>(f, "RemCall5").Checked);
+            Tp.C<CheckBox>(f, "RemCall5").Checked = false;
             Tp.C<TextBox>(f, "Secondary5").Text = "7";
             Save(f);
             Assert.Equal(7, Tp.Value("Dataset", "SecondaryUnitCount"));
