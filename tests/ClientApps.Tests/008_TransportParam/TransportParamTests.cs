@@ -25,19 +25,17 @@ namespace ClientApps.Tests.TransportParam
             Tp.Seed();
             Form1 seen = null;
             string[] rows = null;
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
             {
-                var t = new Timer { Interval = 200 };
-                t.Tick += (s, e) =>
-                {
-                    seen = Application.OpenForms.OfType<Form1>().FirstOrDefault();
-                    if (seen == null) return;
-                    t.Stop();
-                    rows = seen.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => ((string)x.Cells[0].Value).ToLower()).ToArray();
-                    seen.Close();
-                };
-                t.Start();
-                Launch();
-            }
+                seen = Application.OpenForms.OfType<Form1>().FirstOrDefault();
+                if (seen == null) return;
+                t.Stop();
+                rows = seen.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => ((string)x.Cells[0].Value).ToLower()).ToArray();
+                seen.Close();
+            };
+            t.Start();
+            Launch();
             Assert.NotNull(seen);
             Assert.DoesNotContain("Режим просмотра", seen.Text);
             Assert.Equal(13, rows.Length);
@@ -167,11 +165,9 @@ namespace ClientApps.Tests.TransportParam
             Tp.Seed();
             Form1 f = Tp.Open();
             Tp.Select(f.dataGridView1, "Reg_Node");
-            {
-                Tp.C<TextBox>(f, "Path3").Text = @"C:\not\registry";
-                Save(f);
-                Assert.Contains("Путь некорректен", a.Seen);
-            }
+            Tp.C<TextBox>(f, "Path3").Text = @"C:\not\registry";
+            Save(f);
+            Assert.Contains("Путь некорректен", a.Seen);
             Assert.Equal(@"HKEY_LOCAL_MACHINE\SOFTWARE\VELVERO\Nodes\NodeID", Tp.Value("Reg_Node", "Path"));
             Tp.C<TextBox>(f, "Path3").Text = @"HKEY_CURRENT_CONFIG\Soft\Id";
             Tp.C<TextBox>(f, "NodeIDVal3").Text = "";
@@ -186,34 +182,32 @@ namespace ClientApps.Tests.TransportParam
             using var a = new Answers();
             Tp.Seed(routes: false);
             Form1 f = Tp.Open();
-            {
-                Tp.C<Button>(f, "button_AddRoute").PerformClick();
-                Tp.SetRoute("First", "4");
-                Assert.Equal(4, Tp.Value("First", "TransferType"));
-                Assert.Equal("Чтение/запись файлов в каталог", Tp.Route("First").GetValue(null));
-                Assert.True(Tp.C<Panel>(f, "Route4").Visible);
+            Tp.C<Button>(f, "button_AddRoute").PerformClick();
+            Tp.SetRoute("First", "4");
+            Assert.Equal(4, Tp.Value("First", "TransferType"));
+            Assert.Equal("Чтение/запись файлов в каталог", Tp.Route("First").GetValue(null));
+            Assert.True(Tp.C<Panel>(f, "Route4").Visible);
 
-                Tp.C<Button>(f, "button_AddRoute").PerformClick();
-                Tp.SetRoute("Reserved", "7");
-                Assert.Contains("зарезервированы", a.Seen);
-                Tp.C<Button>(f, "button_AddRoute").PerformClick();
-                Tp.SetRoute("FIRST", "0");
-                Assert.Contains("уже есть", a.Seen);
-                Assert.Null(Tp.Route("Reserved"));
+            Tp.C<Button>(f, "button_AddRoute").PerformClick();
+            Tp.SetRoute("Reserved", "7");
+            Assert.Contains("зарезервированы", a.Seen);
+            Tp.C<Button>(f, "button_AddRoute").PerformClick();
+            Tp.SetRoute("FIRST", "0");
+            Assert.Contains("уже есть", a.Seen);
+            Assert.Null(Tp.Route("Reserved"));
 
-                Tp.Route("First").CreateSubKey(@"A\B");
-                Tp.Select(f.dataGridView1, "First");
-                Tp.C<Button>(f, "button_ChangeTypeOfRoute").PerformClick();
-                Tp.SetRoute(null, "2053");
-                Assert.Equal(2053, Tp.Value("First", "TransferType"));
-                Assert.Null(Tp.Route("First").OpenSubKey("A"));
-                Assert.True(Tp.C<Panel>(f, "Route2053").Visible);
+            Tp.Route("First").CreateSubKey(@"A\B");
+            Tp.Select(f.dataGridView1, "First");
+            Tp.C<Button>(f, "button_ChangeTypeOfRoute").PerformClick();
+            Tp.SetRoute(null, "2053");
+            Assert.Equal(2053, Tp.Value("First", "TransferType"));
+            Assert.Null(Tp.Route("First").OpenSubKey("A"));
+            Assert.True(Tp.C<Panel>(f, "Route2053").Visible);
 
-                Tp.Route("First").CreateSubKey(@"A\B");
-                Tp.C<Button>(f, "button_DeleteRoute").PerformClick();
-                Assert.Null(Tp.Route("First"));
-                Assert.Equal(0, f.dataGridView1.Rows.Count);
-            }
+            Tp.Route("First").CreateSubKey(@"A\B");
+            Tp.C<Button>(f, "button_DeleteRoute").PerformClick();
+            Assert.Null(Tp.Route("First"));
+            Assert.Equal(0, f.dataGridView1.Rows.Count);
             Assert.Contains("Маршрут с именем First создан", Tp.Log);
             Assert.Contains("Тип маршрута First изменен", Tp.Log);
             Assert.Contains("успешно удален", Tp.Log);
@@ -227,27 +221,25 @@ namespace ClientApps.Tests.TransportParam
             Tp.Seed();
             Form1 f = Tp.Open();
             var items = (ContextMenuStrip)typeof(Form1).GetField("contextRoutePC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            {
-                Tp.Select(f.dataGridView1, "File_In");
-                items.Items["toolStripMenuItem6"].PerformClick();
-                Tp.SetRoute("File_Copy", null);
-                Assert.Equal(@"C:\in\a.dat", Tp.Value("File_Copy", "Path"));
-                Assert.Equal(0, Tp.Value("File_Copy", "TransferType"));
-                Assert.Equal(14, f.dataGridView1.Rows.Count);
+            Tp.Select(f.dataGridView1, "File_In");
+            items.Items["toolStripMenuItem6"].PerformClick();
+            Tp.SetRoute("File_Copy", null);
+            Assert.Equal(@"C:\in\a.dat", Tp.Value("File_Copy", "Path"));
+            Assert.Equal(0, Tp.Value("File_Copy", "TransferType"));
+            Assert.Equal(14, f.dataGridView1.Rows.Count);
 
-                Tp.Select(f.dataGridView1, "Dir_Arch");
-                items.Items["toolStripMenuItem4"].PerformClick();
-                Tp.Select(f.dataGridView1, "Ext");
-                items.Items["toolStripMenuItem5"].PerformClick();
-                Assert.Contains("не совпадают", a.Seen);
-                Tp.Select(f.dataGridView1, "File_Copy");
-                Tp.C<TextBox>(f, "Path0").Text = @"E:\copied";
-                Save(f);
-                items.Items["toolStripMenuItem4"].PerformClick();
-                Tp.Select(f.dataGridView1, "File_In");
-                items.Items["toolStripMenuItem5"].PerformClick();
-                Assert.Equal(@"E:\copied", Tp.Value("File_In", "Path"));
-            }
+            Tp.Select(f.dataGridView1, "Dir_Arch");
+            items.Items["toolStripMenuItem4"].PerformClick();
+            Tp.Select(f.dataGridView1, "Ext");
+            items.Items["toolStripMenuItem5"].PerformClick();
+            Assert.Contains("не совпадают", a.Seen);
+            Tp.Select(f.dataGridView1, "File_Copy");
+            Tp.C<TextBox>(f, "Path0").Text = @"E:\copied";
+            Save(f);
+            items.Items["toolStripMenuItem4"].PerformClick();
+            Tp.Select(f.dataGridView1, "File_In");
+            items.Items["toolStripMenuItem5"].PerformClick();
+            Assert.Equal(@"E:\copied", Tp.Value("File_In", "Path"));
             Assert.Contains("Создан дубликат маршрута", Tp.Log);
             f.Close();
         }
@@ -331,36 +323,34 @@ namespace ClientApps.Tests.TransportParam
             Application.DoEvents();
             Assert.True(Program.UseMF);
             string table = Path.Combine(Tp.Basic, "Remote_RouteTable", "TBROUTER");
-            {
-                Tp.C<Button>(f, "button16").PerformClick();
-                Tp.SetRoute("DIRA", "4");
-                Assert.True(File.Exists(Path.Combine(table, "DIRA")));
-                Tp.Select(f.dataGridView2, "DIRA");
-                Assert.True(Tp.C<Panel>(f, "Route4").Visible, a.Seen);
-                Tp.C<TextBox>(f, "Path4").Text = "MF.PATH";
-                Tp.C<TextBox>(f, "WaitInterval4").Text = "9";
-                Tp.C<Button>(f, "button13").PerformClick();
-                Program.RemM = new RemoteManager();
-                Assert.True(Program.RemM.SetConnection(""));
-                var route = (PCDirTP)Program.RemM.GetMFRoute("DIRA");
-                Assert.Equal("MF.PATH", route.Path.TrimEnd('\0'));
-                Assert.Equal(9, route.WaitInterval);
-                Tp.C<Button>(f, "button16").PerformClick();
-                Tp.SetRoute("MQB", "2");
-                Assert.Equal(new[] { "DIRA", "MQB" }, Program.RemM.ExtrtactMFRoutes());
-                tabs.SelectedIndex = 0;
-                tabs.SelectedIndex = 2;
-                Assert.Equal(2, f.dataGridView2.Rows.Count);
-                Tp.Select(f.dataGridView2, "MQB");
-                Assert.True(Tp.C<Panel>(f, "Route2").Visible);
-                Tp.Select(f.dataGridView2, "DIRA");
+            Tp.C<Button>(f, "button16").PerformClick();
+            Tp.SetRoute("DIRA", "4");
+            Assert.True(File.Exists(Path.Combine(table, "DIRA")));
+            Tp.Select(f.dataGridView2, "DIRA");
+            Assert.True(Tp.C<Panel>(f, "Route4").Visible, a.Seen);
+            Tp.C<TextBox>(f, "Path4").Text = "MF.PATH";
+            Tp.C<TextBox>(f, "WaitInterval4").Text = "9";
+            Tp.C<Button>(f, "button13").PerformClick();
+            Program.RemM = new RemoteManager();
+            Assert.True(Program.RemM.SetConnection(""));
+            var route = (PCDirTP)Program.RemM.GetMFRoute("DIRA");
+            Assert.Equal("MF.PATH", route.Path.TrimEnd('\0'));
+            Assert.Equal(9, route.WaitInterval);
+            Tp.C<Button>(f, "button16").PerformClick();
+            Tp.SetRoute("MQB", "2");
+            Assert.Equal(new[] { "DIRA", "MQB" }, Program.RemM.ExtrtactMFRoutes());
+            tabs.SelectedIndex = 0;
+            tabs.SelectedIndex = 2;
+            Assert.Equal(2, f.dataGridView2.Rows.Count);
+            Tp.Select(f.dataGridView2, "MQB");
+            Assert.True(Tp.C<Panel>(f, "Route2").Visible);
+            Tp.Select(f.dataGridView2, "DIRA");
 
-                Tp.C<Button>(f, "button14").PerformClick();
-                Tp.SetRoute(null, "2058");
-                Assert.IsType<PCAuthTP>(Program.RemM.GetMFRoute("DIRA"));
-                Tp.C<Button>(f, "button15").PerformClick();
-                Assert.False(File.Exists(Path.Combine(table, "DIRA")));
-            }
+            Tp.C<Button>(f, "button14").PerformClick();
+            Tp.SetRoute(null, "2058");
+            Assert.IsType<PCAuthTP>(Program.RemM.GetMFRoute("DIRA"));
+            Tp.C<Button>(f, "button15").PerformClick();
+            Assert.False(File.Exists(Path.Combine(table, "DIRA")));
             f.Close();
 
             Tp.Seed();
