@@ -110,6 +110,7 @@ namespace TransportParam_2_0
                             throw te;
                         object newType = CreateNewRoute(Convert.ToInt32(RouteTypeText.Text), 
                             textBox1.Text, RouteTypeText.Text);
+                        Program.RouteType = Convert.ToInt32(RouteTypeText.Text);
                         if (mf)
                             Program.RemM.SendToMF(newType, textBox1.Text, true);
                         else
@@ -152,15 +153,14 @@ namespace TransportParam_2_0
                         throw te;
                     foreach (PCUndefTP s in Program.PCRouteCollection)
                     {
-                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1)))
+                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1), StringComparison.OrdinalIgnoreCase))
                             throw eq;
                     }
                     object newRoute = CreateNewRoute(Convert.ToInt32(RouteTypeText.Text), 
                         textBox1.Text, RouteTypeText.Text);
                     if (mf)
                     {
-                        if (newRoute.GetType().Equals(typeof(PCUnknownTP)))
-                            Program.RouteType = Convert.ToInt32(RouteTypeText.Text); 
+                        Program.RouteType = Convert.ToInt32(RouteTypeText.Text); 
                         Program.RemM.SendToMF(newRoute, textBox1.Text, true);
                     }
                     else
@@ -207,7 +207,7 @@ namespace TransportParam_2_0
                 {
                     foreach (PCUndefTP s in Program.PCRouteCollection)
                     {
-                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1)))
+                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1), StringComparison.OrdinalIgnoreCase))
                             throw eq;
                     }
                     String oldName = dgw.SelectedRows[0].Cells[0].Value.ToString();

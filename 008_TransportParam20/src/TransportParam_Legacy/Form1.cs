@@ -91,8 +91,8 @@ namespace TransportParam_2_0
             FillTextBox(Secondary5, r, "SecondaryUnitCount");
             FillTextBox(AdditionalParams5, r, "AdditionalParams");
             if (Convert.ToInt32(r.GetType().GetProperty("RemCall").GetValue(r, null)) == 1)
-                RemCall999.Checked = true;
-            else RemCall999.Checked = false;
+                RemCall5.Checked = true;
+            else RemCall5.Checked = false;
             if (Convert.ToInt32(r.GetType().GetProperty("Alcunit").GetValue(r, null)) == 0)
             {
                 trk.Checked = true;
@@ -270,22 +270,22 @@ namespace TransportParam_2_0
             Path2054.Items.Add("Отключено");
 
             if (!(r.GetType().GetProperty("ArchiveIn").GetValue(r, null).ToString() == ""))
-                ArchiveIn.SelectedItem = r.GetType().GetProperty("ArchiveIn").GetValue(r, null).ToString().Substring(1);
+                ArchiveIn.SelectedIndex = ArchiveIn.FindStringExact(r.GetType().GetProperty("ArchiveIn").GetValue(r, null).ToString().Substring(1));
             else
                 ArchiveIn.SelectedIndex = ArchiveIn.Items.Count - 1;
 
             if (!(r.GetType().GetProperty("ArchiveOut").GetValue(r, null).ToString() == ""))
-                ArchiveOut.SelectedItem = r.GetType().GetProperty("ArchiveOut").GetValue(r, null).ToString().Substring(1);
+                ArchiveOut.SelectedIndex = ArchiveOut.FindStringExact(r.GetType().GetProperty("ArchiveOut").GetValue(r, null).ToString().Substring(1));
             else
                 ArchiveOut.SelectedIndex = ArchiveIn.Items.Count - 1;
 
             if (!(r.GetType().GetProperty("Trash").GetValue(r, null).ToString() == ""))
-                Trash.SelectedItem = r.GetType().GetProperty("Trash").GetValue(r, null).ToString().Substring(1);
+                Trash.SelectedIndex = Trash.FindStringExact(r.GetType().GetProperty("Trash").GetValue(r, null).ToString().Substring(1));
             else
                 Trash.SelectedIndex = ArchiveIn.Items.Count - 1;
 
             if (!(r.GetType().GetProperty("Path").GetValue(r, null).ToString() == ""))
-                Path2054.SelectedItem = r.GetType().GetProperty("Path").GetValue(r, null).ToString().Substring(1);
+                Path2054.SelectedIndex = Path2054.FindStringExact(r.GetType().GetProperty("Path").GetValue(r, null).ToString().Substring(1));
             else
                 Path2054.SelectedIndex = ArchiveIn.Items.Count - 1;
 
@@ -559,6 +559,7 @@ namespace TransportParam_2_0
                
             }
             DataGridView dgv = SetDataGrid(Program.UseMF);
+            if (dgv.SelectedRows.Count == 0) return;
             Program.buffer =  GetRouteBySelection(dgv.SelectedRows[0].Cells[0].Value.ToString(), Convert.ToInt32(dgv.SelectedRows[0].Cells[1].Value));
             SetRoute RC = new SetRoute(this, 2, dgv.SelectedRows[0].Index, Program.UseMF);
             RC.Show();
