@@ -100,7 +100,7 @@ namespace NotDoc
             UInt32 ret = 0;
             Int32 countInfo = Convert.ToInt32(Encoding.UTF8.GetString(mFileInfo[index].PContentDoc, 4, 3), 10);
             InDLFileInfo = new FileInfo[countInfo];
-            string buff = System.Text.Encoding.Default.GetString(mFileInfo[index].PContentDoc, 19, (Int32)mFileInfo[index].SizeDoc - 19);
+            string buff = System.Text.Encoding.GetEncoding((Int32)Code_Type.Win_code).GetString(mFileInfo[index].PContentDoc, 19, (Int32)mFileInfo[index].SizeDoc - 19);
            
             LVDLListFiles.Items.Clear();
             LVDLListFiles.Enabled = true;
@@ -203,7 +203,7 @@ namespace NotDoc
             }
             return index;
         }
-        void ReceiveEncodeAuthorInfo(Int32 ptrFieldCert)
+        void ReceiveEncodeAuthorInfo(IntPtr ptrFieldCert)
         {
             Common.GetBytesFromPointer(ptrFieldCert, 0, ref pAuthorInfo.SN, 32);
             pAuthorInfo.Cert_Status = Marshal.ReadByte((IntPtr)(ptrFieldCert + 32));
@@ -216,7 +216,7 @@ namespace NotDoc
             Common.GetBytesFromPointer(ptrFieldCert + 1767, 0, ref pAuthorInfo.ORG, 255);
             Common.GetBytesFromPointer(ptrFieldCert + 2022, 0, ref pAuthorInfo.ORG_UNIT, 255);
         }
-        static string GetStringUTF8FromPointer(Int32 ptr, Int32 startIndex, Int32 len, bool isTime = false)
+        static string GetStringUTF8FromPointer(IntPtr ptr, Int32 startIndex, Int32 len, bool isTime = false)
         {
             string s;
             DateTime dtast;
@@ -248,7 +248,7 @@ namespace NotDoc
                 return Encoding.UTF8.GetString(byters);
             }
         }
-        void FillDGVInfoUser(Int32 ptrFieldCert)
+        void FillDGVInfoUser(IntPtr ptrFieldCert)
         {
              DGVInfoUser.Rows[0].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert, 0, 32).Trim(new Char[] { '\0' });
             DGVInfoUser.Rows[1].Cells[1].Value = Marshal.ReadByte((IntPtr)(ptrFieldCert + 32));
@@ -261,7 +261,7 @@ namespace NotDoc
             DGVInfoUser.Rows[8].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert + 1767, 0, 255).Trim(new Char[] { '\0' });
             DGVInfoUser.Rows[9].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert + 2022, 0, 255).Trim(new Char[] { '\0' });
         }
-        void LoadFieldCert(Int32 index, ref Int32 ptrFieldCert, bool IsDL = false)
+        void LoadFieldCert(Int32 index, ref IntPtr ptrFieldCert, bool IsDL = false)
         {
             string CertIDBuff = null;
             Int32 statusOperation = 0;
@@ -636,7 +636,7 @@ namespace NotDoc
                     MessageBox.Show("На этапе загрузки BISS/DL документов из " + (LVListFiles.Items.Count).ToString("D") + " документов было отбраковано " + CountBrackDoc.ToString("D") + ". Причину отбраковки см. в журнале \"Приложение\".", "NotDoc", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Common.WriteLog((byte)MsgType.LOGTYPE_HEADER, "На этапе загрузки BISS/DL документов из " + (LVListFiles.Items.Count).ToString("D") + " документов было отбраковано " + CountBrackDoc.ToString("D") + ". Причину отбраковки см. ниже в журнале \"Приложение\".");
                 }
-                Int32 buffPtr = 0;
+                IntPtr buffPtr = IntPtr.Zero;
                 LVListFiles.Items[0].Selected = true;
                 
                 
@@ -751,7 +751,7 @@ namespace NotDoc
                 }
                 ShowEncodingDoc(0, (Int32)Code_Type.Win_code);
                 LVListFiles.Items[0].Selected = true;
-                Int32 buffPtr = 0;
+                IntPtr buffPtr = IntPtr.Zero;
                 if (mFileInfo[0].VisibleNotButton)
                 {
                     LoadFieldCert(0, ref buffPtr);
@@ -833,7 +833,7 @@ namespace NotDoc
                 }
                 ShowEncodingDoc(0, (Int32)Code_Type.UTF8_code);
                 LVListFiles.Items[0].Selected = true;
-                Int32 buffPtr = 0;
+                IntPtr buffPtr = IntPtr.Zero;
                 if (mFileInfo[0].VisibleNotButton)
                 {
                     LoadFieldCert(0, ref buffPtr);
@@ -874,7 +874,7 @@ namespace NotDoc
             Clear_DGVInfoUser();
             bUpdate.Enabled = false;
             Int32 index = 0;
-            Int32 CertPtr = 0;
+            IntPtr CertPtr = IntPtr.Zero;
             Int32 CodeDisplayDoc=0;
             if (LVListFiles.Items.Count != 0)
             {
@@ -1146,7 +1146,7 @@ namespace NotDoc
                         OpenFile.Filter = null;
                         return;
                     }
-                    File.Copy(OpenFile.FileName, buff + "\\" + OpenFile.SafeFileName);
+                    File.Copy(OpenFile.FileName, Path.Combine(buff, OpenFile.SafeFileName));
                     MessageBox.Show("Xsd  схема успешно загружена!", "Congratulation", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 catch (IOException ec)
@@ -1183,7 +1183,7 @@ namespace NotDoc
         private void LVDLListFiles_Click(object sender, EventArgs e)
         {
             Int32 index = 0;
-            Int32 ptr = 0;
+            IntPtr ptr = IntPtr.Zero;
             Int32 buff;
             this.Cursor = Cursors.WaitCursor;
             Clear_DGVInfoUser();
@@ -1268,7 +1268,7 @@ namespace NotDoc
             bUpdate.Enabled = false;
             bVerify.Enabled = true;
             Int32 index = 0;
-            Int32 ptrCert=0;
+            IntPtr ptrCert=IntPtr.Zero;
             Clear_DGVInfoUser();
             if (LVListFiles.Items.Count != 0)
             {
