@@ -61,12 +61,30 @@ namespace ClientApps.Tests.NotDoc
             File.WriteAllBytes(Path.Combine(Root, "basic", mgr, "CERT", SN), r);
         }
 
-        // Документ, подписанный ключом с носителя
+        // Документ (текст в 1251), подписанный ключом с носителя
         public string Signed(string name, string text)
         {
-            byte[] doc = Encoding.GetEncoding(1251).GetBytes(text);
-            Assert.Equal(0u, Signature.AddSignature(ref doc, false, TokenType.Mem));
+            return Signed(name, Encoding.GetEncoding(1251).GetBytes(text));
+        }
+
+        public string Signed(string name, byte[] doc)
+        {
+            Assert.Equal(0u, Signature.Sign(ref doc, false, TokenType.Mem));
             return Write(name, doc);
+        }
+
+        // Контейнер DL: заголовок 19 байт ("SOH", число документов в байтах 4-6), подписанные документы через "\r\n\r\n"
+        public string DL(string name, params string[] texts)
+        {
+            List<byte> doc = new List<byte>(Encoding.ASCII.GetBytes("SOH " + texts.Length.ToString("D3") + " DL PACKAGE "));
+            foreach (string t in texts)
+            {
+                byte[] sub = Encoding.GetEncoding(1251).GetBytes(t);
+                Signature.Sign(ref sub, false, TokenType.Mem);
+                doc.AddRange(sub);
+                doc.AddRange(Encoding.ASCII.GetBytes("\r\n\r\n"));
+            }
+            return Signed(name, doc.ToArray());
         }
 
         public string Write(string name, byte[] doc)
@@ -109,6 +127,11 @@ namespace ClientApps.Tests.NotDoc
                 {
                     Shown.Add((string)text.GetValue(f));
                     f.DialogResult = Answer;
+                }
+                else if (f is NotD.AboutProgramForm && f.Visible)
+                {
+                    Shown.Add(string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text)));
+                    f.DialogResult = DialogResult.OK;
                 }
             }
             FileDialog dlg = Get<FileDialog>("OpenFile");
@@ -171,6 +194,25 @@ namespace ClientApps.Tests.NotDoc
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\VELVERO\Key_Center", false);
         }
 
+        const string Pay1 = "ED101 Платёж №1 — «Банк»", Pay2 = "ED101 Платёж №2 за ёлки";
+
+        static ListView List(NotDocUi ui, bool dl = false)
+        {
+            return ui.Get<ListView>(dl ? "LVDLListFiles" : "LVListFiles");
+        }
+
+        static void Select(NotDocUi ui, int index, bool dl = false)
+        {
+            List(ui, dl).SelectedIndices.Clear();
+            List(ui, dl).Items[index].Selected = true;
+            ui.Do(dl ? "LVDLListFiles_Click" : "LVListFiles_Click");
+        }
+
+        static string Text(NotDocUi ui)
+        {
+            return ui.Get<RichTextBox>("FileContextRTB").Text;
+        }
+
         [Fact]
         public void Start_NodeTypeArmSecDisablesXmlAndCentre()
         {
@@ -185,6 +227,245 @@ namespace ClientApps.Tests.NotDoc
             {
                 Assert.True(ui.Get<ToolStripMenuItem>("XMLMenu").Enabled);
                 Assert.True(ui.Get<ToolStripMenuItem>("RemoteRepMenu").Enabled);
+            }
+        }
+    
+        [Fact]
+        public void Start_NodeTypeUnreadable_RegistryLocation()
+        {
+            using (NotDocData d = new NotDocData(null))
+            {
+                Directory.Delete(Path.Combine(d.Root, "basic", "KeyMgr"), true);
+                using (NotDocUi ui = new NotDocUi())
+                    Assert.False(ui.Get<ToolStripMenuItem>("XMLMenu").Enabled);
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Key_Center\NotDoc", true))
+                {
+                    Assert.Equal(0, key.GetValue("Location"));
+                    key.SetValue("Location", 1);
+                }
+                using (NotDocUi ui = new NotDocUi())
+                    Assert.True(ui.Get<ToolStripMenuItem>("RemoteRepMenu").Enabled);
+            }
+        }
+
+        [Fact]
+        public void OpenBiss_SeveralAndRejected()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                d.Cert("KeyMgr");
+                string a = d.Signed("a.txt", Pay1), b = d.Signed("b.txt", Pay2);
+                ui.Open("BISSMenu_Click", a, b);
+                Assert.Contains("Все документы формата BISS/DL загружены корректно.", ui.Shown);
+                Assert.Equal(2, List(ui).Items.Count);
+                Assert.Equal(NotDocData.SN, ui.Cell(0));
+                Assert.Equal("Иванов", ui.Cell(5));
+                Assert.StartsWith(Pay1, Text(ui));
+                Assert.True(ui.Get<Button>("bVerify").Enabled);
+
+                // без подписи - нет номера сертификата; "SOH" без 'D' в байте 20 - чужая структура BISS
+                string bad = d.Write("bad.txt", Encoding.ASCII.GetBytes("no signature"));
+                string soh = d.Signed("soh.txt", "SOH 001 XX PACKAGE X-not a DL");
+                ui.Open("BISSMenu_Click", a, bad, soh);
+                Assert.Contains(ui.Shown, m => m.Contains("из 3 документов было отбраковано 2"));
+                Assert.Contains(ui.Shown, m => m.Contains("BISS такой структуры не будет обработан"));
+                Assert.Equal(System.Drawing.Color.Red, List(ui).Items[1].ForeColor);
+                Assert.Equal(System.Drawing.Color.Red, List(ui).Items[2].ForeColor);
+                Select(ui, 1);
+                ui.Do("bUpdate_Click");
+                Assert.Contains(ui.Shown, m => m.Contains("невозможно из-за отбраковки"));
+            }
+        }
+
+        [Fact]
+        public void OpenDL_SubDocumentsSplitOnBytes()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                d.Cert("KeyMgr");
+                ui.Open("BISSMenu_Click", d.DL("pack.dl", Pay1, Pay2));
+                Assert.Same(ui.Get<TabPage>("TPDLListFiles"), ui.Get<TabControl>("TCListFiles").SelectedTab);
+                Assert.Equal(2, List(ui, true).Items.Count);
+                Assert.Equal(NotDocData.SN, ui.Cell(0));
+                Select(ui, 1, true);
+                Assert.StartsWith(Pay2, Text(ui));
+                Assert.EndsWith("-->", Text(ui));
+                ui.Do("bVerify_Click");
+                Assert.Equal("Да", ui.Cell(10));
+                Assert.DoesNotContain(ui.Shown, m => m.Contains("не верна") || m.Contains("неверна"));
+            }
+        }
+
+        [Fact]
+        public void OpenXmlAndFreeFormat()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                d.Cert("KeyMgr");
+                ui.Open("XMLMenu_Click", d.Signed("p.xml", "<?xml version=\"1.0\"?><doc>" + Pay1 + "</doc>"));
+                Assert.Contains("Все документы формата XML загружены корректно.", ui.Shown);
+                Assert.Equal("Иванов", ui.Cell(5));
+                ui.Do("bVerify_Click");
+                Assert.Equal("Да", ui.Cell(10));
+
+                string free = d.Signed("f.bin", Encoding.UTF8.GetBytes(Pay2));
+                ui.Open("FreeFormatMenu_Click", free, d.Write("n.bin", new byte[] { 1, 2, 3 }));
+                Assert.Contains(ui.Shown, m => m.Contains("из 2 документов было отбраковано 1"));
+                Assert.StartsWith(Pay2, Text(ui));
+                Assert.True(ui.Get<RadioButton>("UTF8RB").Checked);
+            }
+        }
+
+        [Fact]
+        public void Select_SignerFoundMissingOrInactive()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                ui.Open("BISSMenu_Click", d.Signed("a.txt", Pay1), d.Signed("b.txt", Pay2));
+                Assert.Contains(ui.Shown, m => m.StartsWith("Информация об авторе отсутствует в локальной базе."));
+                Assert.False(ui.Get<Button>("bVerify").Enabled);
+                Assert.Equal("", ui.Cell(0));
+
+                d.Cert("KeyMgr");
+                Select(ui, 1);
+                Assert.Equal("Иванов", ui.Cell(5));
+                Assert.Equal("1", ui.Cell(1));
+                Assert.Equal("K12301", ui.Cell(4));
+                Assert.StartsWith(Pay2, Text(ui));
+                Assert.True(ui.Get<Button>("bVerify").Enabled);
+
+                d.Cert("KeyMgr", 0);
+                Select(ui, 0);
+                Assert.Contains(ui.Shown, m => m.Contains("не является активным"));
+                Assert.False(ui.Get<Button>("bVerify").Enabled);
+
+                ui.Do("RemoteRepMenu_Click");
+                Select(ui, 1);
+                Assert.Contains("Информация об авторе отсутствует в центральном хранилище.", ui.Shown);
+                Assert.False(ui.Get<Button>("bVerify").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Encoding_866_1251_Utf8()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                d.Cert("KeyMgr");
+                byte[] doc = File.ReadAllBytes(d.Signed("a.txt", Pay1));
+                ui.Open("BISSMenu_Click", d.Write("a.txt", doc));
+                ui.Do("DOSRB_Click");
+                Assert.Equal(Encoding.GetEncoding(866).GetString(doc), Text(ui));
+                ui.Do("UTF8RB_Click");
+                Assert.Equal(Encoding.UTF8.GetString(doc), Text(ui));
+                ui.Do("WindowsRB_Click");
+                Assert.Equal(Encoding.GetEncoding(1251).GetString(doc), Text(ui));
+            }
+        }
+
+        [Fact]
+        public void Repository_CentreAndUpdate()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                d.Cert("KeyMgrCN", 1, "Петров");
+                ui.Open("BISSMenu_Click", d.Signed("a.txt", Pay1));
+                Assert.Equal("", ui.Cell(5));
+                ui.Do("RemoteRepMenu_Click");
+                Assert.True(ui.Get<Button>("bUpdate").Enabled);
+                Assert.False(ui.Get<Button>("bVerify").Enabled);
+                ui.Do("bUpdate_Click");
+                Assert.Equal("Петров", ui.Cell(5));
+                ui.Do("bVerify_Click");
+                Assert.Equal("Да", ui.Cell(10));
+
+                ui.Do("LocalRepMenu_Click");
+                Assert.True(ui.Get<ToolStripMenuItem>("LocalRepMenu").Checked);
+                ui.Do("bUpdate_Click");
+                Assert.Contains(ui.Shown, m => m.StartsWith("Информация об авторе отсутствует в локальной базе."));
+            }
+        }
+
+        [Fact]
+        public void Verify_ChangedByteFailsCrcAndSignature()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                d.Cert("KeyMgr");
+                byte[] doc = File.ReadAllBytes(d.Signed("a.txt", Pay1));
+                doc[7] ^= 1;
+                ui.Open("BISSMenu_Click", d.Write("a.txt", doc));
+                ui.Do("bVerify_Click");
+                Assert.Equal("Нет", ui.Cell(10));
+                Assert.Contains(ui.Shown, m => m.StartsWith("Контрольная сумма документа a.txt неверна."));
+                Assert.Contains(ui.Shown, m => m.StartsWith("Подпись документа a.txt недействительна."));
+                Assert.Equal(System.Drawing.Color.Red, List(ui).Items[0].ForeColor);
+            }
+        }
+
+        [Fact]
+        public void LoadXsd_RegisteredCopiedOrRootMissing()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                string xsd = d.Write("pay.v1.xsd", Encoding.UTF8.GetBytes("<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"/>"));
+                ui.Open("LoadXSDscheme_Click", xsd);
+                Assert.Contains(ui.Shown, m => m.Contains("schemas_root не найден в реестре"));
+                RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Key_Center\schemas", true);
+                Assert.Equal("pay.v1.xsd", key.GetValue("pay"));
+
+                string root = Directory.CreateDirectory(Path.Combine(d.Root, "schemas")).FullName;
+                key.SetValue("schemas_root", root);
+                key.DeleteValue("pay");
+                ui.Open("LoadXSDscheme_Click", xsd);
+                Assert.Contains("Xsd  схема успешно загружена!", ui.Shown);
+                Assert.True(File.Exists(Path.Combine(root, "pay.v1.xsd")));
+
+                ui.Open("LoadXSDscheme_Click", xsd);
+                Assert.Contains("Xsd схема уже зарегистрирована.", ui.Shown);
+                key.Close();
+            }
+        }
+
+        [Fact]
+        public void About_And_ExitConfirmation()
+        {
+            using (new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                ui.Do("AboutProgrammMenuItem_Click");
+                Assert.Contains(ui.Shown, m => m.StartsWith("Программа проверки ЭЦП ЭД\nВерсия "));
+                ui.Answer = DialogResult.No;
+                ui.Do("bExit_Click");
+                Assert.Contains("Вы действительно хотите завершить работу?", ui.Shown);
+                Assert.True(ui.Form.Visible);
+                ui.Answer = DialogResult.Yes;
+                ui.Do("Exit_Click");
+                Assert.True(ui.Form.IsDisposed || !ui.Form.Visible);
+            }
+        }
+
+        [Fact]
+        public void DLTab_RefusedForOrdinaryDocument()
+        {
+            using (NotDocData d = new NotDocData())
+            using (NotDocUi ui = new NotDocUi())
+            {
+                d.Cert("KeyMgr");
+                ui.Open("BISSMenu_Click", d.Signed("a.txt", Pay1));
+                TabControl tabs = ui.Get<TabControl>("TCListFiles");
+                tabs.SelectedTab = ui.Get<TabPage>("TPDLListFiles");
+                Application.DoEvents();
+                Assert.Same(ui.Get<TabPage>("TPListFiles"), tabs.SelectedTab);
+                Assert.Contains(ui.Shown, m => m.Contains("не является документом DL формата"));
             }
         }
     }
