@@ -182,8 +182,6 @@ namespace ClientApps.Tests.NotDoc
     [Collection("native stand-ins")]
     public class NotDocTests : IDisposable
     {
-        readonly string registry = Path.Combine(Path.GetTempPath(), "notdoc-reg-" + Guid.NewGuid().ToString("N"));
-
         public NotDocTests()
         {
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\VELVERO\Key_Center", false);
