@@ -200,7 +200,11 @@ int Receive(const char *ref_Respath, void **ref_result, unsigned optflag)
     if ((rc = resolve(ref_Respath, NULL, file, sizeof file)) != 0) return done(rc);
     if (optflag & LIST_NAMES) return done(list_names(file, ref_result));
     if (stat(file, &st) == 0 && S_ISDIR(st.st_mode)) return done(BASIC_E_PARAM);
-    if ((f = fopen(file, "rb")) == NULL) return done(errno == ENOENT || errno == ENOTDIR ? 0 : BASIC_E_IO);
+    if ((f = fopen(file, "rb")) == NULL) {
+        if (errno != ENOENT && errno != ENOTDIR) return done(BASIC_E_IO);
+        done(BASIC_E_NOTFOUND);    /* ничего не получено: 0, последняя ошибка - "не найдено" */
+        return 0;
+    }
     if (fseek(f, 0, SEEK_END) != 0 || (len = ftell(f)) < 0 || fseek(f, 0, SEEK_SET) != 0) {
         fclose(f);
         return done(BASIC_E_IO);

@@ -71,7 +71,7 @@ namespace NORNELIN.Interop
 
     /// <summary>
     /// Подпись документов. Одна форма подписанного документа для BISS, XML и CMS:
-    ///   &lt;содержимое&gt;\r\n&lt;!--TDSS cert="SN" crc="XXXXXXXX" sign="HEX"--&gt;
+    ///   &lt;содержимое&gt;&lt;!--TDSS cert="SN" crc="XXXXXXXX" sign="HEX"--&gt;
     /// блок подписи - XML-комментарий в самом конце документа (XML остаётся правильным).
     /// cert - серийный номер сертификата подписавшего (пусто для заявки на новый ключ), crc - CRC-32 содержимого,
     /// sign - подпись (r и s по 32 байта младшим байтом вперёд, см. KeyPair.Sign) над SHA-256(содержимое || cert).
@@ -83,8 +83,8 @@ namespace NORNELIN.Interop
         /// </summary>
         internal const uint XmlLoadError = 0x1FFFFFFF;
 
-        private static readonly byte[] Marker = Encoding.ASCII.GetBytes("\r\n<!--TDSS ");
-        private static readonly Regex Block = new Regex("^\r\n<!--TDSS cert=\"([^\"]{0,32})\" crc=\"([0-9A-F]{8})\" sign=\"([0-9A-F]{128})\"-->");
+        private static readonly byte[] Marker = Encoding.ASCII.GetBytes("<!--TDSS ");
+        private static readonly Regex Block = new Regex("^<!--TDSS cert=\"([^\"]{0,32})\" crc=\"([0-9A-F]{8})\" sign=\"([0-9A-F]{128})\"-->");
 
         /// <summary>
         /// Подписывает заявку (XML) личным ключом с носителя type и добавляет блок подписи с номером сертификата подписавшего.
@@ -118,7 +118,7 @@ namespace NORNELIN.Interop
             string cert = newKey ? string.Empty : key.GetSerialAsStr();
             if (!newKey && cert.Length == 0) return (uint)TDSS_ERROR.TDSS_E_CERT_NOT_FOUND;
             BigInteger x = KeyPair.FromBytes(KeyPair.Mask(key.data, psw, key.sc));
-            string block = string.Format("\r\n<!--TDSS cert=\"{0}\" crc=\"{1:X8}\" sign=\"{2}\"-->", cert, Crc32(doc, doc.Length),
+            string block = string.Format("<!--TDSS cert=\"{0}\" crc=\"{1:X8}\" sign=\"{2}\"-->", cert, Crc32(doc, doc.Length),
                 ToHex(KeyPair.Sign(x, Hash(doc, doc.Length, cert))));
             byte[] b = Encoding.ASCII.GetBytes(block);
             int n = doc.Length;

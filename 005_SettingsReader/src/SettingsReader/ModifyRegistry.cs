@@ -36,14 +36,10 @@ namespace SettingsReader
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(SubKey))
             {
                 object value = key == null ? null : key.GetValue(valueName);
-                if (value is string[])
-                    return string.Join(", ", (string[])value);
                 if (value is byte[])
                     return BitConverter.ToString((byte[])value);
                 if (hex && value is int)
                     return "0x" + ((int)value).ToString("X8");
-                if (hex && value is long)
-                    return "0x" + ((long)value).ToString("X16");
                 return value == null ? null : Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }

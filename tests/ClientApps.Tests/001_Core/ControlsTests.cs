@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -53,6 +54,9 @@ namespace ClientApps.Tests.Core
                 Assert.False(TypeDescriptor.GetProperties(typeof(Settings))["Port"].IsBrowsable);
                 grid.SetFieldVisible("Port", true);
                 grid.SetSplitterPos(150);
+                const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+                var view = typeof(PropertyGrid).GetField("property_grid_view", any).GetValue(grid);
+                Assert.InRange((int)view.GetType().GetProperty("SplitterLocation", any).GetValue(view), 145, 155);
             }
         }
 

@@ -113,7 +113,6 @@ namespace ClientApps.Tests.Core
                 Assert.Equal(0, key.GetValueEx<int>("Count2", "строка"));
                 Assert.Null(key.GetValueEx("Absent"));
                 Assert.Throws<NullReferenceException>(() => RegGetter.GetKeyWithCheck(@"SOFTWARE\ClientAppsTests\None"));
-                Thread.Sleep(800);
                 Assert.Contains("Count2", boxes.All);
                 Assert.Contains("System.Int32", boxes.All);
                 Assert.Contains("Absent", boxes.All);

@@ -233,7 +233,6 @@ namespace ClientApps.Tests.NotDoc
         {
             using (NotDocData d = new NotDocData(null))
             {
-                Directory.Delete(Path.Combine(d.Root, "basic", "KeyMgr"), true);
                 using (NotDocUi ui = new NotDocUi())
                     Assert.False(ui.Get<ToolStripMenuItem>("XMLMenu").Enabled);
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Key_Center\NotDoc", true))
@@ -241,6 +240,7 @@ namespace ClientApps.Tests.NotDoc
                     Assert.Equal(0, key.GetValue("Location"));
                     key.SetValue("Location", 1);
                 }
+                Directory.Delete(Path.Combine(d.Root, "basic", "KeyMgr"), true);
                 using (NotDocUi ui = new NotDocUi())
                     Assert.True(ui.Get<ToolStripMenuItem>("RemoteRepMenu").Enabled);
             }
@@ -283,7 +283,7 @@ namespace ClientApps.Tests.NotDoc
             using (NotDocUi ui = new NotDocUi())
             {
                 d.Cert("KeyMgr");
-                ui.Open("BISSMenu_Click", d.DL("pack.dl", Pay1, Pay2));
+                ui.Open("BISSMenu_Click", d.DL("pack.dl", Pay1 + "\r\n", Pay2));
                 Assert.Same(ui.Get<TabPage>("TPDLListFiles"), ui.Get<TabControl>("TCListFiles").SelectedTab);
                 Assert.Equal(2, List(ui, true).Items.Count);
                 Assert.Equal(NotDocData.SN, ui.Cell(0));

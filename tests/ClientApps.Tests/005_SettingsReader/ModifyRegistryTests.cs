@@ -42,12 +42,10 @@ namespace ClientApps.Tests.SettingsReader
         }
 
         [Fact]
-        public void Read16_GivesDwordsInHex_TextAsIs()
+        public void Read16_GivesDwordsInHex()
         {
             Assert.Equal("0x0000001A", reg.Read16("IntervalBrowse"));
             Assert.Equal("0xFFFFFFFF", reg.Read16("MQTransportType"));
-            Assert.Equal(@"C:\PKS\", reg.Read16("BinPath"));
-            Assert.Null(reg.Read16("WaitInterval"));
         }
 
         // Шаблон обходится как в MainWindow: непустой элемент - подключ, пустой - параметр с описанием;

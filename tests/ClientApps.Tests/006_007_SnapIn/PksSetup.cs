@@ -28,8 +28,8 @@ namespace ClientApps.Tests.SnapIn
         /// </summary>
         public static void Start()
         {
-            snapIn.Value.ToString();
             NewService();
+            snapIn.Value.ToString();
         }
 
         public static RegistryKey OptionsKey

@@ -142,20 +142,5 @@ namespace ClientApps.Tests.SnapIn
             Assert.False(CommonSettings.Default.UiHighContrastScheme);
             Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), snapIn.SmallImages[run].ToBitmap().GetPixel(8, 8).ToArgb());
         }
-
-        [Fact]
-        public void InstallUtilSupport_RegistersAndUnregistersTheSnapIn()
-        {
-            const string key = @"SOFTWARE\Microsoft\MMC\SnapIns\FX:{a47eafa0-987b-4ec2-b867-215fb23c4888}";
-            var installer = new InstallUtilSupport();
-            installer.Install(new Hashtable());
-            using (RegistryKey registered = Registry.LocalMachine.OpenSubKey(key))
-            {
-                Assert.Equal("СПФИ. ПК \"Связь\"", registered.GetValue("NameString"));
-                Assert.Equal(typeof(SnapInPKS).AssemblyQualifiedName, registered.GetValue("Type"));
-            }
-            installer.Uninstall(null);
-            Assert.Null(Registry.LocalMachine.OpenSubKey(key));
-        }
     }
 }

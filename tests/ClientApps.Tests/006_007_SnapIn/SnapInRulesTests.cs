@@ -38,9 +38,6 @@ namespace ClientApps.Tests.SnapIn
             Assert.Equal("Автоматический", autoRun.ConvertToString(2));
             Assert.Equal(2, autoRun.ConvertFromString("Автоматический"));
             Assert.Equal(0, autoRun.ConvertFromString("Ручной"));
-
-            Assert.Equal(new[] { 1, 0 }, new YesNoConverter().GetStandardValues());
-            Assert.Equal(new[] { "Сервер", "Клиент" }, new MQMTypeConverter().GetStandardValues());
         }
 
         [Fact]

@@ -28,10 +28,11 @@ namespace ClientApps.Tests.TransportParam
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>
             {
-                seen = Application.OpenForms.OfType<Form1>().FirstOrDefault();
+                seen = Application.OpenForms.OfType<Form1>().LastOrDefault();
                 if (seen == null) return;
+                rows = seen.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => ((string)x.Cells[0].Value)?.ToLower()).ToArray();
+                if (rows.Length == 0 || rows.Contains(null)) return;   // список ещё заполняется
                 t.Stop();
-                rows = seen.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => ((string)x.Cells[0].Value).ToLower()).ToArray();
                 seen.Close();
             };
             t.Start();
@@ -52,8 +53,8 @@ namespace ClientApps.Tests.TransportParam
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>
             {
-                Form1 f = Application.OpenForms.OfType<Form1>().FirstOrDefault();
-                if (f == null) return;
+                Form1 f = Application.OpenForms.OfType<Form1>().LastOrDefault();
+                if (f == null || f.dataGridView1.Rows.Cast<DataGridViewRow>().All(x => !"Dir_Arch".Equals((string)x.Cells[0].Value, StringComparison.OrdinalIgnoreCase))) return;
                 t.Stop();
                 Tp.Select(f.dataGridView1, "Dir_Arch");
                 Tp.C<TextBox>(f, "Path4").Text = @"C:\unsaved";
@@ -351,6 +352,11 @@ namespace ClientApps.Tests.TransportParam
             Assert.IsType<PCAuthTP>(Program.RemM.GetMFRoute("DIRA"));
             Tp.C<Button>(f, "button15").PerformClick();
             Assert.False(File.Exists(Path.Combine(table, "DIRA")));
+            // 2064: имена схемы, подсистемы и плана - в EBCDIC на ЦВК и обратно
+            Program.RemM.SendToMF(new MFKeyDBP("KDB", "", 1, "keydb.dll", "SCH", "DB2P", "PLAN1"), "KDB", true);
+            Assert.Equal(0xE2, File.ReadAllBytes(Path.Combine(table, "KDB"))[8 + TPConstants.LARGE]);
+            var kdb = (MFKeyDBP)Program.RemM.GetMFRoute("KDB");
+            Assert.Equal(new[] { "SCH", "DB2P", "PLAN1" }, new[] { kdb.SchemaName, kdb.SubsysName, kdb.PlanName }.Select(x => x.TrimEnd('\0')));
             f.Close();
 
             Tp.Seed();

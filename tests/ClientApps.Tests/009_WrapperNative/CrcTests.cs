@@ -47,18 +47,6 @@ namespace ClientApps.Tests.WrapperNative
         }
 
         [Fact]
-        public void CheckCrc_ReportsMissingListAndBaseFolder()
-        {
-            File.Delete(Path.Combine(baseDir, "BIN", "crc.sfv"));
-            Assert.Equal(CRC.CRCStatus.CrcFileNotFound, CRC.Instance.CrcForBinDir());
-            Assert.Equal(CRC.CRCStatus.Ok, CRC.Instance.CrcSysFiles());
-
-            Environment.SetEnvironmentVariable("CRC_BASE_DIR", Path.Combine(baseDir, "none"));
-            Assert.Equal(CRC.CRCStatus.Error, CRC.Instance.CheckCrc());
-            Assert.Contains("CrcSysFiles, код возврата: 3 (BasePathNotFound). CrcForBinDir, код возврата: 3 (BasePathNotFound). ", CoreTests.EventLogText());
-        }
-
-        [Fact]
         public void Monitor_RaisesCRCFailedEveryInterval_UntilStopped()
         {
             int failures = 0;

@@ -329,17 +329,10 @@ namespace TransportParam_2_0
                 #region MagicKeyDataBase
                 case 2064:
                     {
+                        // имена перекодируются на месте, в байтах записи (ANSI под Mono - UTF-8, EBCDIC через строку не проходит)
+                        foreach (string f in new[] { "schemaName", "subsysName", "planName" })
+                            PathConvert(refResult + (int)Marshal.OffsetOf(typeof(KeyDBTransParamMF), f), Table1025to1251);
                         KeyDBTransParamMF buf = (KeyDBTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(KeyDBTransParamMF));
-                        IntPtr temp1;
-                        temp1 = Marshal.StringToCoTaskMemAnsi(new string(buf.schemaName));
-                        PathConvert(temp1, Table1025to1251);
-                        buf.schemaName = Marshal.PtrToStringAnsi((IntPtr)temp1).ToCharArray();
-                        temp1 = Marshal.StringToCoTaskMemAnsi(new string(buf.subsysName));
-                        PathConvert(temp1, Table1025to1251);
-                        buf.subsysName = Marshal.PtrToStringAnsi((IntPtr)temp1).ToCharArray();
-                        temp1 = Marshal.StringToCoTaskMemAnsi(new string(buf.planName));
-                        PathConvert(temp1, Table1025to1251);
-                        buf.planName = Marshal.PtrToStringAnsi((IntPtr)temp1).ToCharArray();
                         //обертки для функций выше нужны для преобразования char массива в string
                         MFKeyDBP r = new MFKeyDBP(name, "", GetInteger(buf.GeneralInfo.RemCll), new string(buf.dllName), new string(buf.schemaName), new string(buf.subsysName), new string(buf.planName));
                         Program.RouteType = Type;
@@ -480,6 +473,14 @@ namespace TransportParam_2_0
             }
         }
 
+        // Память под запись маршрута обнуляется: Mono пишет из char[] только символы строки, без нулей до конца поля
+        private static IntPtr AllocZeroed(int size)
+        {
+            IntPtr p = Marshal.AllocCoTaskMem(size);
+            for (int i = 0; i < size; i++) Marshal.WriteByte(p, i, 0);
+            return p;
+        }
+
         private IntPtr GetPointerToRoute(object r, bool code, out uint bufflength) 
         {
 
@@ -496,7 +497,7 @@ namespace TransportParam_2_0
                     {
                         UndefTransParamMF tr = new UndefTransParamMF(
                             (uint)Program.RouteType, (uint)((PCUndefTP)r).RemCall, ((PCUndefTP)r).Path);
-                        route = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(UndefTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(UndefTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(tr);
                         else bufflength = 0;
@@ -507,7 +508,7 @@ namespace TransportParam_2_0
                 #region File
                 case 1:
                     {
-                        route = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(CommTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(CommTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(CommTransParamMF));
                         else bufflength = 0;
@@ -534,7 +535,7 @@ namespace TransportParam_2_0
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(tr);
                         else bufflength = 0;
-                        route = Marshal.AllocCoTaskMem(Marshal.SizeOf(tr));
+                        route = AllocZeroed(Marshal.SizeOf(tr));
                         Marshal.StructureToPtr(tr, route, true);
                         return route;
                     }
@@ -542,7 +543,7 @@ namespace TransportParam_2_0
                 #region Local File
                 case 3:
                     {
-                        route = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(UndefTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(UndefTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(UndefTransParamMF));
                         else bufflength = 0;
@@ -556,7 +557,7 @@ namespace TransportParam_2_0
                 #region Directory
                 case 4:
                     {
-                        route = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(DirTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(DirTransParamMF)));
                         DirTransParamMF tr = new DirTransParamMF(
                             (uint)Program.RouteType, (uint)((PCUndefTP)r).RemCall, (uint)((PCDirTP)r).WaitInterval,
                             ((PCDirTP)r).Path, ((PCDirTP)r).Path);
@@ -570,7 +571,7 @@ namespace TransportParam_2_0
                 #region Dataset
                 case 5:
                     {
-                        route = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(DatasetTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(DatasetTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(DatasetTransParamMF));
                         else bufflength = 0;
@@ -587,7 +588,7 @@ namespace TransportParam_2_0
                 #region Extern
                 case 2058:
                     {
-                        route = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(ExternTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(ExternTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(ExternTransParamMF));
                         else bufflength = 0;
@@ -601,7 +602,7 @@ namespace TransportParam_2_0
                 #region Extern Custom
                 case 16:
                     {
-                        route = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(ExternTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(ExternTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(ExternTransParamMF));
                         else bufflength = 0;
@@ -615,31 +616,22 @@ namespace TransportParam_2_0
                 #region KeyDataBase
                 case 2064:
                     {
-                        route = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(KeyDBTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(KeyDBTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(KeyDBTransParamMF));
                         else bufflength = 0;
-                        IntPtr temp1;
-                        temp1 = Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).SchemaName);
-                        int result1 = PathConvert(temp1, Table1251to1025);
-                        string ss1 = Marshal.PtrToStringAnsi((IntPtr)temp1);
-                        temp1 = Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).SubsysName);
-                        result1 = PathConvert(temp1, Table1251to1025);
-                        string ss2 = Marshal.PtrToStringAnsi((IntPtr)temp1);
-                        temp1 = Marshal.StringToCoTaskMemAnsi(((MFKeyDBP)r).PlanName);
-                        result1 = PathConvert(temp1, Table1251to1025);
-                        string ss3 = Marshal.PtrToStringAnsi((IntPtr)temp1);
-
                         KeyDBTransParamMF tr = new KeyDBTransParamMF(
                             (uint)((PCUndefTP)r).RemCall, ((MFKeyDBP)r).DllName,
-                            ss1, ss2, ss3);
+                            ((MFKeyDBP)r).SchemaName, ((MFKeyDBP)r).SubsysName, ((MFKeyDBP)r).PlanName);
                         Marshal.StructureToPtr(tr, route, true);
+                        foreach (string f in new[] { "schemaName", "subsysName", "planName" })
+                            PathConvert(route + (int)Marshal.OffsetOf(typeof(KeyDBTransParamMF), f), Table1251to1025);
                         return route;
                     }
                 #endregion
                 default:
                     {
-                        route = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ExternTransParamMF)));
+                        route = AllocZeroed(Marshal.SizeOf(typeof(ExternTransParamMF)));
                         if (code)
                             bufflength = (uint)Marshal.SizeOf(typeof(ExternTransParamMF));
                         else bufflength = 0;
