@@ -29,4 +29,3 @@ unsigned RegisterWindowMessage(const char *name)
 	pthread_mutex_unlock(&lock);
 	return id;
 }
-unsigned RegisterWindowMessageA(const char *name) { return RegisterWindowMessage(name); }

@@ -477,7 +477,7 @@ namespace TransportParam_2_0
         private void button5_Click(object sender, EventArgs e)
         {
             if (changed) SaveRoute(Program.UseMF);
-            System.Windows.Forms.Application.Exit();
+            Close(); // Application.Exit в Mono закрывает форму без FormClosed, и выход не попадает в журнал
         }
 
         private void button_ChangeTypeOfRoute_Click(object sender, EventArgs e)

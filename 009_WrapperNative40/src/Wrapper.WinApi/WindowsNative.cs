@@ -13,12 +13,7 @@ namespace ZenroTo.Wrapper.WinApi
         /// </summary>
         public enum SW
         {
-            SW_HIDE = 0,
-            SW_SHOWNORMAL = 1,
-            SW_SHOWMINIMIZED = 2,
-            SW_SHOWMAXIMIZED = 3,
-            SW_SHOW = 5,
-            SW_RESTORE = 9
+            SW_SHOWNORMAL = 1
         }
 
         [DllImport("user32.dll")]

@@ -144,7 +144,7 @@ namespace ClientApps.Tests.Interop
             Assert.Equal(3u, notInserted >> 30);
             PSW psw = new PSW(true);
             Assert.Equal(2u, new Token(TokenType.TouchMemory).GetKeyPsw(ref psw, false) >> 30);
-            Assert.Contains(notInserted.ToString("X8"), Common.GetErrorMessage(notInserted));
+            Assert.StartsWith("E 0x" + notInserted.ToString("X8") + ": ", Common.GetErrorMessage(notInserted));
         }
 
         [Fact]

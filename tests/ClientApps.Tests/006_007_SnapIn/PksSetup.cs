@@ -13,7 +13,8 @@ namespace ClientApps.Tests.SnapIn
     /// </summary>
     internal static class PksSetup
     {
-        private static readonly string Seed = Path.Combine(FindRoot(AppContext.BaseDirectory), "007_SnapInPKS40", "seed");
+        public static readonly string Root = FindRoot(AppContext.BaseDirectory);
+        private static readonly string Seed = Path.Combine(Root, "007_SnapInPKS40", "seed");
         private static readonly Lazy<SnapInPKS> snapIn = new Lazy<SnapInPKS>(Create);
 
         public static int RegisteredPid { get; private set; }

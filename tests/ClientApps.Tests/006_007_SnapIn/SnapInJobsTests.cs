@@ -2,6 +2,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,6 +44,26 @@ namespace ClientApps.Tests.SnapIn
 
             snapIn.Shutdown();
             Assert.Null(PksSetup.OptionsKey.GetValue("LaunchedPid"));
+        }
+
+        [Fact]
+        public void SecondStart_EndsItself_AndLeavesTheFirstRunning()
+        {
+            PksSetup.Start();
+            using (Process first = Process.Start("sleep", "60"))
+            {
+                using (RegistryKey key = PksSetup.OptionsKey)
+                    key.SetValue("LaunchedPid", first.Id);   // Close - запись на диск для второго процесса
+                Process second = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" {2}",
+                    Path.Combine(PksSetup.Root, "stubs/Microsoft.ManagementConsole/Host/bin/Debug/net48/mmc.exe"),
+                    typeof(SnapInPKS).Assembly.Location, typeof(SnapInPKS).FullName)) { UseShellExecute = false });
+                bool ended = second.WaitForExit(30000);
+                if (!ended) second.Kill();
+                Assert.True(ended);
+                Assert.False(first.HasExited);
+                first.Kill();
+                PksSetup.OptionsKey.DeleteValue("LaunchedPid", false);
+            }
         }
 
         [Fact]

@@ -5,7 +5,9 @@ using Microsoft.ManagementConsole;
 using Xunit;
 using ZenroTo.Common.ControlSnapIn.BaseClasses;
 using ZenroTo.Common.ControlSnapIn.PKS.Property;
+using ZenroTo.Common.ControlSnapIn.PKS;
 using ZenroTo.Common.ControlSnapIn.Property;
+using ZenroTo.Common.ControlSnapIn.Service;
 using ZenroTo.Common.ControlSnapIn.TaskManager;
 using static ZenroTo.Common.ControlSnapIn.Property.PropertyConverters;
 
@@ -16,6 +18,17 @@ namespace ClientApps.Tests.SnapIn
         public SnapInRulesTests()
         {
             PksSetup.Start();
+        }
+
+        [Fact]
+        public void ToSCheck_AcceptsOnlyAnInstalledService()
+        {
+            using (var boxes = new ModalCloser())
+            {
+                Assert.True(ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.AT_TOSService));
+                Assert.False(ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.ITS_GATE));
+                Assert.Contains("ITS_GATE", boxes.All);
+            }
         }
 
         [Fact]

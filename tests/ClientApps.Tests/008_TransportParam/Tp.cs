@@ -61,6 +61,7 @@ namespace ClientApps.Tests.TransportParam
             }
             if (Directory.Exists(Basic))
                 Directory.Delete(Basic, true);
+            File.Delete(Path.Combine(Dir, "msg", "msgmgr.log"));
             if (mf)
             {
                 Directory.CreateDirectory(Path.Combine(Basic, "Remote_RouteTable", "TBROUTER"));

@@ -209,6 +209,9 @@ namespace ClientApps.Tests.TransportParam
             Tp.C<Button>(f, "button_DeleteRoute").PerformClick();
             Assert.Null(Tp.Route("First"));
             Assert.Equal(0, f.dataGridView1.Rows.Count);
+            Tp.C<Button>(f, "button_ChangeTypeOfRoute").PerformClick();   // пустой список: без исключений и диалогов
+            typeof(Form1).GetMethod("toolStripMenuItem6_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is SetRoute);
             Assert.Contains("Маршрут с именем First создан", Tp.Log);
             Assert.Contains("Тип маршрута First изменен", Tp.Log);
             Assert.Contains("успешно удален", Tp.Log);
@@ -268,7 +271,8 @@ namespace ClientApps.Tests.TransportParam
 
             Tp.Select(f.dataGridView1, "MQ_Main");
             Assert.True(Tp.C<CheckBox>(f, "Auth2").Checked);
-            Assert.False(Tp.C<CheckBox>(f, "Crypt2").Enabled == false && Tp.C<CheckBox>(f, "Crypt2").Checked);
+            Assert.True(Tp.C<CheckBox>(f, "Crypt2").Enabled);
+            Assert.False(Tp.C<CheckBox>(f, "Crypt2").Checked);
             Tp.C<CheckBox>(f, "Crypt2").Checked = true;
             Assert.True(Tp.C<CheckBox>(f, "Zip2").Enabled);
             Save(f);
@@ -389,8 +393,8 @@ namespace ClientApps.Tests.TransportParam
             Assert.False(Tp.C<Button>(f, "button_AddRoute").Visible);
             Tp.Select(f.dataGridView1, "File_In");
             Assert.False(Tp.C<TextBox>(f, "Path0").Enabled);
-            typeof(Form1).GetMethod("dataGridView1_CellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(f, new object[] { f.dataGridView1, new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
+            Assert.Null(Record.Exception(() => typeof(Form1).GetMethod("dataGridView1_CellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(f, new object[] { f.dataGridView1, new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) })));
             f.Close();
         }
     }
