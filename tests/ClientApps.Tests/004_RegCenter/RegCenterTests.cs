@@ -179,6 +179,30 @@ namespace ClientApps.Tests.RegCenter
         }
 
         [Fact]
+        public void FormMain_ButtonsOpenTheirForms()
+        {
+            var opened = new List<string>();
+            using (FormMain main = new FormMain())
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                    if (f == null) return;
+                    FieldInfo label = f.GetType().GetField("lblForm", BindingFlags.NonPublic | BindingFlags.Instance);
+                    opened.Add(f.GetType().Name + (label == null ? "" : ": " + ((Control)label.GetValue(f)).Text));
+                    f.DialogResult = DialogResult.Cancel;
+                };
+                main.Show();
+                Assert.Equal(Caption, main.Text);
+                timer.Start();
+                foreach (string button in new[] { "btnReqARMSEC", "btnReqARMOTHER", "btnReqEnc", "btnCertDB" })
+                    Field<SimpleButton>(main, button).PerformClick();
+            }
+            Assert.Equal(new[] { "FormReqSign: Заявка на ключ администратора", "FormReqSign: Заявка на ключ ЭЦП", "FormReqEnc: Заявка на ключ шифрования", "FormCertDB" }, opened);
+        }
+
+        [Fact]
         public void AdminRequest_NewKey_KeyOnTokenUnderPassword_SelfSignedRequestSent()
         {
             using (FormReqSign form = new FormReqSign(NodeType.ARMSEC))
