@@ -17,6 +17,7 @@
 #include <time.h>
 #include <pthread.h>
 #include <sys/stat.h>
+#include "stubdir.h"
 
 #define E_ARG     -1	/* неверный аргумент */
 #define E_NOTFOUND -2	/* нет параметра или обработчика */
@@ -89,23 +90,14 @@ static void safe_name(char *dst, const char *src, size_t n)
 	if (!dst[0]) strcpy(dst, "_");
 }
 
-static int mkdirs(char *path)
-{
-	char *p;
-	for (p = path + 1; *p; p++)
-		if (*p == '/') { *p = 0; mkdir(path, 0755); *p = '/'; }
-	return mkdir(path, 0755) == 0 || errno == EEXIST ? 0 : -1;
-}
-
 /* Папка сервера (при необходимости подпапка sub), создаётся при make */
 static int server_dir(char *out, size_t n, const char *server, const char *sub, int make)
 {
-	char name[256];
-	const char *base = getenv("CSMMCCN_DIR"), *home = getenv("HOME");
+	char name[256], base[3000];
+	if (stub_dir(base, sizeof base, "CSMMCCN_DIR", ".spfi/csmmccn")) return -1;
 	safe_name(name, server, sizeof name);
-	if (base && *base) snprintf(out, n, "%s/%s%s%s", base, name, sub ? "/" : "", sub ? sub : "");
-	else snprintf(out, n, "%s/.spfi/csmmccn/%s%s%s", home ? home : "/tmp", name, sub ? "/" : "", sub ? sub : "");
-	return make ? mkdirs(out) : 0;
+	snprintf(out, n, "%s/%s%s%s", base, name, sub ? "/" : "", sub ? sub : "");
+	return make ? make_dirs(out) : 0;
 }
 
 static int item_path(char *out, size_t n, const char *server, const char *sub, const char *item, int make)

@@ -10,6 +10,7 @@
 #include <string.h>
 #include <errno.h>
 #include <dirent.h>
+#include "stubdir.h"
 
 enum { OK, FAIL, CRC_FILE_NOT_FOUND, BASE_PATH_NOT_FOUND, CANT_FIND_ALL_FILES, DIRECTORY_EMPTY, NO_ADMIN_PRIV, ERROR };
 
@@ -41,13 +42,12 @@ static int crc32_file(const char *path, unsigned *crc)
 static int check_dir(const char *sub)
 {
 	char dir[3000], path[4096], line[1024];
-	const char *base = getenv("CRC_BASE_DIR"), *home = getenv("HOME");
 	int files = 0, missing = 0, changed = 0;
 	struct dirent *e;
 	DIR *d;
 	FILE *list;
-	if (base && *base) snprintf(dir, sizeof dir, "%s/%s", base, sub);
-	else snprintf(dir, sizeof dir, "%s/.spfi/crc/%s", home ? home : "/tmp", sub);
+	if (stub_dir(dir, sizeof dir - 16, "CRC_BASE_DIR", ".spfi/crc")) return ERROR;
+	strcat(strcat(dir, "/"), sub);
 	if (!(d = opendir(dir))) return BASE_PATH_NOT_FOUND;
 	while ((e = readdir(d)))
 		if (strcmp(e->d_name, ".") && strcmp(e->d_name, "..") && strcmp(e->d_name, LIST_NAME)) files++;

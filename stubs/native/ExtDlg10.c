@@ -8,6 +8,7 @@
 #include <unistd.h>
 #include <pthread.h>
 #include <sys/stat.h>
+#include "stubdir.h"
 
 struct dlg { char path[4096]; struct dlg *next; };
 static struct dlg *dlgs;
@@ -17,17 +18,10 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 void *ShowMessageDlg(const char *pszCaption, const char *pszMessage, void *hWndParent)
 {
 	char dir[3800];
-	const char *base = getenv("EXTDLG_DIR"), *home = getenv("HOME");
 	struct dlg *d = malloc(sizeof *d);
 	FILE *f;
 	(void)hWndParent;
-	if (base && *base) snprintf(dir, sizeof dir, "%s", base);
-	else {
-		snprintf(dir, sizeof dir, "%s/.spfi", home ? home : "/tmp");
-		mkdir(dir, 0755);
-		strcat(dir, "/extdlg");
-	}
-	if (!d || (mkdir(dir, 0755) && errno != EEXIST)) { free(d); return NULL; }
+	if (!d || stub_dir(dir, sizeof dir, "EXTDLG_DIR", ".spfi/extdlg") || make_dirs(dir)) { free(d); return NULL; }
 	pthread_mutex_lock(&lock);
 	snprintf(d->path, sizeof d->path, "%s/%d-%u.dlg", dir, (int)getpid(), ++last);
 	pthread_mutex_unlock(&lock);

@@ -8,7 +8,6 @@
    на носителе. ReadPersonalKey (и ReadKeys) отказывает при пароле, не совпадающем с записанным. */
 #include <ctype.h>
 #include <fcntl.h>
-#pragma GCC diagnostic ignored "-Wunused-function"  /* make_dirs из stubdir.h здесь не нужна */
 #include "stubdir.h"
 #include "fdt.h"
 

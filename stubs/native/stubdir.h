@@ -11,7 +11,7 @@
 #include <sys/stat.h>
 
 /* Папка из переменной env, иначе $HOME/def; 0 - успешно */
-static int stub_dir(char *out, size_t n, const char *env, const char *def)
+static inline int stub_dir(char *out, size_t n, const char *env, const char *def)
 {
     const char *v = getenv(env), *home;
     if (v && *v)
@@ -25,7 +25,7 @@ static int stub_dir(char *out, size_t n, const char *env, const char *def)
 }
 
 /* Создаёт папку path со всеми недостающими родительскими (как mkdir -p) */
-static int make_dirs(const char *path)
+static inline int make_dirs(const char *path)
 {
     char buf[4096];
     char *p;

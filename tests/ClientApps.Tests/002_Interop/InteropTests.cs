@@ -55,14 +55,14 @@ namespace ClientApps.Tests.Interop
         }
 
         // Как FormReqSign: пароль ключей, форматирование, пара ключей ЭЦП на носитель; возвращает открытый ключ
-        static string CreateSignKey(TokenType type, string password, string serial)
+        internal static string CreateSignKey(TokenType type, string password, string serial, string regNum = "12301")
         {
             Token token = new Token(type);
             PSW pin = new PSW(password);
             Assert.Equal(0u, token.SetKeyPsw(ref pin, (uint)password.Length));
             pin.Clear();
             Assert.Equal(0u, token.GetKeyPsw(ref pin, false));
-            REG_NUMBER reg = new REG_NUMBER("12301");
+            REG_NUMBER reg = new REG_NUMBER(regNum);
             Assert.Equal(0u, token.Format(ref reg));
             SignKeys keys = new SignKeys(pin);
             Assert.Equal(0, keys.GenerateKeyPair());

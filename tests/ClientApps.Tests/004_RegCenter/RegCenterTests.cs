@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using ClientApps.Tests.Interop;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using Microsoft.Win32;
@@ -99,23 +100,6 @@ namespace ClientApps.Tests.RegCenter
         {
             string dir = Path.Combine(center, "..", "REQUEST");
             return Directory.Exists(dir) ? Directory.GetFiles(dir).Select(p => File.ReadAllText(p, Encoding.UTF8)).ToArray() : new string[0];
-        }
-
-        // Ключ ЭЦП на eToken (пароль, регистрационный номер, серийный номер сертификата), как после регистрации в центре
-        static void CreateSignKey(string password, string regNum, string serial)
-        {
-            Token token = new Token(TokenType.eToken);
-            PSW pin = new PSW(password);
-            token.SetKeyPsw(ref pin, (uint)password.Length);
-            REG_NUMBER reg = new REG_NUMBER(regNum);
-            token.Format(ref reg);
-            SignKeys keys = new SignKeys(pin);
-            keys.GenerateKeyPair();
-            KEY_PERSONAL key = new KEY_PERSONAL(true);
-            keys.GetPrivateKey(ref key.data);
-            keys.GetSecretCounter(ref key.sc);
-            Encoding.ASCII.GetBytes(serial).CopyTo(key.serial, 0);
-            Assert.Equal(0u, token.WritePersonalKey(ref key));
         }
 
         // Запись сертификата в папке менеджера ключей по раскладке Basic_certificate
@@ -238,7 +222,7 @@ namespace ClientApps.Tests.RegCenter
         [Fact]
         public void OperatorRequest_Superseded_LoadsFromTokenAndStore_NewKeySignedWithCurrent()
         {
-            CreateSignKey("oldpass12", "12302", "SN0001");
+            InteropTests.CreateSignKey(TokenType.eToken, "oldpass12", "SN0001", "12302");
             PutCert(local, "SN0001", "K12302", "Петров");
             Directory.CreateDirectory(Path.Combine(root, "IK"));
             using (FormReqSign form = new FormReqSign(NodeType.OPER))
@@ -272,7 +256,7 @@ namespace ClientApps.Tests.RegCenter
         [Fact]
         public void EncryptionRequest_TransportKeyOnToken_OldKeySentAfterSuccess()
         {
-            CreateSignKey("signpass1", "12303", "SN0002");
+            InteropTests.CreateSignKey(TokenType.eToken, "signpass1", "SN0002", "12303");
             Token token = new Token(TokenType.eToken);
             KEY_TRANSPORT old = new KEY_TRANSPORT(true);
             new Random(1).NextBytes(old.data);
@@ -373,7 +357,7 @@ namespace ClientApps.Tests.RegCenter
         [Fact]
         public void Certificates_RevokeFocusedRow_SignedRevocationSent()
         {
-            CreateSignKey("signpass1", "12301", "SN0001");
+            InteropTests.CreateSignKey(TokenType.eToken, "signpass1", "SN0001");
             PutCert(local, "SN0001", "K12301", "Иванов");
             PutCert(local, "SN0002", "K12302", "Петров");
             Assert.StartsWith("Сертификат открытого ключа отозван.\n\nДанные о сертификате:\n - серийный номер: SN0002\n - идентификатор ключа: K12302", Revoke());
@@ -397,13 +381,13 @@ namespace ClientApps.Tests.RegCenter
             Assert.StartsWith(unsigned + "\n\n", Revoke());
 
             // носитель подменён: пароль, запомненный драйвером, - от другого носителя
-            CreateSignKey("rightpass", "12301", "SN0001");
+            InteropTests.CreateSignKey(TokenType.eToken, "rightpass", "SN0001");
             byte[] right = File.ReadAllBytes(Path.Combine(eToken, "token.bin"));
-            CreateSignKey("otherpass", "12301", "SN0001");
+            InteropTests.CreateSignKey(TokenType.eToken, "otherpass", "SN0001");
             File.WriteAllBytes(Path.Combine(eToken, "token.bin"), right);
             Assert.StartsWith(unsigned + "\n\n", Revoke());
 
-            CreateSignKey("rightpass", "12301", "SN0001");
+            InteropTests.CreateSignKey(TokenType.eToken, "rightpass", "SN0001");
             Directory.Delete(Path.Combine(center, ".."), true);
             Assert.StartsWith("Ошибка отзыва сертификата открытого ключа.", Revoke());
             Assert.Empty(Requests());

@@ -113,27 +113,4 @@ namespace ClientApps.Tests.TransportParam
 
         public static object Value(string route, string name) => Route(route).GetValue(name);
     }
-
-    // Отвечает на окна сообщений (answer) и запоминает их заголовки и тексты
-    sealed class Answers : IDisposable
-    {
-        readonly Timer timer = new Timer { Interval = 30 };
-        public DialogResult Answer = DialogResult.Yes;
-        public string Seen = "";
-
-        public Answers()
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    Seen += f.Text + ": " + f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f) + "\n";
-                    f.DialogResult = Answer;
-                }
-            };
-            timer.Start();
-        }
-
-        public void Dispose() { timer.Stop(); timer.Dispose(); }
-    }
 }

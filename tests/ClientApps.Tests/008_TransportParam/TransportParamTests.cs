@@ -21,7 +21,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void Start_NormalMode_ListsRoutes_AndExits()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Form1 seen = null;
             string[] rows = null;
@@ -48,7 +48,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void Exit_WithUnsavedChanges_SavesThem()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>
@@ -69,12 +69,12 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void Start_WithoutRouterKey_ShowsErrorAndLogs()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\VELVERO\Router");
             Launch();
             // VELVERO есть, Router нет: права на запись есть, форма не строится - общая ошибка запуска (как в Windows)
-            Assert.Contains("Ошибка запуска", a.Seen);
+            Assert.Contains("Ошибка запуска", a.All);
             Assert.Contains("завершен в связи с критическими ошибками", Tp.Log);
             Assert.Empty(Application.OpenForms.OfType<Form1>());
         }
@@ -82,7 +82,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void ShowsEachTypeOnItsPanel_WithUndeclaredValuesTooltip()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Form1 f = Tp.Open();
             var panels = new[] { ("File_In", "Route0", "Path0", @"C:\in\a.dat"), ("Pcomm", "Route1", "Recfm1", "FB"), ("MQ_Main", "Route2", "QueueManager2", "QM2"),
@@ -110,7 +110,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void EditAndSave_WritesValuesAndDropsDefaults()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Form1 f = Tp.Open();
             Tp.Select(f.dataGridView1, "File_In");
@@ -162,13 +162,13 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void Reg3_RejectsPathOutsideRegistry_AcceptsCurrentConfig()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Form1 f = Tp.Open();
             Tp.Select(f.dataGridView1, "Reg_Node");
             Tp.C<TextBox>(f, "Path3").Text = @"C:\not\registry";
             Save(f);
-            Assert.Contains("Путь некорректен", a.Seen);
+            Assert.Contains("Путь некорректен", a.All);
             Assert.Equal(@"HKEY_LOCAL_MACHINE\SOFTWARE\VELVERO\Nodes\NodeID", Tp.Value("Reg_Node", "Path"));
             Tp.C<TextBox>(f, "Path3").Text = @"HKEY_CURRENT_CONFIG\Soft\Id";
             Tp.C<TextBox>(f, "NodeIDVal3").Text = "";
@@ -180,7 +180,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void AddFirstRoute_ChangeType_Delete()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed(routes: false);
             Form1 f = Tp.Open();
             Tp.C<Button>(f, "button_AddRoute").PerformClick();
@@ -191,10 +191,10 @@ namespace ClientApps.Tests.TransportParam
 
             Tp.C<Button>(f, "button_AddRoute").PerformClick();
             Tp.SetRoute("Reserved", "7");
-            Assert.Contains("зарезервированы", a.Seen);
+            Assert.Contains("зарезервированы", a.All);
             Tp.C<Button>(f, "button_AddRoute").PerformClick();
             Tp.SetRoute("FIRST", "0");
-            Assert.Contains("уже есть", a.Seen);
+            Assert.Contains("уже есть", a.All);
             Assert.Null(Tp.Route("Reserved"));
 
             Tp.Route("First").CreateSubKey(@"A\B");
@@ -221,7 +221,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void ContextMenu_CopyPasteContents_AndCopyUnderNewName()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Form1 f = Tp.Open();
             var items = (ContextMenuStrip)typeof(Form1).GetField("contextRoutePC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
@@ -236,7 +236,7 @@ namespace ClientApps.Tests.TransportParam
             items.Items["toolStripMenuItem4"].PerformClick();
             Tp.Select(f.dataGridView1, "Ext");
             items.Items["toolStripMenuItem5"].PerformClick();
-            Assert.Contains("не совпадают", a.Seen);
+            Assert.Contains("не совпадают", a.All);
             Tp.Select(f.dataGridView1, "File_Copy");
             Tp.C<TextBox>(f, "Path0").Text = @"E:\copied";
             Save(f);
@@ -251,7 +251,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void TypeSwitches_UpdateNodeSoundsAndSecurityFlags()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Form1 f = Tp.Open();
             Tp.Select(f.dataGridView1, "Reg_Node");
@@ -287,7 +287,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void RouterTab_ShowsAndSavesMQSettings()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Form1 f = Tp.Open();
             var tabs = Tp.C<TabControl>(f, "tabControl1");
@@ -319,7 +319,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void MainframeTab_OverBasic_AddShowSaveChangeDelete()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed(mf: true);
             Form1 f = Tp.Open();
             var tabs = Tp.C<TabControl>(f, "tabControl1");
@@ -332,7 +332,7 @@ namespace ClientApps.Tests.TransportParam
             Tp.SetRoute("DIRA", "4");
             Assert.True(File.Exists(Path.Combine(table, "DIRA")));
             Tp.Select(f.dataGridView2, "DIRA");
-            Assert.True(Tp.C<Panel>(f, "Route4").Visible, a.Seen);
+            Assert.True(Tp.C<Panel>(f, "Route4").Visible, a.All);
             Tp.C<TextBox>(f, "Path4").Text = "MF.PATH";
             Tp.C<TextBox>(f, "WaitInterval4").Text = "9";
             Tp.C<Button>(f, "button13").PerformClick();
@@ -372,7 +372,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void OpenInRegedit_WritesLastKey()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Form1 f = Tp.Open();
             Tp.Select(f.dataGridView1, "Ext");
@@ -385,7 +385,7 @@ namespace ClientApps.Tests.TransportParam
         [Fact]
         public void ViewMode_HidesEditing_AndRightClickShowsNoMenu()
         {
-            using var a = new Answers();
+            using var a = new ModalCloser(DialogResult.Yes);
             Tp.Seed();
             Program.rM = new RegistryManager(false);
             Form1 f = Tp.Open(edit: false);
