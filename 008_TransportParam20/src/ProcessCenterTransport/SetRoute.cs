@@ -175,6 +175,7 @@ namespace TransportParam_2_0
                         if (dr.Cells[0].Value.ToString().Equals(textBox1.Text))
                         {
                             Program.RouteType = Convert.ToInt32(RouteTypeText.Text);
+                            dgw.ClearSelection();   // Mono не снимает выделение прежней строки (MultiSelect = false)
                             dgw.Rows[dr.Index].Selected = true;
                             dgw.FirstDisplayedScrollingRowIndex = (dr.Index);
                             break;
@@ -237,6 +238,7 @@ namespace TransportParam_2_0
                         if (dr.Cells[0].Value.ToString().Equals(textBox1.Text))
                         {
                             Program.RouteType = Convert.ToInt32(RouteTypeText.Text);
+                            dgw.ClearSelection();   // Mono не снимает выделение прежней строки (MultiSelect = false)
                             dgw.Rows[dr.Index].Selected = true;
                             dgw.FirstDisplayedScrollingRowIndex = (dr.Index);
                             break;
@@ -311,7 +313,7 @@ namespace TransportParam_2_0
             if (RouteTypeText.Text.Equals(""))
                 button2.Enabled = false;
             else
-                button2.Enabled = true;
+                textBox1_TextChanged(sender, e);   // ОК - только с допустимым именем
 
             try
             {

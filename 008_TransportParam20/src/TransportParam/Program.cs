@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
 
 using Microsoft.Win32;
@@ -39,13 +40,29 @@ namespace TransportParam_2_0 {
 
             // Защита от повторного запуска
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName("TransportParam");
-            if (processes.Length > 1) {
+            FileStream instance = LockInstance();   // под Mono все программы - mono-sgen
+            if (processes.Length > 1 || instance == null) {
                 MessageBox.Show("TransportParam уже запущена!");
                 return;
             }
             // Иначе можно работать
             Application.EnableVisualStyles();
             Launch();
+            instance.Close();
+        }
+
+        // Файл во временной папке, заблокированный работающей копией программы; null - он уже занят
+        private static FileStream LockInstance() {
+            FileStream instance = null;
+            try {
+                instance = new FileStream(Path.Combine(Path.GetTempPath(), "TransportParam-" + Environment.UserName + ".instance"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+                instance.Lock(0, 1);
+                return instance;
+            }
+            catch (IOException) {
+                if (instance != null) instance.Close();
+                return null;
+            }
         }
 
         private static void Launch() {

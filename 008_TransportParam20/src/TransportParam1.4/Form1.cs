@@ -276,6 +276,7 @@ namespace TransportParam_2_0
                 Program.RouteName = dataGridView1.Rows[0].Cells[0].Value.ToString();
                 Program.RouteType = Program.rM.GetRouteType(Program.RouteName, Program.UseMF);
                 dataGridView1.Rows[0].Selected = true;
+                dataGridView1_SelectionChanged(dataGridView1, EventArgs.Empty);   // Mono выделил строку 0 до заполнения ячеек
                 button_SaveRouteSettings.Enabled = false;
                 dataGridView1.Focus();
             }
@@ -311,6 +312,7 @@ namespace TransportParam_2_0
                 Program.RouteName = dataGridView2.Rows[0].Cells[0].Value.ToString();
                 Program.RouteType = GetRouteType(Program.PCRouteCollection[0]);
                 dataGridView2.Rows[0].Selected = true;
+                dataGridView1_SelectionChanged(dataGridView2, EventArgs.Empty);
                 button13.Enabled = false;
             }
             dataGridView2.Focus();
@@ -445,7 +447,6 @@ namespace TransportParam_2_0
                 {
                     if (Program.UseMF) Program.RemM.SendToMF(null, temp.SelectedRows[0].Cells[0].Value.ToString(), false);
                     else Program.rM.DelRouteFromReg(temp.SelectedRows[0].Cells[0].Value.ToString(), Program.UseMF);
-                    Program.PCRouteCollection.Remove(GetRouteBySelection(temp.SelectedRows[0].Cells[0].Value.ToString(), Program.RouteType));
                     ApplicationLogRecord.SendLog(0, 6, "Маршрут " + temp.SelectedRows[0].Cells[0].Value.ToString() + " успешно удален");
                     foreach (DataGridViewRow item in temp.SelectedRows)
                     {
@@ -455,6 +456,8 @@ namespace TransportParam_2_0
                             temp.Rows[selectedRowIndex].Selected = true;
                         temp.Rows.RemoveAt(item.Index);
                     }
+                    // из коллекции - после RemoveAt: Mono показывает соседний маршрут по индексам строк до удаления
+                    Program.PCRouteCollection.Remove(GetRouteBySelection(name));
 
                     foreach (object r in Program.PCRouteCollection)
                     {
@@ -476,7 +479,8 @@ namespace TransportParam_2_0
         }
         private void button5_Click(object sender, EventArgs e)
         {
-            if (changed) SaveRoute(Program.UseMF);
+            if (changed && tabControl1.SelectedIndex == 1) SaveRouterValues();   // вкладка "Маршрутизатор"
+            else if (changed) SaveRoute(Program.UseMF);
             Close(); // Application.Exit в Mono закрывает форму без FormClosed, и выход не попадает в журнал
         }
 

@@ -30,23 +30,17 @@ namespace TransportParam_2_0
 
         private void SetPanel(Panel p, bool acsessMode)
         {
+            // Место группы и панели - из масштабированной разметки дизайнера (AutoScaleMode.Font)
             if (Program.UseMF)
             {
-                p.Top = 75;
-                groupBox1.Top = 0;
-                groupBox1.Left = 280;
                 groupBox1.Parent = tabControl1.TabPages[2];
                 p.Parent = groupBox1 ;
             }
             else
             {
-                groupBox1.Top = 0;
-                groupBox1.Left = 280;
                 groupBox1.Parent = tabControl1.TabPages[0];
-                p.Top = 75;
                 p.Parent = groupBox1;
             }
-            p.Left = 5;
             p.Show();
             p.Visible = true;
             if (!acsessMode)
@@ -670,14 +664,14 @@ namespace TransportParam_2_0
                     if (Program.UseMF)
                         button13.Enabled = false;
                     else button_SaveRouteSettings.Enabled = false;
-                    ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + dataGridView1.SelectedRows[0].Cells[0].Value.ToString());
+                    ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + SetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
                    
                 }
                 catch (Exception e)
                 {
                     if (e is NullReferenceException)
                     {
-                        ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + dataGridView1.SelectedRows[0].Cells[0].Value.ToString());
+                        ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + SetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
                         changed = false;
                         button13.Enabled = false;
                         button_SaveRouteSettings.Enabled = false;

@@ -17,6 +17,7 @@ namespace ClientApps.Tests.TransportParam
     public class TransportParamTests
     {
         static void Launch() => typeof(Program).GetMethod("Launch", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        static void Main() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 
         [Fact]
         public void Start_NormalMode_ListsRoutes_AndExits()
@@ -33,11 +34,16 @@ namespace ClientApps.Tests.TransportParam
                 rows = seen.dataGridView1.Rows.Cast<DataGridViewRow>().Select(x => ((string)x.Cells[0].Value)?.ToLower()).ToArray();
                 if (rows.Length == 0 || rows.Contains(null)) return;   // список ещё заполняется
                 t.Stop();
+                var extra = new Timer { Interval = 1000 };          // форма второй копии, если та всё же запустилась
+                extra.Tick += (s2, e2) => { extra.Stop(); Application.OpenForms.OfType<Form1>().Where(x => x != seen).ToList().ForEach(x => x.Close()); };
+                extra.Start();
+                Main();                                             // вторая копия при работающей первой
                 seen.Close();
             };
             t.Start();
-            Launch();
+            Main();
             Assert.NotNull(seen);
+            Assert.Contains("TransportParam уже запущена!", a.All);
             Assert.DoesNotContain("Режим просмотра", seen.Text);
             Assert.Equal(13, rows.Length);
             Assert.Equal(rows.OrderBy(x => x, StringComparer.OrdinalIgnoreCase), rows);
@@ -64,6 +70,21 @@ namespace ClientApps.Tests.TransportParam
             Launch();
             Assert.Equal(@"C:\unsaved", Tp.Value("Dir_Arch", "Path"));
             Assert.Contains("завершен выходом пользователя", Tp.Log);
+
+            t = new Timer { Interval = 200 };                       // на вкладке "Маршрутизатор" - его параметры
+            t.Tick += (s, e) =>
+            {
+                Form1 f = Application.OpenForms.OfType<Form1>().LastOrDefault();
+                if (f == null) return;
+                t.Stop();
+                Tp.C<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Tp.C<TextBox>(f, "RInputQueue").Text = "RQ.IN";
+                Tp.C<Button>(f, "button5").PerformClick();
+            };
+            t.Start();
+            Launch();
+            Assert.Equal("RQ.IN", Tp.Router.GetValue("InputQueue"));
+            Assert.Null(Tp.Value("Dataset", "SecondaryUnitCount"));
         }
 
         [Fact]
@@ -184,7 +205,10 @@ namespace ClientApps.Tests.TransportParam
             Tp.Seed(routes: false);
             Form1 f = Tp.Open();
             Tp.C<Button>(f, "button_AddRoute").PerformClick();
-            Tp.SetRoute("First", "4");
+            Form d = Application.OpenForms.Cast<Form>().Last(x => x is SetRoute);
+            Tp.C<TextBox>(d, "RouteTypeText").Text = "4";
+            Assert.False(Tp.C<Button>(d, "button2").Enabled);   // без имени ОК недоступна
+            Tp.SetRoute("First", null);
             Assert.Equal(4, Tp.Value("First", "TransferType"));
             Assert.Equal("Чтение/запись файлов в каталог", Tp.Route("First").GetValue(null));
             Assert.True(Tp.C<Panel>(f, "Route4").Visible);
@@ -205,6 +229,11 @@ namespace ClientApps.Tests.TransportParam
             Assert.Null(Tp.Route("First").OpenSubKey("A"));
             Assert.True(Tp.C<Panel>(f, "Route2053").Visible);
 
+            Tp.C<Button>(f, "button_AddRoute").PerformClick();
+            Tp.SetRoute("Second", "0");
+            Tp.C<Button>(f, "button_DeleteRoute").PerformClick();   // удаляется только что добавленный
+            Assert.Null(Tp.Route("Second"));
+            Assert.Equal("First", (string)Assert.Single(f.dataGridView1.Rows.Cast<DataGridViewRow>()).Cells[0].Value, StringComparer.OrdinalIgnoreCase);
             Tp.Route("First").CreateSubKey(@"A\B");
             Tp.C<Button>(f, "button_DeleteRoute").PerformClick();
             Assert.Null(Tp.Route("First"));
@@ -313,6 +342,8 @@ namespace ClientApps.Tests.TransportParam
             Assert.Contains("Параметры маршрутизатора изменены", Tp.Log);
             tabs.SelectedIndex = 0;                                 // список строится заново на видимой форме
             Assert.Equal(13, f.dataGridView1.Rows.Count);
+            Assert.Equal("dataset", Tp.C<GroupBox>(f, "groupBox1").Text);
+            Assert.True(Tp.C<Panel>(f, "Route5").Visible);
             f.Close();
         }
 
@@ -336,6 +367,7 @@ namespace ClientApps.Tests.TransportParam
             Tp.C<TextBox>(f, "Path4").Text = "MF.PATH";
             Tp.C<TextBox>(f, "WaitInterval4").Text = "9";
             Tp.C<Button>(f, "button13").PerformClick();
+            Assert.Contains("Изменен маршрут с именем DIRA", Tp.Log);
             Program.RemM = new RemoteManager();
             Assert.True(Program.RemM.SetConnection(""));
             var route = (PCDirTP)Program.RemM.GetMFRoute("DIRA");
@@ -356,6 +388,9 @@ namespace ClientApps.Tests.TransportParam
             Assert.IsType<PCAuthTP>(Program.RemM.GetMFRoute("DIRA"));
             Tp.C<Button>(f, "button15").PerformClick();
             Assert.False(File.Exists(Path.Combine(table, "DIRA")));
+            Assert.DoesNotContain("Ошибка чтения маршрута", a.All);
+            Assert.Equal("MQB", Tp.C<GroupBox>(f, "groupBox1").Text);
+            Assert.True(Tp.C<Panel>(f, "Route2").Visible);
             // 2064: имена схемы, подсистемы и плана - в EBCDIC на ЦВК и обратно
             Program.RemM.SendToMF(new MFKeyDBP("KDB", "", 1, "keydb.dll", "SCH", "DB2P", "PLAN1"), "KDB", true);
             Assert.Equal(0xE2, File.ReadAllBytes(Path.Combine(table, "KDB"))[8 + TPConstants.LARGE]);
