@@ -38,11 +38,11 @@ namespace NORNELIN.Interop
         }
 
         /// <summary>
-        /// Идентификатор ключа шифрования (совпадает с регистрационным номером носителя)
+        /// Идентификатор ключа шифрования: группа и "00" (как в заявке, Request.GetEncRequest)
         /// </summary>
         public string GetEncStr()
         {
-            return GetStr();
+            return GetGroupStr() + "00";
         }
 
         /// <summary>

@@ -273,8 +273,9 @@ namespace ClientApps.Tests.RegCenter
                 Click(form, "bntCreate");
             }
             Assert.Single(messages);
-            Assert.StartsWith("Заявка на ключ шифрования (Смена ключа (продление)) с идентификатором 123", messages[0]);
             string req = Assert.Single(Requests());
+            Assert.Contains("other_name_id=\"1.3.6.1.4.1.25491.6.3\">12300<", req);   // идентификатор ключа в заявке
+            Assert.Equal("Заявка на ключ шифрования (Смена ключа (продление)) с идентификатором 12300 отправлена.", messages[0]);
             Assert.Contains("<algorithm_id>1.3.6.1.4.1.12656.1.40</algorithm_id>", req);
             Assert.Contains("dataEncipherment=\"true\"", req);
             Assert.Contains("<!--TDSS cert=\"SN0002\"", req);
