@@ -8,16 +8,15 @@ namespace DevExpress.LookAndFeel
     public class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
-        public string SkinName { get; private set; } = "DevExpress Style";
-        public void SetSkinStyle(string skinName) { SkinName = skinName; }
+        public void SetSkinStyle(string skinName) { }
     }
 }
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { True }
 
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum FormatType { DateTime }
 
     public class FormatInfo
     {

@@ -8,9 +8,9 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarCanDockStyle { Left = 1, Top = 2, Right = 4, Bottom = 8, Floating = 16, Standalone = 32, All = 63 }
+    public enum BarCanDockStyle { Bottom = 8 }
 
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarDockStyle { Bottom }
 
     public class BarDockControl : Control { }
 
@@ -51,7 +51,7 @@ namespace DevExpress.XtraBars
     {
         public string BarName { get; set; }
         public string Text { get; set; }
-        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+        public BarCanDockStyle CanDockStyle { get; set; }
         public BarDockStyle DockStyle { get; set; }
         public int DockCol { get; set; }
         public int DockRow { get; set; }
@@ -71,7 +71,6 @@ namespace DevExpress.XtraBars
 
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
 
         public bool AllowCustomization { get; set; } = true;
@@ -84,14 +83,12 @@ namespace DevExpress.XtraBars
 
         public void BeginInit() { }
 
-        /// <summary>Каждая панель — надписи своих элементов в BarDockControl своей стороны.</summary>
+        /// <summary>Каждая панель — надписи своих элементов в нижнем BarDockControl (панели 004 пристыкованы снизу).</summary>
         public void EndInit()
         {
             foreach (Bar bar in Bars)
             {
-                DockStyle side = bar.DockStyle == BarDockStyle.Top ? DockStyle.Top : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left
-                    : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right : DockStyle.Bottom;
-                BarDockControl dock = DockControls.FirstOrDefault(d => d.Dock == side);
+                BarDockControl dock = DockControls.FirstOrDefault(d => d.Dock == DockStyle.Bottom);
                 if (dock == null) continue;
                 foreach (LinkPersistInfo link in bar.LinksPersistInfo.Reverse())
                 {

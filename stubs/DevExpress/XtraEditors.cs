@@ -104,7 +104,7 @@ namespace DevExpress.XtraEditors
             set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null;
         }
 
-        public object SelectedItem { get => SelectedIndex < 0 ? null : Properties.Items[SelectedIndex]; set => EditValue = value; }
+        public object SelectedItem => SelectedIndex < 0 ? null : Properties.Items[SelectedIndex];
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
@@ -201,22 +201,21 @@ namespace DevExpress.XtraEditors.Repository
     {
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
-        public DefaultBoolean VistaEditTime { get; set; } = DefaultBoolean.Default;
+        public DefaultBoolean VistaEditTime { get; set; }
         public RepositoryItemButtonEdit VistaTimeProperties { get; } = new RepositoryItemButtonEdit();
     }
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Ellipsis, Combo, Glyph }
+    public enum ButtonPredefines { Combo }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { Standard, DisableTextEditor }
 
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; set; }
+        public EditorButton() { }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -232,7 +231,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, Numeric, RegEx, Regular, Simple }
+    public enum MaskType { RegEx }
 
     public class MaskProperties
     {
@@ -245,25 +244,24 @@ namespace DevExpress.XtraEditors.Mask
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ErrorType { None, Default, Information, Warning, Critical }
+    public enum ErrorType { Default, Critical }
 
-    /// <summary>Ошибки полей: значок ErrorProvider у поля; HasErrors — есть ли ошибка типа Default или Critical.</summary>
+    /// <summary>Ошибки полей: значок ErrorProvider у поля; HasErrors — есть ли у какого-нибудь поля ошибка.</summary>
     public class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider shown = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
         private readonly Dictionary<Control, ErrorType> errors = new Dictionary<Control, ErrorType>();
 
-        public DXErrorProvider() { }
         public DXErrorProvider(IContainer container) { container?.Add(this); }
 
         public ContainerControl ContainerControl { get => shown.ContainerControl; set => shown.ContainerControl = value; }
-        public bool HasErrors => errors.Values.Any(t => t == ErrorType.Default || t == ErrorType.Critical);
+        public bool HasErrors => errors.Count > 0;
 
         public void SetError(Control control, string errorText) => SetError(control, errorText, ErrorType.Default);
 
         public void SetError(Control control, string errorText, ErrorType errorType)
         {
-            if (string.IsNullOrEmpty(errorText) || errorType == ErrorType.None) errors.Remove(control);
+            if (string.IsNullOrEmpty(errorText)) errors.Remove(control);
             else errors[control] = errorType;
             shown.SetError(control, errorText ?? string.Empty);
         }

@@ -10,7 +10,7 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout
 {
-    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+    public enum SizeConstraintsType { Custom }
 
     public class BaseLayoutItem : Component, ISupportInitialize
     {

@@ -7,7 +7,6 @@ namespace Microsoft.ManagementConsole
     [Flags]
     public enum StandardVerbs
     {
-        None = 0,
         Properties = 16,
         Rename = 64
     }

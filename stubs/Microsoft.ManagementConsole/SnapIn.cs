@@ -24,8 +24,7 @@ namespace Microsoft.ManagementConsole
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class SnapInAboutAttribute : Attribute
     {
-        public SnapInAboutAttribute(string resourceModule) { ResourceModule = resourceModule; }
-        public string ResourceModule { get; private set; }
+        public SnapInAboutAttribute(string resourceModule) { }
         public bool ApplicationBaseRelative { get; set; }
         public int VersionId { get; set; }
         public int IconId { get; set; }

@@ -34,14 +34,10 @@ namespace Microsoft.ManagementConsole
         public Action(string displayName, string description, int imageIndex, object tag)
         {
             DisplayName = displayName;
-            Description = description;
-            ImageIndex = imageIndex;
             Tag = tag;
         }
 
         public string DisplayName { get; set; }
-        public string Description { get; set; }
-        public int ImageIndex { get; set; }
         public object Tag { get; set; }
     }
 

@@ -2,8 +2,6 @@
 // которой нет в Mono из Debian): Startup, цикл сообщений главной формы, Shutdown; второй экземпляр
 // (IsSingleInstance) узнаёт о первом по заблокированному файлу и завершается, не открывая форму.
 using System;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 
@@ -13,22 +11,9 @@ namespace Microsoft.VisualBasic.ApplicationServices
     public delegate void StartupNextInstanceEventHandler(object sender, StartupNextInstanceEventArgs e);
     public delegate void ShutdownEventHandler(object sender, EventArgs e);
 
-    public class StartupEventArgs : CancelEventArgs
-    {
-        public StartupEventArgs(ReadOnlyCollection<string> args) { CommandLine = args; }
-        public ReadOnlyCollection<string> CommandLine { get; }
-    }
+    public class StartupEventArgs : EventArgs { }
 
-    public class StartupNextInstanceEventArgs : EventArgs
-    {
-        public StartupNextInstanceEventArgs(ReadOnlyCollection<string> args, bool bringToForeground)
-        {
-            CommandLine = args;
-            BringToForeground = bringToForeground;
-        }
-        public ReadOnlyCollection<string> CommandLine { get; }
-        public bool BringToForeground { get; set; }
-    }
+    public class StartupNextInstanceEventArgs : EventArgs { }
 
     public class WindowsFormsApplicationBase
     {
@@ -45,7 +30,6 @@ namespace Microsoft.VisualBasic.ApplicationServices
 
         public void Run(string[] commandLine)
         {
-            var args = new ReadOnlyCollection<string>(commandLine ?? new string[0]);
             FileStream instanceLock = null;
             if (IsSingleInstance)
             {
@@ -63,9 +47,8 @@ namespace Microsoft.VisualBasic.ApplicationServices
             }
             try
             {
-                var e = new StartupEventArgs(args);
-                Startup?.Invoke(this, e);
-                if (e.Cancel || MainForm == null) return;
+                Startup?.Invoke(this, new StartupEventArgs());
+                if (MainForm == null) return;
                 Application.Run(MainForm);
                 Shutdown?.Invoke(this, EventArgs.Empty);
             }
