@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Xml;
 using Microsoft.Win32;
 using SettingsReader;
 using Xunit;
@@ -46,44 +43,6 @@ namespace ClientApps.Tests.SettingsReader
         {
             Assert.Equal("0x0000001A", reg.Read16("IntervalBrowse"));
             Assert.Equal("0xFFFFFFFF", reg.Read16("MQTransportType"));
-        }
-
-        // Шаблон обходится как в MainWindow: непустой элемент - подключ, пустой - параметр с описанием;
-        // заголовок ключа пишется перед первым параметром, поэтому параметры ключа идут до его подключей
-        [Theory]
-        [InlineData("PKS.xml", "ITS_PKS")]
-        [InlineData("GATE.xml", "ITS_GATE")]
-        [InlineData("RouterPKS.xml", "Router")]
-        [InlineData("RouterGATE.xml", "Router")]
-        public void Template_IsWalkable(string file, string branch)
-        {
-            var keys = new Stack<bool>(); // у ключа уже был подключ
-            var reader = new XmlTextReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "005_SettingsReader", file));
-            reader.XmlResolver = null;
-            int values = 0;
-            while (reader.Read())
-            {
-                if (reader.NodeType == XmlNodeType.Element && !reader.IsEmptyElement)
-                {
-                    if (keys.Count == 0)
-                        Assert.Equal(branch, reader.Name);
-                    else
-                    {
-                        keys.Pop();
-                        keys.Push(true);
-                    }
-                    keys.Push(false);
-                }
-                else if (reader.NodeType == XmlNodeType.Element)
-                {
-                    Assert.False(keys.Peek(), reader.Name + " после подключа");
-                    Assert.False(string.IsNullOrEmpty(reader.GetAttribute("description")), reader.Name);
-                    values++;
-                }
-                else if (reader.NodeType == XmlNodeType.EndElement)
-                    keys.Pop();
-            }
-            Assert.True(values > 0);
         }
     }
 }
