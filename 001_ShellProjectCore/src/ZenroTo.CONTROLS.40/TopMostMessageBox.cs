@@ -126,11 +126,12 @@ namespace ZenroTo.Core.UI
         private static void InnerShow(MessageBoxIcon msgIcon, string text, string caption, params string[] details)
         {
             var fullText = details.Aggregate(text, (str, next) => string.Format("{0}\n{1}", str, next));
-            var topMostForm = new Form { TopMost = true };
+            using (var topMostForm = new Form { TopMost = true })
+            {
+                WindowsNative.SetForegroundWindow(topMostForm.Handle);
 
-            WindowsNative.SetForegroundWindow(topMostForm.Handle);
-
-            MessageBox.Show(topMostForm, fullText, caption, MessageBoxButtons.OK, msgIcon);
+                MessageBox.Show(topMostForm, fullText, caption, MessageBoxButtons.OK, msgIcon);
+            }
         }
     }
 }

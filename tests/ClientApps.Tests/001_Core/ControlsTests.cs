@@ -52,6 +52,7 @@ namespace ClientApps.Tests.Core
                 form.Show();
                 grid.SetFieldVisible("Port", false);
                 Assert.False(TypeDescriptor.GetProperties(typeof(Settings))["Port"].IsBrowsable);
+                Assert.True(TypeDescriptor.GetProperties(typeof(Settings))["Path"].IsBrowsable);
                 grid.SetFieldVisible("Port", true);
                 grid.SetSplitterPos(150);
                 const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;

@@ -113,6 +113,7 @@ namespace ClientApps.Tests.Core
                 Assert.Equal(0, key.GetValueEx<int>("Count2", "строка"));
                 Assert.Null(key.GetValueEx("Absent"));
                 Assert.Throws<NullReferenceException>(() => RegGetter.GetKeyWithCheck(@"SOFTWARE\ClientAppsTests\None"));
+                Assert.Throws<ArgumentException>(() => RegGetter.GetKeyWithCheck(new string('a', 300)));   // имя длиннее 255: ошибка реестра как есть
                 Assert.Contains("Count2", boxes.All);
                 Assert.Contains("System.Int32", boxes.All);
                 Assert.Contains("Absent", boxes.All);
@@ -130,6 +131,23 @@ namespace ClientApps.Tests.Core
                 Assert.True(Launcher.DeregisterLaunch(key));
                 Assert.Null(key.GetValue("LaunchedPid"));
                 Assert.False(Launcher.DeregisterLaunch(key));
+
+                using (Process gone = Process.Start("true"))   // PID прежнего запуска, завершившегося сбоем
+                {
+                    gone.WaitForExit();
+                    key.SetValue("LaunchedPid", gone.Id);
+                }
+                Assert.True(Launcher.RegisterLaunch(key));
+                Assert.Equal(Process.GetCurrentProcess().Id, key.GetValue("LaunchedPid"));
+
+                using (Process other = Process.Start("sleep", "30"))   // PID занят другой программой
+                {
+                    key.SetValue("LaunchedPid", other.Id);
+                    Assert.True(Launcher.RegisterLaunch(key));
+                    Assert.Equal(Process.GetCurrentProcess().Id, key.GetValue("LaunchedPid"));
+                    Assert.False(other.HasExited);
+                    other.Kill();
+                }
             }
         }
 
@@ -145,6 +163,9 @@ namespace ClientApps.Tests.Core
             Assert.Equal(9, xmlSerializerHelper.XmlDeserializeFromString<Doc>(text).Size);
             Assert.Null(xmlSerializerHelper.XmlDeserializeFromString<Doc>("<!DOCTYPE x [<!ENTITY e 'y'>]><Doc/>"));
             Assert.Null(xmlSerializerHelper.XmlDeserializeFromFile<Doc>(file + ".none"));
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))   // файл открыт другим только на чтение
+                Assert.Equal("БИСС", xmlSerializerHelper.XmlDeserializeFromFile<Doc>(file).Name);
+            Assert.Throws<DirectoryNotFoundException>(() => xmlSerializerHelper.XmlSerializeToFile(new Doc(), Path.Combine(file + ".none", "doc.xml")));
         }
 
         [Fact]

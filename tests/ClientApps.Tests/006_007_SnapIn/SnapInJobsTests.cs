@@ -50,7 +50,8 @@ namespace ClientApps.Tests.SnapIn
         public void SecondStart_EndsItself_AndLeavesTheFirstRunning()
         {
             PksSetup.Start();
-            using (Process first = Process.Start("sleep", "60"))
+            // первая копия - процесс той же программы (mono); PID другой программы вторая копия заняла бы
+            using (Process first = Process.Start("csharp", "-e \"System.Threading.Thread.Sleep(60000);\""))
             {
                 using (RegistryKey key = PksSetup.OptionsKey)
                     key.SetValue("LaunchedPid", first.Id);   // Close - запись на диск для второго процесса

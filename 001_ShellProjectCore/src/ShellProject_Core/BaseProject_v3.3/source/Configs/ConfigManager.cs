@@ -34,7 +34,7 @@ namespace ZenroTo.Core.Configs {
 							var item = csec.Settings.Get(propertyName);
 							if (item != null) {
 								string resultStr = item.Value.ValueXml.InnerText;
-								Type propType = settings[propertyName].GetType();
+								Type propType = settings.Properties[propertyName].PropertyType;
 
 								if (!String.IsNullOrEmpty(resultStr)) {
 									var object_converted_from_string = Convert.ChangeType(resultStr, propType);

@@ -82,6 +82,7 @@ namespace ZenroTo.Core.Event {
 		private void InnerWrite(EventLogEntryType type, string text, params string[] details) {
 			if (!isInitialized) {
 				ShowNotInitializeError();
+				return;
 			}
 
 			string fulltext = details.Aggregate(text,
@@ -95,6 +96,7 @@ namespace ZenroTo.Core.Event {
 		private void InnerWriteWithBox(EventLogEntryType type, string text, params string[] details) {
 			if (!isInitialized) {
 				ShowNotInitializeError();
+				return;
 			}
 
 			MessageBoxIcon icon;

@@ -9,6 +9,7 @@ namespace ZenroTo.Core.Extensions {
 			try {
 				registryKey = Core.RegistryHelper.RegGetter.GetKeyWithCheck(strRegistryKey, writable);
 			} catch (Exception ex) {
+				if (ex.InnerException == null) throw;
 				throw ex.InnerException;
 			}
 			return registryKey;

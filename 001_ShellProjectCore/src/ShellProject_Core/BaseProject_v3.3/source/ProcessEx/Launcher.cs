@@ -15,6 +15,8 @@ namespace ZenroTo.Core.ProcessEx {
 				if (pid > 0) {
 					try {
 						var process = Process.GetProcessById(pid);
+						if (process.MainModule.FileName != Process.GetCurrentProcess().MainModule.FileName) // PID занят другой программой
+							return InnerRegisterLaunch(place);
 						if (process.Responding || Type.GetType("Mono.Runtime") != null) { // Mono: Responding всегда false
 							IntPtr hWnd = process.MainWindowHandle;
 							if (hWnd != IntPtr.Zero) {
@@ -23,10 +25,13 @@ namespace ZenroTo.Core.ProcessEx {
 							}
 							Process.GetCurrentProcess().Kill();
 						} else {
-							InnerRegisterLaunch(place);
+							bool registered = InnerRegisterLaunch(place);
 							process.Kill();
 							process.WaitForExit(5000);
+							return registered;
 						}
+					} catch (ArgumentException) { // процесса с этим PID нет: прежний запуск завершился сбоем
+						return InnerRegisterLaunch(place);
 					} catch {}
 				}
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -10,6 +11,12 @@ namespace ZenroTo.Core.ReflectionHelper {
 			PropertyDescriptor pd = TypeDescriptor.GetProperties(grid.SelectedObject.GetType())[field];
 			// get the attributes of property describtor
 			BrowsableAttribute atts = pd.Attributes[typeof (BrowsableAttribute)] as BrowsableAttribute;
+			// без явного атрибута возвращается общий BrowsableAttribute.Default: свойству - свой экземпляр
+			if (ReferenceEquals(atts, BrowsableAttribute.Default)) {
+				atts = new BrowsableAttribute(true);
+				typeof (MemberDescriptor).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+					.First(f => f.FieldType == typeof (AttributeCollection)).SetValue(pd, AttributeCollection.FromExisting(pd.Attributes, atts));
+			}
 			// get the existing field in the attributes
 			FieldInfo fld = atts.GetType().GetField("browsable",
 				BindingFlags.NonPublic | BindingFlags.Instance)

@@ -36,6 +36,7 @@ namespace ZenroTo.Core.RegistryHelper {
 			try {
 				return Registry.LocalMachine.OpenSubKey(name, writable);
 			} catch (Exception ex) {
+				if (ex.InnerException == null) throw;
 				throw ex.InnerException;
 			}
 		}

@@ -16,6 +16,7 @@ namespace ZenroTo.Core.Serializers {
 					xs.Serialize(twriter, t);
 				}
 			} catch (Exception ex) {
+				if (ex.InnerException == null) throw;
 				throw ex.InnerException;
 			}
 		}
@@ -23,7 +24,7 @@ namespace ZenroTo.Core.Serializers {
 		public static T XmlDeserializeFromFile<T>(string path) {
 			try {
 				var xs = new XmlSerializer(typeof (T));
-				using (var fstream = new FileStream(path, FileMode.Open))
+				using (var fstream = new FileStream(path, FileMode.Open, FileAccess.Read))
 				using (var xreader = XmlReader.Create(fstream, SafeReaderSettings())) {
 					return (T) xs.Deserialize(xreader);
 				}
