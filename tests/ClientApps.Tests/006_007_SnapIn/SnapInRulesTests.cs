@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Microsoft.ManagementConsole;
 using Xunit;
 using ZenroTo.Common.ControlSnapIn.BaseClasses;
@@ -74,6 +75,8 @@ namespace ClientApps.Tests.SnapIn
 
             var state = new List<PropertyListBase.OptionValue> { new PropertyListBase.OptionValue { Name = "IntervalCheckNullFile", Value = 61 } };
             Assert.Throws<InvalidDataException>(() => list.Load(state));
+            state[0] = new PropertyListBase.OptionValue { Name = "IntervalCheckNullFile", Value = "61" };   // значение не того типа
+            Assert.Throws<ArgumentException>(() => list.Load(state));
         }
 
         [Fact]
@@ -108,6 +111,11 @@ namespace ClientApps.Tests.SnapIn
             Assert.True(unknown.IsCompleted);
             Assert.False(unknown.Succeeded);
             Assert.Contains("не найден", unknown.StatusText);
+
+            var auto = new AsyncStatus();   // автозапуск в фоне завершает вызов консоли по окончании
+            TaskLauncher.Execute(new HandlerBase[] { new Handler("NoSuchHandler") }, TaskType.AutoRun, "ПК", auto);
+            for (int i = 0; i < 50 && !auto.IsCompleted; i++) Thread.Sleep(100);
+            Assert.True(auto.IsCompleted);
         }
     }
 }

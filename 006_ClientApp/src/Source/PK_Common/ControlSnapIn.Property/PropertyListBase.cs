@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace ZenroTo.Common.ControlSnapIn.Property {
     public class PropertyListBase {
@@ -29,7 +30,7 @@ namespace ZenroTo.Common.ControlSnapIn.Property {
                     propertyInfo.SetValue(this, optionValue.Value, null);
                 }
             } catch (Exception e) {
-                throw e.InnerException;
+                ExceptionDispatchInfo.Capture(e.InnerException ?? e).Throw();
             }
         }
     }

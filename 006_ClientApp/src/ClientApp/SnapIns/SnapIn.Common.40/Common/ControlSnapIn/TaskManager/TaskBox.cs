@@ -72,11 +72,11 @@ namespace ZenroTo.Common.ControlSnapIn.TaskManager
         }
 
         /// <summary>
-        /// Выполняет задачи в фоне, пока пользователь работает с консолью
+        /// Выполняет задачи в фоне, пока пользователь работает с консолью, и по окончании завершает её вызов
         /// </summary>
-        public void ExecuteByUser()
+        public void ExecuteByUser(AsyncStatus status)
         {
-            new Thread(() => Execute(null)) { IsBackground = true }.Start();
+            new Thread(() => Execute(status)) { IsBackground = true }.Start();
         }
     }
 }

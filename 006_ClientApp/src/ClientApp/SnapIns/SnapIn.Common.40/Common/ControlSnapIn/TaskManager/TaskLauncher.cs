@@ -51,7 +51,7 @@ namespace ZenroTo.Common.ControlSnapIn.TaskManager
                 case TaskType.AutoRun:
                     box = new TaskBox(String.Format("{0}: {1}", serviceName, Resources.LauncherAutorun));
                     box.PushExecutionList(objList, PreRun, Run);
-                    box.ExecuteByUser();
+                    box.ExecuteByUser(status);
                     break;
 
                 case TaskType.Stop:

@@ -8,7 +8,7 @@ namespace ZenroTo.Common.ControlSnapIn.Util
     public class Validators
     {
         private const String RegexPatternIpPort = @"^(([0-1]?[0-9]{1,2}\.)|(2[0-4][0-9]\.)|(25[0-5]\.)){3}(([0-1]?[0-9]{1,2})|(2[0-4][0-9])|(25[0-5]))$";
-        private const String RegexPatternRemoteStationID = @"(RSTN([0-9]{2}))$";
+        private const String RegexPatternRemoteStationID = @"^(RSTN([0-9]{2}))$";
 
         public static void ValidateInterval(int value, int low, int high)
         {
