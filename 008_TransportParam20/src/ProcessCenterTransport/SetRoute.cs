@@ -39,6 +39,7 @@ namespace TransportParam_2_0
             this.code = code;
             parentForm = pf;
             InitializeComponent();
+            this.StartPosition = FormStartPosition.Manual;
             this.Location = System.Windows.Forms.Cursor.Position;
             //Инициализауия RouteType
             if (useMF)

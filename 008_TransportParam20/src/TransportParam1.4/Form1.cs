@@ -437,6 +437,7 @@ namespace TransportParam_2_0
             
 
             if (Program.UseMF) temp = dataGridView2; else temp = dataGridView1;
+            if (temp.SelectedRows.Count == 0) return;
             name = temp.SelectedRows[0].Cells[0].Value.ToString();
             try
             {

@@ -283,7 +283,7 @@ namespace TransportParam_2_0
                                 if (fpath.Length > 0)
                                 {
                                     try{
-                                        v = v.Replace(fpath, "");
+                                        v = v.Remove(v.Length - fpath.Length);
 
                                         v = v.Remove(v.Length - 1);
                                         string[] pathArr = v.Split('\\');
@@ -576,17 +576,18 @@ namespace TransportParam_2_0
                                                                 for (int i = 0; i < tokens.Length - 1; i++)
                                                                 {
                                                                     if (IsKeyExists(tokens[i], temproute))
-                                                                        temproute = temproute.OpenSubKey(tokens[i]);
+                                                                        temproute = temproute.OpenSubKey(tokens[i], true);
                                                                     else
                                                                     {
                                                                         if (temproute.OpenSubKey(tokens[i]) != null)
-                                                                            temproute = temproute.OpenSubKey(tokens[i]);
+                                                                            temproute = temproute.OpenSubKey(tokens[i], true);
                                                                         else
                                                                             temproute = temproute.CreateSubKey(tokens[i], RegistryKeyPermissionCheck.ReadWriteSubTree);
                                                                     }
                                                                 }
                                                             }
 
+                                                            if (tokens.Length > 1)   // единственный уровень уже открыт выше
                                                             if (IsKeyExists(tokens[tokens.Length - 1], temproute))
                                                                 temproute = temproute.OpenSubKey(tokens[tokens.Length - 1], true);
                                                             else
@@ -606,15 +607,15 @@ namespace TransportParam_2_0
                                                             }
 
                                                             if (tokens.Length == 1)
-                                                                temproute.OpenSubKey(tokens[0], true);
+                                                                temproute = temproute.OpenSubKey(tokens[0], true);
                                                             else
                                                             {
                                                                 for (int i = 0; i < tokens.Length - 1; i++)
                                                                 {
-                                                                    temproute.OpenSubKey(tokens[i], true);
+                                                                    temproute = temproute.OpenSubKey(tokens[i], true);
                                                                 }
                                                             }
-                                                            temproute.DeleteValue(tokens[tokens.Length - 1]);
+                                                            temproute.DeleteValue(key);
                                                         }
 
                                                     }

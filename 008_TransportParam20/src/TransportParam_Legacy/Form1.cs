@@ -228,7 +228,7 @@ namespace TransportParam_2_0
         private void SetRoute2054(object r)
         {
             FillDescription(r);
-            DllName2054.SelectedItem = DllName2054.Items[DllName2054.Items.IndexOf(r.GetType().GetProperty("DllName").GetValue(r, null).ToString())];
+            DllName2054.SelectedItem = r.GetType().GetProperty("DllName").GetValue(r, null).ToString();
             SetKeyUnitType(Carrier2054, Convert.ToInt32(r.GetType().GetProperty("KeyUnitType").GetValue(r, null)));
             List<CheckBox> li = new List<CheckBox>();
             li.Add(FormatIn);
@@ -412,6 +412,7 @@ namespace TransportParam_2_0
                 }
                 catch (NullReferenceException)
                 {
+                    NodeID3.Text = NodeIDName.Text = NodeIDVal3.Text = "";   // пути нет: поля прежнего маршрута не остаются
                 }
             }
         } 
@@ -671,10 +672,8 @@ namespace TransportParam_2_0
                 {
                     if (e is NullReferenceException)
                     {
-                        ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + SetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
-                        changed = false;
-                        button13.Enabled = false;
-                        button_SaveRouteSettings.Enabled = false;
+                        ApplicationLogRecord.ShowErrorMessage(1, 3897688075, "Ошибка сохранения параметров маршрута", "Введенные значения некорректны, их не удалось сохранить");
+                        ApplicationLogRecord.SendLog(1, 3897688075, "Ошибка сохранения параметров маршрута. Не удалось изменить параметры для маршрута " + SetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
                         return;
                     }
                     if (e is IOException)

@@ -155,6 +155,16 @@ namespace ClientApps.Tests.TransportParam
             Tp.C<TextBox>(f, "NodeIDVal3").Text = "NODE43";
             Save(f);
             Assert.Equal("NODE43", Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Nodes").GetValue("NodeID"));
+            Tp.C<TextBox>(f, "Path3").Text = @"HKEY_LOCAL_MACHINE\SOFTWARE\VELVERO\NewNodes\Deep\NodeID";   // разделов узла ещё нет
+            Save(f);
+            Assert.Equal("NODE43", Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\NewNodes\Deep").GetValue("NodeID"));
+            Tp.C<TextBox>(f, "Path3").Text = @"HKEY_LOCAL_MACHINE\TPNode\NodeID";                             // один уровень
+            Save(f);
+            Assert.Equal("NODE43", Registry.LocalMachine.OpenSubKey("TPNode").GetValue("NodeID"));
+            Tp.C<TextBox>(f, "Path3").Text = @"HKEY_LOCAL_MACHINE\SOFTWARE\VELVERO\Nodes\\NodeID";           // пустой последний раздел: значение узла удаляется
+            Save(f);
+            Assert.Null(Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Nodes").GetValue("NodeID"));
+            Assert.Equal(@"HKEY_LOCAL_MACHINE\SOFTWARE\VELVERO\Nodes\\NodeID", Tp.Value("Reg_Node", "Path"));
 
             Tp.Select(f.dataGridView1, "Dataset");
             Assert.True(Tp.C<CheckBox>(f, "RemCall5").Checked);
@@ -391,6 +401,13 @@ namespace ClientApps.Tests.TransportParam
             Assert.DoesNotContain("Ошибка чтения маршрута", a.All);
             Assert.Equal("MQB", Tp.C<GroupBox>(f, "groupBox1").Text);
             Assert.True(Tp.C<Panel>(f, "Route2").Visible);
+            Tp.C<Button>(f, "button16").PerformClick();
+            Tp.SetRoute("REG3", "3");
+            Tp.Select(f.dataGridView2, "REG3");
+            Tp.C<TextBox>(f, "Path3").Text = "MF.REG";
+            Tp.C<Button>(f, "button13").PerformClick();   // маршрут типа 3 с ЦВК не сохраняется: ошибка, а не "изменен"
+            Assert.Contains("Ошибка сохранения параметров маршрута", a.All);
+            Assert.DoesNotContain("Изменен маршрут с именем REG3", Tp.Log);
             // 2064: имена схемы, подсистемы и плана - в EBCDIC на ЦВК и обратно
             Program.RemM.SendToMF(new MFKeyDBP("KDB", "", 1, "keydb.dll", "SCH", "DB2P", "PLAN1"), "KDB", true);
             Assert.Equal(0xE2, File.ReadAllBytes(Path.Combine(table, "KDB"))[8 + TPConstants.LARGE]);

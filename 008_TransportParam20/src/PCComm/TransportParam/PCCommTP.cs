@@ -42,6 +42,7 @@ namespace TransportParam_2_0
             this.lrecl = lrecl;
             this.Blksize = blk;
             this.AdditionalParams = addparams;
+            Description = "Обмен данными через Personal Communications";
         }
     }
 

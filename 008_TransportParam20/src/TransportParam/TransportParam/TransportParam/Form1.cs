@@ -545,7 +545,6 @@ namespace TransportParam_2_0
             {
                 ApplicationLogRecord.ShowErrorMessage(1, 3897688077u, "Ошибка сохранения", "Не удалось записать значения маршрутизатора в реестр! Проверьте корректность введенных Вами данных!");
                 ApplicationLogRecord.SendLog(1, 3897688077u, "Не удалось изменить параметры маршрутизатора, так как " + ex.Message);
-                changed = false;
             }
         }
 
@@ -559,7 +558,7 @@ namespace TransportParam_2_0
         {
             foreach (PCUndefTP a in Program.PCRouteCollection)
             {
-                if (a.Name.Substring(a.Name.LastIndexOf("\\") + 1).Equals(name))
+                if (a.Name.Substring(a.Name.LastIndexOf("\\") + 1).Equals(name, StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
