@@ -143,6 +143,7 @@ namespace NORNELIN.Interop
 
         /// <summary>
         /// Проверка подписи документа открытым ключом из сертификата локального или центрального менеджера ключей
+        /// (данные после блока подписи не подписаны: такой документ не проходит проверку)
         /// </summary>
         public static uint VerifySignature(Crypt_Doc_DocType type, Crypt_Doc_Notary_Mode mode, ref byte[] doc)
         {
@@ -150,6 +151,7 @@ namespace NORNELIN.Interop
             Match m;
             uint ret = Parse(doc, doc == null ? 0 : (uint)doc.Length, out content, out m);
             if (ret != 0) return ret;
+            if (content + m.Length != doc.Length) return (uint)TDSS_ERROR.TDSS_E_BAD_SIGNATURE;
             byte[] rec;
             string cert = m.Groups[1].Value;
             int found = SendReceive.ReadCert(mode == Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_REMOTE ? SendReceive.CenterKeyMgr : SendReceive.LocalKeyMgr, cert, out rec);

@@ -253,6 +253,8 @@ namespace ClientApps.Tests.Interop
             byte[] biss = Encoding.ASCII.GetBytes("SOH 001 BISS message");
             Assert.Equal(0u, Signature.Sign(ref biss, false, TokenType.iKey));
             Assert.Equal(0u, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_BISS, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref biss));
+            byte[] tail = Encoding.ASCII.GetBytes(Encoding.ASCII.GetString(biss) + "\r\nextra");   // данные после блока подписи
+            Assert.Equal((uint)TDSS_ERROR.TDSS_E_BAD_SIGNATURE, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_BISS, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref tail));
 
             doc[20] ^= 1;
             Assert.Equal((uint)TDSS_ERROR.TDSS_E_BAD_SIGNATURE, Signature.VerifySignature(Crypt_Doc_DocType.TYPE_BISS, Crypt_Doc_Notary_Mode.DOC_NOTARY_MODE_LOCAL, ref doc));
