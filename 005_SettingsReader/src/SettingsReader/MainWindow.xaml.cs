@@ -289,7 +289,7 @@ namespace SettingsReader
                 {
                     try
                     {
-                        ManagementObjectSearcher mos = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_Processor");
+                        using (ManagementObjectSearcher mos = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_Processor"))
                         foreach (ManagementObject mo in mos.Get())
                         {
                             v04 += "Процессор: ";
@@ -305,7 +305,7 @@ namespace SettingsReader
 
                     try
                     {
-                        ManagementObjectSearcher win32Ram = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_ComputerSystem");
+                        using (ManagementObjectSearcher win32Ram = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_ComputerSystem"))
                         foreach (ManagementObject win32_processor in win32Ram.Get())
                         {
                             v05 = "ОЗУ: " + Convert.ToString(Math.Round(Convert.ToDouble(win32_processor["TotalPhysicalMemory"]) / 1024 / 1024 / 1024, 2)) + "Gb";
@@ -339,6 +339,7 @@ namespace SettingsReader
                             this.GATEGrid.Visibility = Visibility.Visible;
                             this.RouterGateGrid.Visibility = Visibility.Visible;
                         }
+                        if (pathPD != null) pathPD.Close();
                     }
                     else
                     {
@@ -353,6 +354,7 @@ namespace SettingsReader
                             this.GATEGrid.Visibility = Visibility.Visible;
                             this.RouterGateGrid.Visibility = Visibility.Visible;
                         }
+                        if (pathPD != null) pathPD.Close();
                     }
                     MainWindow1.Height = 230;
                     this.Folder.BorderBrush = Brushes.Gray;
@@ -588,6 +590,7 @@ namespace SettingsReader
                         elements.Pop();
                     }
                 }
+                xmlStreamReader.Close();
                 try
                 {
                     System.IO.File.WriteAllLines(exportFolder + "СПФИ. ITS_PKS x86.txt", lines);
@@ -693,6 +696,7 @@ namespace SettingsReader
                         elements.Pop();
                     }
                 }
+                xmlStreamReader.Close();
                 try
                 {
                     System.IO.File.WriteAllLines(exportFolder + "СПФИ. ITS_PKS x64.txt", lines);
@@ -804,6 +808,7 @@ namespace SettingsReader
                         elements.Pop();
                     }
                 }
+                xmlStreamReader.Close();
                 try
                 {
                     System.IO.File.WriteAllLines(exportFolder + "СПФИ. ITS_GATE x86.txt", lines);
@@ -909,6 +914,7 @@ namespace SettingsReader
                         elements.Pop();
                     }
                 }
+                xmlStreamReader.Close();
                 try
                 {
                     System.IO.File.WriteAllLines(exportFolder + "СПФИ. ITS_GATE x64.txt", lines);
@@ -1018,6 +1024,7 @@ namespace SettingsReader
                         elements.Pop();
                     }
                 }
+                xmlStreamReader.Close();
                 try
                 {
                     System.IO.File.WriteAllLines(exportFolder + "СПФИ. Router x86.txt", lines);
@@ -1123,6 +1130,7 @@ namespace SettingsReader
                         elements.Pop();
                     }
                 }
+                xmlStreamReader.Close();
                 try
                 {
                     System.IO.File.WriteAllLines(exportFolder + "СПФИ. Router x64.txt", lines);
@@ -1232,6 +1240,7 @@ namespace SettingsReader
                         elements.Pop();
                     }
                 }
+                xmlStreamReader.Close();
                 try
                 {
                     System.IO.File.WriteAllLines(exportFolder + "СПФИ. Router x86.txt", lines);
@@ -1335,6 +1344,7 @@ namespace SettingsReader
                         elements.Pop();
                     }
                 }
+                xmlStreamReader.Close();
                 try
                 {
                     System.IO.File.WriteAllLines(exportFolder + "СПФИ. Router x64.txt", lines);

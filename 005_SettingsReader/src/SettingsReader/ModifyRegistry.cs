@@ -38,6 +38,8 @@ namespace SettingsReader
                 object value = key == null ? null : key.GetValue(valueName);
                 if (value is byte[])
                     return BitConverter.ToString((byte[])value);
+                if (value is string[])
+                    return string.Join(", ", (string[])value);
                 if (hex && value is int)
                     return "0x" + ((int)value).ToString("X8");
                 return value == null ? null : Convert.ToString(value, CultureInfo.InvariantCulture);

@@ -19,6 +19,7 @@ namespace ClientApps.Tests.SettingsReader
                 key.SetValue("BinPath", @"C:\PKS\");
                 key.SetValue("IntervalBrowse", 26, RegistryValueKind.DWord);
                 key.SetValue("MQTransportType", -1, RegistryValueKind.DWord);
+                key.SetValue("Handlers", new[] { "PKSInClient", "PKSOut" });
             }
         }
 
@@ -34,6 +35,7 @@ namespace ClientApps.Tests.SettingsReader
             Assert.Equal("26", reg.Read("IntervalBrowse"));
             Assert.Equal("Ветка ПКС", reg.Read(""));
             Assert.Null(reg.Read("GateIP"));
+            Assert.Equal("PKSInClient, PKSOut", reg.Read("Handlers"));
             reg.SubKey = Root + @"\VELVERO\ITS_GATE";
             Assert.Null(reg.Read("BinPath"));
         }
