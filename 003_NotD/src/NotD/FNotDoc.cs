@@ -1127,7 +1127,7 @@ namespace NotDoc
                 try
                 {
                     RegistryKey regedit = Registry.LocalMachine.CreateSubKey("SOFTWARE\\VELVERO\\Key_Center\\schemas");
-                    if ((String)regedit.GetValue(buff) == null)
+                    if ((String)regedit.GetValue(buff) == null && regedit.GetValue("schemas_root") != null)
                     {
                         regedit.SetValue(buff, OpenFile.SafeFileName);
                        
@@ -1146,7 +1146,7 @@ namespace NotDoc
                         OpenFile.Filter = null;
                         return;
                     }
-                    File.Copy(OpenFile.FileName, Path.Combine(buff, OpenFile.SafeFileName));
+                    File.Copy(OpenFile.FileName, Path.Combine(buff, OpenFile.SafeFileName), true);
                     MessageBox.Show("Xsd  схема успешно загружена!", "Congratulation", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 catch (IOException ec)
@@ -1283,8 +1283,8 @@ namespace NotDoc
                     {
                         if (mFileInfo[index].NeedUpdate)
                         {
+                            mFileInfo[index].NeedUpdate = false;   // автора снова нет в базе - LoadFieldCert вернёт признак
                             LoadFieldCert(index, ref ptrCert);
-                            mFileInfo[index].NeedUpdate = false;
                         }
                         else
                         {
@@ -1307,8 +1307,8 @@ namespace NotDoc
                     {
                         if (InDLFileInfo[index].NeedUpdate)
                         {
+                            InDLFileInfo[index].NeedUpdate = false;   // автора снова нет в базе - LoadFieldCert вернёт признак
                             LoadFieldCert(index, ref ptrCert,true);
-                            InDLFileInfo[index].NeedUpdate = false;
                         }
                         else
                         {

@@ -418,11 +418,10 @@ namespace ClientApps.Tests.NotDoc
                 ui.Open("LoadXSDscheme_Click", xsd);
                 Assert.Contains(ui.Shown, m => m.Contains("schemas_root не найден в реестре"));
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Key_Center\schemas", true);
-                Assert.Equal("pay.v1.xsd", key.GetValue("pay"));
+                Assert.Null(key.GetValue("pay"));   // без папки схем схема не регистрируется
 
                 string root = Directory.CreateDirectory(Path.Combine(d.Root, "schemas")).FullName;
                 key.SetValue("schemas_root", root);
-                key.DeleteValue("pay");
                 ui.Open("LoadXSDscheme_Click", xsd);
                 Assert.Contains("Xsd  схема успешно загружена!", ui.Shown);
                 Assert.True(File.Exists(Path.Combine(root, "pay.v1.xsd")));
