@@ -79,13 +79,13 @@ namespace RegCenterApp
 
         public FormReqEnc()
         {
-            this.Text = RegCenterConst.appCaption;
             this.errCaption = "Заявка на ключ шифрования";
 
             //
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            this.Text = RegCenterConst.appCaption;
 
             PopulateDataBeforeEdit();
 
@@ -320,12 +320,14 @@ namespace RegCenterApp
 
                                         if (this.bSaveInMachine)
                                             retCode = SendReceive.SendOldKey(this.keyInMachine);
+                                        if (retCode != 0)
+                                            Common.ShowErrorMessage(retCode, this.errCaption, "Старый ключ шифрования не отправлен.");
                                         this.Close();                                        
                                     }
                                     else
                                         Common.ShowErrorMessage(retCode, this.errCaption,
                                                                 "Заявка на ключ шифрования (" + this.cmbReason.SelectedItem.ToString() +
-                                                                ") с идентификатором " + regNumber.GetGroupStr() +
+                                                                ") с идентификатором " + regNumber.GetEncStr() +
                                                                 " не отправлена.");                                    
                                 }
                                 else if (retCode == 0x1FFFFFFF)

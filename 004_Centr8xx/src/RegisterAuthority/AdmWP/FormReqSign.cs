@@ -1006,9 +1006,9 @@ namespace RegCenterApp
         /// <param name="t">Тип создаваемой заявки</param>
         public FormReqSign(NodeType t)
         {
-            Text = RegCenterConst.appCaption;
             type = t;
             InitializeComponent();
+            Text = RegCenterConst.appCaption;
             if(type == NodeType.ARMSEC)
             {
                 lblForm.Text = RegCenterConst.frmReqSignStrARMSEC;
