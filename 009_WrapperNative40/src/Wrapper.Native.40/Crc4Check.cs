@@ -82,6 +82,8 @@ namespace ZenroTo.Wrapper.Native
         /// </summary>
         public int MonitorInterval { get; set; }
 
+        private volatile int monitorRun; // номер последнего запуска контроля
+
         #region импорт функций
 
         [DllImport(DLL_CRC_SYS_FILES_x32, CallingConvention = CallingConvention.Cdecl, EntryPoint = "CrcSysFiles")]
@@ -167,12 +169,13 @@ namespace ZenroTo.Wrapper.Native
             {
                 IsMonitorRun = true;
                 MonitorInterval = ms;
+                int run = ++monitorRun; // прежний цикл (ещё не вышедший из сна) завершается
                 // запуск обсчёта контрольной суммы в отдельном потоке
 
                 BackgroundWorker bg = new BackgroundWorker();
                 bg.DoWork += (sender, args) =>
                 {
-                    while (IsMonitorRun)
+                    while (IsMonitorRun && run == monitorRun)
                     {
                         CRCStatus status = CheckCrc();
                         if (!IsOk(status))
