@@ -405,9 +405,9 @@ namespace ClientApps.Tests.TransportParam
             Tp.SetRoute("REG3", "3");
             Tp.Select(f.dataGridView2, "REG3");
             Tp.C<TextBox>(f, "Path3").Text = "MF.REG";
-            Tp.C<Button>(f, "button13").PerformClick();   // маршрут типа 3 с ЦВК не сохраняется: ошибка, а не "изменен"
-            Assert.Contains("Ошибка сохранения параметров маршрута", a.All);
-            Assert.DoesNotContain("Изменен маршрут с именем REG3", Tp.Log);
+            Tp.C<Button>(f, "button13").PerformClick();
+            Assert.Contains("Изменен маршрут с именем REG3", Tp.Log);
+            Assert.Equal("MF.REG", ((PCUndefTP)Program.RemM.GetMFRoute("REG3")).Path.TrimEnd('\0'));
             // 2064: имена схемы, подсистемы и плана - в EBCDIC на ЦВК и обратно
             Program.RemM.SendToMF(new MFKeyDBP("KDB", "", 1, "keydb.dll", "SCH", "DB2P", "PLAN1"), "KDB", true);
             Assert.Equal(0xE2, File.ReadAllBytes(Path.Combine(table, "KDB"))[8 + TPConstants.LARGE]);

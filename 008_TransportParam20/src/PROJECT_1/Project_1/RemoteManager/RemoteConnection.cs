@@ -292,8 +292,8 @@ namespace TransportParam_2_0
                 case 3:
                     {
                         UndefTransParamMF buf = (UndefTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(UndefTransParamMF));
-                        PCUndefTP r = new PCUndefTP(
-                            name, new string(buf.path), GetInteger(buf.GeneralInfo.RemCll));
+                        PCRegTP r = new PCRegTP(   // тип 3, как при записи (GetPointerToRoute): иначе маршрут не найти для сохранения
+                            name, new string(buf.path), GetInteger(buf.GeneralInfo.RemCll), "");
                         Program.RouteType = Type;
                         return r;
                     }
