@@ -588,10 +588,10 @@ namespace TransportParam_2_0
                                                             }
 
                                                             if (tokens.Length > 1)   // единственный уровень уже открыт выше
-                                                            if (IsKeyExists(tokens[tokens.Length - 1], temproute))
-                                                                temproute = temproute.OpenSubKey(tokens[tokens.Length - 1], true);
-                                                            else
-                                                                temproute = temproute.CreateSubKey(tokens[tokens.Length - 1], RegistryKeyPermissionCheck.ReadWriteSubTree);
+                                                                if (IsKeyExists(tokens[tokens.Length - 1], temproute))
+                                                                    temproute = temproute.OpenSubKey(tokens[tokens.Length - 1], true);
+                                                                else
+                                                                    temproute = temproute.CreateSubKey(tokens[tokens.Length - 1], RegistryKeyPermissionCheck.ReadWriteSubTree);
                                                             
                                                             temproute.SetValue(key, pi.GetValue(r, null));
                                                         }
