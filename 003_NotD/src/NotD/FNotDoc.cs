@@ -1132,7 +1132,7 @@ namespace NotDoc
                         regedit.SetValue(buff, OpenFile.SafeFileName);
                        
                     }
-                    else
+                    else if ((String)regedit.GetValue(buff) != null)
                     {
                         MessageBox.Show("Xsd схема уже зарегистрирована.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

@@ -419,6 +419,7 @@ namespace ClientApps.Tests.NotDoc
                 Assert.Contains(ui.Shown, m => m.Contains("schemas_root не найден в реестре"));
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\Key_Center\schemas", true);
                 Assert.Null(key.GetValue("pay"));   // без папки схем схема не регистрируется
+                Assert.DoesNotContain("Xsd схема уже зарегистрирована.", ui.Shown);
 
                 string root = Directory.CreateDirectory(Path.Combine(d.Root, "schemas")).FullName;
                 key.SetValue("schemas_root", root);
