@@ -95,12 +95,12 @@ namespace SettingsReader
         /// </summary>
         private void CreateReport_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            string v00 = ""; // Имя ПК
-            string v01 = ""; // Версия ОС
-            string v02 = ""; // Системный каталог
-            string v03 = ""; // IP адреса
-            string v04 = ""; // Процессор
-            string v05 = ""; // Объем ОЗУ
+            string computerName = ""; // Имя ПК
+            string osVersion = ""; // Версия ОС
+            string systemDirectory = ""; // Системный каталог
+            string ipAddresses = ""; // IP адреса
+            string processor = ""; // Процессор
+            string ramSize = ""; // Объем ОЗУ
             bool serverOS = false;
 
             if (Folder.Text == "")
@@ -108,8 +108,8 @@ namespace SettingsReader
                 Folder.Text = "C:\\";
             }
 
-            bool isItAFile = false;
-            string t = Folder.Text + "СПФИ. System information.txt";
+            bool folderWritable = false;
+            string reportFile = Folder.Text + "СПФИ. System information.txt";
             exportFolder = Folder.Text;
             if (!exportFolder.Contains(@"\") || !exportFolder.Contains(@":"))
             {
@@ -120,9 +120,9 @@ namespace SettingsReader
             try // Проверка существования target-каталога
             {
                 var lines = new[] { "Test line #1." };
-                System.IO.File.WriteAllLines(t, lines);
+                System.IO.File.WriteAllLines(reportFile, lines);
                 System.IO.File.Delete(exportFolder + "СПФИ. System information.txt");
-                isItAFile = true;
+                folderWritable = true;
             }
             catch (UnauthorizedAccessException)
             {
@@ -137,11 +137,11 @@ namespace SettingsReader
                 System.Windows.MessageBox.Show(ex.Message, "Модуль выгрузки параметров", System.Windows.MessageBoxButton.OK, MessageBoxImage.Hand);
             }
 
-            if(isItAFile == true)
+            if(folderWritable == true)
             {
                 try
                 {
-                    v00 = "------------ " + Environment.MachineName + " ------------";
+                    computerName = "------------ " + Environment.MachineName + " ------------";
                     if (GetProductType() == "work")
                     {
                         OperatingSystem os = Environment.OSVersion;
@@ -151,16 +151,16 @@ namespace SettingsReader
                                 switch (os.Version.Minor)
                                 {
                                     case 0:
-                                        v01 = "Windows 95";
+                                        osVersion = "Windows 95";
                                         break;
                                     case 10:
                                         if (os.Version.Revision.ToString() == "2222A")
-                                            v01 = "Windows 98 Second Edition";
+                                            osVersion = "Windows 98 Second Edition";
                                         else
-                                            v01 = "Windows 98";
+                                            osVersion = "Windows 98";
                                         break;
                                     case 90:
-                                        v01 = "Windows Me";
+                                        osVersion = "Windows Me";
                                         break;
                                 }
                                 break;
@@ -169,24 +169,24 @@ namespace SettingsReader
                                 switch (os.Version.Major)
                                 {
                                     case 3:
-                                        v01 = "Windows NT 3.51";
+                                        osVersion = "Windows NT 3.51";
                                         break;
                                     case 4:
-                                        v01 = "Windows NT 4.0";
+                                        osVersion = "Windows NT 4.0";
                                         break;
                                     case 5:
                                         if (os.Version.Minor == 0)
-                                            v01 = "Windows 2000";
+                                            osVersion = "Windows 2000";
                                         else
-                                            v01 = "Windows XP";
+                                            osVersion = "Windows XP";
                                         break;
                                     case 6:
                                         if (os.Version.Minor == 0)
-                                            v01 = "Windows Vista";
+                                            osVersion = "Windows Vista";
                                         else if (os.Version.Minor == 1)
-                                            v01 = "Windows 7";
+                                            osVersion = "Windows 7";
                                         else if (os.Version.Minor == 2)
-                                            v01 = "Windows 8";
+                                            osVersion = "Windows 8";
                                         break;
                                 }
                                 break;
@@ -201,30 +201,30 @@ namespace SettingsReader
                                 switch (osServer.Version.Major)
                                 {
                                     case 3:
-                                        v01 = "Windows NT 3.51";
+                                        osVersion = "Windows NT 3.51";
                                         break;
 
                                     case 4:
-                                        v01 = "Windows NT 4.0";
+                                        osVersion = "Windows NT 4.0";
                                         break;
 
                                     case 5:
                                         if (osServer.Version.Minor == 0)
-                                            v01 = "Windows 2000";
+                                            osVersion = "Windows 2000";
                                         else
                                         {
-                                            v01 = "Windows Server 2003";
+                                            osVersion = "Windows Server 2003";
                                             serverOS = true;
                                         }
                                         break;
 
                                     case 6:
                                         if (osServer.Version.Minor == 0)
-                                            v01 = "Windows Server 2008";
+                                            osVersion = "Windows Server 2008";
                                         else if (osServer.Version.Minor == 1)
-                                            v01 = "Windows Server 2008 R2";
+                                            osVersion = "Windows Server 2008 R2";
                                         else if (osServer.Version.Minor == 2)
-                                            v01 = "Windows Server 2012";
+                                            osVersion = "Windows Server 2012";
                                         break;
                                 }
                                 break;
@@ -240,12 +240,12 @@ namespace SettingsReader
                 {
                     if (!Environment.Is64BitOperatingSystem)
                     {
-                        v01 += " x86";
+                        osVersion += " x86";
                         itsX64 = false;
                     }
                     else
                     {
-                        v01 += " x64";
+                        osVersion += " x64";
                         itsX64 = true;
                     }
                 }
@@ -256,7 +256,7 @@ namespace SettingsReader
 
                 try
                 {
-                    v02 = "Системный каталог: " + Environment.SystemDirectory;
+                    systemDirectory = "Системный каталог: " + Environment.SystemDirectory;
                 }
                 catch
                 {
@@ -273,7 +273,7 @@ namespace SettingsReader
                     var i = 0;
                     foreach (IPAddress ipadd in ipEntry.AddressList)
                     {
-                        v03 = v03 + "IP #" + ++i + ": " + ipadd.ToString() + " ";
+                        ipAddresses = ipAddresses + "IP #" + ++i + ": " + ipadd.ToString() + " ";
                     }
                 }
                 catch
@@ -292,10 +292,10 @@ namespace SettingsReader
                         using (ManagementObjectSearcher mos = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_Processor"))
                         foreach (ManagementObject mo in mos.Get())
                         {
-                            v04 += "Процессор: ";
-                            v04 = v04 + mo["Name"] + ". ";
-                            v04 = v04 + "Ядер: " + mo["NumberOfCores"] + ". ";
-                            v04 = v04 + "ID: " + mo["ProcessorId"] + ".";
+                            processor += "Процессор: ";
+                            processor = processor + mo["Name"] + ". ";
+                            processor = processor + "Ядер: " + mo["NumberOfCores"] + ". ";
+                            processor = processor + "ID: " + mo["ProcessorId"] + ".";
                         }
                     }
                     catch
@@ -306,9 +306,9 @@ namespace SettingsReader
                     try
                     {
                         using (ManagementObjectSearcher win32Ram = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_ComputerSystem"))
-                        foreach (ManagementObject win32_processor in win32Ram.Get())
+                        foreach (ManagementObject computerSystem in win32Ram.Get())
                         {
-                            v05 = "ОЗУ: " + Convert.ToString(Math.Round(Convert.ToDouble(win32_processor["TotalPhysicalMemory"]) / 1024 / 1024 / 1024, 2)) + "Gb";
+                            ramSize = "ОЗУ: " + Convert.ToString(Math.Round(Convert.ToDouble(computerSystem["TotalPhysicalMemory"]) / 1024 / 1024 / 1024, 2)) + "Gb";
                         }
                     }
                     catch
@@ -318,18 +318,18 @@ namespace SettingsReader
                 }
                 #endregion Процессор и ОЗУ
 
-                var lines = new[] { v00, v01, v02, v04, v05, v03 };
+                var lines = new[] { computerName, osVersion, systemDirectory, processor, ramSize, ipAddresses };
                 try
                 {
-                    System.IO.File.WriteAllLines(t, lines);
-                    System.Windows.MessageBox.Show("Системная информация успешно записана в файл: " + Environment.NewLine + t, "Модуль выгрузки параметров", System.Windows.MessageBoxButton.OK, MessageBoxImage.Information);
+                    System.IO.File.WriteAllLines(reportFile, lines);
+                    System.Windows.MessageBox.Show("Системная информация успешно записана в файл: " + Environment.NewLine + reportFile, "Модуль выгрузки параметров", System.Windows.MessageBoxButton.OK, MessageBoxImage.Information);
 
                     #region Разблокировка интерфейса
 
                     if (itsX64 == false) // ОС х86
                     {
-                        RegistryKey pathPD = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\ITS_GATE");
-                        if (pathPD == null) // Если ключ реестра ПКС
+                        RegistryKey gateKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\VELVERO\ITS_GATE");
+                        if (gateKey == null) // Если ключ реестра ПКС
                         {
                             this.PKSGrid.Visibility = Visibility.Visible;
                             this.RouterGrid.Visibility = Visibility.Visible;
@@ -339,12 +339,12 @@ namespace SettingsReader
                             this.GATEGrid.Visibility = Visibility.Visible;
                             this.RouterGateGrid.Visibility = Visibility.Visible;
                         }
-                        if (pathPD != null) pathPD.Close();
+                        if (gateKey != null) gateKey.Close();
                     }
                     else
                     {
-                        RegistryKey pathPD = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\VELVERO\ITS_GATE");
-                        if (pathPD == null) // Если ключ реестра ПКС
+                        RegistryKey gateKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\VELVERO\ITS_GATE");
+                        if (gateKey == null) // Если ключ реестра ПКС
                         {
                             this.PKSGrid.Visibility = Visibility.Visible;
                             this.RouterGrid.Visibility = Visibility.Visible;
@@ -354,7 +354,7 @@ namespace SettingsReader
                             this.GATEGrid.Visibility = Visibility.Visible;
                             this.RouterGateGrid.Visibility = Visibility.Visible;
                         }
-                        if (pathPD != null) pathPD.Close();
+                        if (gateKey != null) gateKey.Close();
                     }
                     MainWindow1.Height = 230;
                     this.Folder.BorderBrush = Brushes.Gray;
