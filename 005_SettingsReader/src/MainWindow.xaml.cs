@@ -572,10 +572,10 @@ namespace SettingsReader
                                     Func = Func + " ";
                                 }
                             }
-                            string str5 = xmlStreamReader.GetAttribute("description");
-                            if (str5 != "")
+                            string description = xmlStreamReader.GetAttribute("description");
+                            if (description != "")
                             {
-                                lines.Add(Func + ":" + Val + "          (" + str5 + ")");
+                                lines.Add(Func + ":" + Val + "          (" + description + ")");
                             }
                             else
                             {
@@ -678,10 +678,10 @@ namespace SettingsReader
                                     Func = Func + " ";
                                 }
                             }
-                            string str5 = xmlStreamReader.GetAttribute("description");
-                            if (str5 != "")
+                            string description = xmlStreamReader.GetAttribute("description");
+                            if (description != "")
                             {
-                                lines.Add(Func + ":" + Val + "          (" + str5 + ")");
+                                lines.Add(Func + ":" + Val + "          (" + description + ")");
                             }
                             else
                             {
@@ -790,10 +790,10 @@ namespace SettingsReader
                                     Func = Func + " ";
                                 }
                             }
-                            string str5 = xmlStreamReader.GetAttribute("description");
-                            if (str5 != "")
+                            string description = xmlStreamReader.GetAttribute("description");
+                            if (description != "")
                             {
-                                lines.Add(Func + ":" + Val + "          (" + str5 + ")");
+                                lines.Add(Func + ":" + Val + "          (" + description + ")");
                             }
                             else
                             {
@@ -896,10 +896,10 @@ namespace SettingsReader
                                     Func = Func + " ";
                                 }
                             }
-                            string str5 = xmlStreamReader.GetAttribute("description");
-                            if (str5 != "")
+                            string description = xmlStreamReader.GetAttribute("description");
+                            if (description != "")
                             {
-                                lines.Add(Func + ":" + Val + "          (" + str5 + ")");
+                                lines.Add(Func + ":" + Val + "          (" + description + ")");
                             }
                             else
                             {
@@ -1006,10 +1006,10 @@ namespace SettingsReader
                                     Func = Func + " ";
                                 }
                             }
-                            string str5 = xmlStreamReader.GetAttribute("description");
-                            if (str5 != "")
+                            string description = xmlStreamReader.GetAttribute("description");
+                            if (description != "")
                             {
-                                lines.Add(Func + ":" + Val + "          (" + str5 + ")");
+                                lines.Add(Func + ":" + Val + "          (" + description + ")");
                             }
                             else
                             {
@@ -1112,10 +1112,10 @@ namespace SettingsReader
                                     Func = Func + " ";
                                 }
                             }
-                            string str5 = xmlStreamReader.GetAttribute("description");
-                            if (str5 != "")
+                            string description = xmlStreamReader.GetAttribute("description");
+                            if (description != "")
                             {
-                                lines.Add(Func + ":" + Val + "          (" + str5 + ")");
+                                lines.Add(Func + ":" + Val + "          (" + description + ")");
                             }
                             else
                             {
@@ -1222,10 +1222,10 @@ namespace SettingsReader
                                     Func = Func + " ";
                                 }
                             }
-                            string str5 = xmlStreamReader.GetAttribute("description");
-                            if (str5 != "")
+                            string description = xmlStreamReader.GetAttribute("description");
+                            if (description != "")
                             {
-                                lines.Add(Func + ":" + Val + "          (" + str5 + ")");
+                                lines.Add(Func + ":" + Val + "          (" + description + ")");
                             }
                             else
                             {
@@ -1326,10 +1326,10 @@ namespace SettingsReader
                                     Func = Func + " ";
                                 }
                             }
-                            string str5 = xmlStreamReader.GetAttribute("description");
-                            if (str5 != "")
+                            string description = xmlStreamReader.GetAttribute("description");
+                            if (description != "")
                             {
-                                lines.Add(Func + ":" + Val + "          (" + str5 + ")");
+                                lines.Add(Func + ":" + Val + "          (" + description + ")");
                             }
                             else
                             {
