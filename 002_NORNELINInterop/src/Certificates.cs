@@ -66,7 +66,7 @@ namespace NORNELIN.Interop
         internal static T Parse<T>(byte[] r) where T : Basic_certificate, new()
         {
             T c = new T();
-            c.SN = Str(r, 0, 32);
+            c.SN = Str(r, 0, Token.SerialSize);
             c.Group_id = Str(r, 33, 3);
             c.Op_id = Str(r, 36, 2);
             c.Digital_signature = r[38] != 0;

@@ -136,7 +136,7 @@ namespace NORNELIN.Interop
             Match m;
             uint ret = Parse(doc, size, out content, out m);
             if (ret != 0) return ret;
-            certId = new byte[32];
+            certId = new byte[Token.SerialSize];
             Encoding.ASCII.GetBytes(m.Groups[1].Value, 0, m.Groups[1].Length, certId, 0);
             return TDSSRCode.TDSS_S_OK;
         }
