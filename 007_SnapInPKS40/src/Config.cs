@@ -31,7 +31,7 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
         /// </summary>
         public static RegistryKey GetOptionsKey()
         {
-            return Registry.LocalMachine.OpenSubKey(string.Format(@"{0}\{1}", BaseBTCKeyName, TypeOfService.AT_TOSService), true);
+            return Registry.LocalMachine.OpenSubKey(string.Format(@"{0}\{1}", BaseBTCKeyName, TypeOfService.ITS_PKS), true);
         }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
         protected override void OnInitialize()
         {
             //Проверяем состояние службы СОТС
-            bool isServiceStarted = ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.AT_TOSService);
+            bool isServiceStarted = ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.ITS_PKS);
             //Если служба не запущена - закрываем оснастку
             if (!isServiceStarted) 
             {
@@ -150,7 +150,7 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
             if (!isAdmin)
             {
                 IEnumerable<Handler> handlers = Config.GetHandlers().Where(n => n.RunMode == HandlerBase.RunType.AutomaticMode);
-                TaskLauncher.Execute(handlers, TaskType.LoadToService, Resources.PKSFullName, null);
+                TaskLauncher.Execute(handlers, TaskType.AutoRun, Resources.PKSFullName, null);
             }
         }
 

@@ -21,10 +21,6 @@ namespace ZenroTo.Common.ControlSnapIn.Service
         /// <summary>
         /// ИТС ПКС
         /// </summary>
-        ITS_PKS = 4,
-        /// <summary>
-        /// Служба этой оснастки (ПК "Связь")
-        /// </summary>
-        AT_TOSService = ITS_PKS
+        ITS_PKS = 4
     }
 }

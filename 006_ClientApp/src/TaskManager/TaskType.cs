@@ -12,11 +12,7 @@ namespace ZenroTo.Common.ControlSnapIn.TaskManager
         Stop,
         Restart,
         Suspend,
-        Resume,
-        /// <summary>
-        /// Загрузка в службу: запуск обработчиков, работающих в автоматическом режиме
-        /// </summary>
-        LoadToService = AutoRun
+        Resume
     }
 
     /// <summary>

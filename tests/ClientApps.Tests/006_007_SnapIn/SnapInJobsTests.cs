@@ -115,10 +115,10 @@ namespace ClientApps.Tests.SnapIn
         }
 
         [Fact]
-        public void AutomaticHandlers_AreStartedByLoadToService()
+        public void AutomaticHandlers_AreStartedByAutoRun()
         {
             var handlers = Config.GetHandlers().ToList();
-            TaskLauncher.Execute(handlers.Where(n => n.RunMode == HandlerBase.RunType.AutomaticMode), TaskType.LoadToService, "ПК", null);
+            TaskLauncher.Execute(handlers.Where(n => n.RunMode == HandlerBase.RunType.AutomaticMode), TaskType.AutoRun, "ПК", null);
 
             for (int i = 0; i < 50 && !handlers.Take(2).All(h => h.IsWorking()); i++)
                 Thread.Sleep(100);

@@ -26,7 +26,7 @@ namespace ClientApps.Tests.SnapIn
         {
             using (var boxes = new ModalCloser())
             {
-                Assert.True(ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.AT_TOSService));
+                Assert.True(ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.ITS_PKS));
                 Assert.False(ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.ITS_GATE));
                 Assert.Contains("ITS_GATE", boxes.All);
             }
