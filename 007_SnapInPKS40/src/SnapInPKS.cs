@@ -86,8 +86,8 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
             ScopeNode moduleNode = new ScopeNode()
             {
                 DisplayName = Resources.ModuleNodeMame,
-                ImageIndex = (int)ImageType.Module,
-                SelectedImageIndex = (int)ImageType.ModuleSelected
+                ImageIndex = (int)IconLoader.Icon.Modules,
+                SelectedImageIndex = (int)IconLoader.Icon.ModulesView
             };
 
             MmcListViewDescription moduleListView = new MmcListViewDescription()
@@ -112,8 +112,8 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
             HandlersScopeNode handlerNode = new HandlersScopeNode()
             {
                 DisplayName = Resources.WorkerNodeName,
-                ImageIndex = (int)ImageType.Handler,
-                SelectedImageIndex = (int)ImageType.HandlerSelected
+                ImageIndex = (int)IconLoader.Icon.Handlers,
+                SelectedImageIndex = (int)IconLoader.Icon.HandlersView
             };
 
             handlerNode.EnabledStandardVerbs = StandardVerbs.Properties | StandardVerbs.Rename;
@@ -138,8 +138,8 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
             RootNode = new ScopeNode()
             {
                 DisplayName = Resources.PKSDisplayName,
-                ImageIndex = (int)ImageType.Server,
-                SelectedImageIndex = (int)ImageType.ServerSelected
+                ImageIndex = (int)IconLoader.Icon.Server,
+                SelectedImageIndex = (int)IconLoader.Icon.ServersView
             };
 
             CreateHandlers();
