@@ -44,7 +44,7 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
         public static readonly Lazy<OptionBase> CheckCountNullFile = Create("CheckCountNullFile");
         public static readonly Lazy<OptionBase> MaxMsgLenOfChannel = Create("MaxMsgLenOfChannel");
         public static readonly Lazy<OptionBase> PKSInClient_InDirPath = Create("InDirPath", "PKSInClient");
-        public static readonly Lazy<OptionBase> PKSInClien_DirName = Create("DirName", "PKSInClient");
+        public static readonly Lazy<OptionBase> PKSInClient_DirName = Create("DirName", "PKSInClient");
         public static readonly Lazy<OptionBase> PKSInFin_InDirPath = Create("InDirPath", "PKSInFin");
         public static readonly Lazy<OptionBase> PKSInFin_DirName = Create("DirName", "PKSInFin");
         public static readonly Lazy<OptionBase> PKSOut_F_GATETOCL = Create("F_GATETOCL", "PKSOut");

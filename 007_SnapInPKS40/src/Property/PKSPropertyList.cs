@@ -324,13 +324,13 @@ namespace ZenroTo.Common.ControlSnapIn.PKS.Property
         Description("Имя каталога для передачи файлов клиента. Полный путь к каталогу создается из параметров \"InDirPath\" и \"DirName\""),
         Category(CAT_TransferClientFile)
         ]
-        public string PKSInClien_DirName
+        public string PKSInClient_DirName
         {
-            get { return Option.PKSInClien_DirName.Value.Get<string>(); }
+            get { return Option.PKSInClient_DirName.Value.Get<string>(); }
             set
             {
                 Validators.ValidateDirName(value);
-                Option.PKSInClien_DirName.Value.Set<string>(value);
+                Option.PKSInClient_DirName.Value.Set<string>(value);
             }
         }
 

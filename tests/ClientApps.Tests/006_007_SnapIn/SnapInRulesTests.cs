@@ -61,7 +61,7 @@ namespace ClientApps.Tests.SnapIn
             Assert.Throws<InvalidDataException>(() => list.BissIntervalBrowse = 2);
             Assert.Throws<InvalidDataException>(() => list.BissIntervalBrowse = 3601);
             Assert.Throws<InvalidDataException>(() => list.GateIP = "256.1.1.1");
-            Assert.Throws<InvalidDataException>(() => list.PKSInClien_DirName = "IN/CLIENT");
+            Assert.Throws<InvalidDataException>(() => list.PKSInClient_DirName = "IN/CLIENT");
             Assert.Throws<InvalidDataException>(() => list.GroupCodeCrypto = "ABCD");
             Assert.Equal(3, list.BissIntervalBrowse);
             Assert.Equal("ABC", list.GroupCodeCrypto);
