@@ -209,9 +209,9 @@ namespace ZenroTo.Common.ControlSnapIn.Property {
             }
 
             public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) {
-                var openNewDayArr = Enumerable.Range(0, Settings.Default.ConverterQueryBaseOfKeysNames.SplitToArray().Count)
+                var queryBaseOfKeysArr = Enumerable.Range(0, Settings.Default.ConverterQueryBaseOfKeysNames.SplitToArray().Count)
                     .Select(x => x).ToArray();
-                return new StandardValuesCollection(openNewDayArr);
+                return new StandardValuesCollection(queryBaseOfKeysArr);
             }
 
             public override Object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, Object value, Type destinationType) {

@@ -7,7 +7,7 @@ namespace ZenroTo.Common.ControlSnapIn.Util
 {
     public class Validators
     {
-        private const String RegexPatternIpPort = @"^(([0-1]?[0-9]{1,2}\.)|(2[0-4][0-9]\.)|(25[0-5]\.)){3}(([0-1]?[0-9]{1,2})|(2[0-4][0-9])|(25[0-5]))$";
+        private const String RegexPatternIPv4 = @"^(([0-1]?[0-9]{1,2}\.)|(2[0-4][0-9]\.)|(25[0-5]\.)){3}(([0-1]?[0-9]{1,2})|(2[0-4][0-9])|(25[0-5]))$";
         private const String RegexPatternRemoteStationID = @"^(RSTN([0-9]{2}))$";
 
         public static void ValidateInterval(int value, int low, int high)
@@ -27,7 +27,7 @@ namespace ZenroTo.Common.ControlSnapIn.Util
 
         public static void ValidateIPv4(string ip)
         {
-            Regex reg = new Regex(RegexPatternIpPort, RegexOptions.ExplicitCapture);
+            Regex reg = new Regex(RegexPatternIPv4, RegexOptions.ExplicitCapture);
             Match m = reg.Match(ip);
 
             if (m.Success == false)
