@@ -102,16 +102,14 @@ namespace ZenroTo.Common.ControlSnapIn.TaskManager
 
         public static TaskResult Run(HandlerBase handler, TaskResult preResult)
         {
-            TaskResult result = preResult;
-
             if (handler.IsStopped())
             {
                 handler.RunAsync(Settings.Default.CommndTimeout);
                 Thread.Sleep(Settings.Default.UiWaitingRunInterval);
-                result.Command = Resources.StateStarted;
+                preResult.Command = Resources.StateStarted;
             }
 
-            return result;
+            return preResult;
         }
 
         /// <summary>
@@ -135,16 +133,14 @@ namespace ZenroTo.Common.ControlSnapIn.TaskManager
 
         public static TaskResult Stop(HandlerBase handler, TaskResult preResult)
         {
-            TaskResult result = preResult;
-
             if (handler.IsStopped() == false)
             {
                 handler.StopAsync(Settings.Default.CommndTimeout);
                 Thread.Sleep(Settings.Default.UiWaitingStopInterval);
-                result.Command = Resources.StateStopped;
+                preResult.Command = Resources.StateStopped;
             }
 
-            return result;
+            return preResult;
         }
 
         /// <summary>
@@ -169,16 +165,14 @@ namespace ZenroTo.Common.ControlSnapIn.TaskManager
 
         public static TaskResult Suspend(HandlerBase handler, TaskResult preResult)
         {
-            TaskResult result = preResult;
-
             if (handler.IsWorking())
             {
                 handler.SuspendAsync(Settings.Default.CommndTimeout);
                 Thread.Sleep(Settings.Default.UiWaitingSuspendInterval);
-                result.Command = Resources.StateSuspended;
+                preResult.Command = Resources.StateSuspended;
             }
 
-            return result;
+            return preResult;
         }
 
         /// <summary>
@@ -203,16 +197,14 @@ namespace ZenroTo.Common.ControlSnapIn.TaskManager
 
         public static TaskResult Resume(HandlerBase handler, TaskResult preResult)
         {
-            TaskResult result = preResult;
-
             if (handler.IsSuspended())
             {
                 handler.ResumeAsync(Settings.Default.CommndTimeout);
                 Thread.Sleep(Settings.Default.UiWaitingResumeInterval);
-                result.Command = Resources.StateResumed;
+                preResult.Command = Resources.StateResumed;
             }
 
-            return result;
+            return preResult;
         }
         #endregion
     }
