@@ -55,7 +55,7 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
         protected override void OnInitialize()
         {
             //Проверяем состояние службы СОТС
-            bool isServiceStarted = ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.AT_TOSService);
+            bool isServiceStarted = ToSManager.Check(Config.GetBaseBTCKey(), TypeOfService.ITS_PKS);
             //Если служба не запущена - закрываем оснастку
             if (!isServiceStarted) 
             {
@@ -86,8 +86,8 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
             ScopeNode moduleNode = new ScopeNode()
             {
                 DisplayName = Resources.ModuleNodeMame,
-                ImageIndex = (int)ImageType.Module,
-                SelectedImageIndex = (int)ImageType.ModuleSelected
+                ImageIndex = (int)IconLoader.Icon.Modules,
+                SelectedImageIndex = (int)IconLoader.Icon.ModulesView
             };
 
             MmcListViewDescription moduleListView = new MmcListViewDescription()
@@ -112,8 +112,8 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
             HandlersScopeNode handlerNode = new HandlersScopeNode()
             {
                 DisplayName = Resources.WorkerNodeName,
-                ImageIndex = (int)ImageType.Handler,
-                SelectedImageIndex = (int)ImageType.HandlerSelected
+                ImageIndex = (int)IconLoader.Icon.Handlers,
+                SelectedImageIndex = (int)IconLoader.Icon.HandlersView
             };
 
             handlerNode.EnabledStandardVerbs = StandardVerbs.Properties | StandardVerbs.Rename;
@@ -138,8 +138,8 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
             RootNode = new ScopeNode()
             {
                 DisplayName = Resources.PKSDisplayName,
-                ImageIndex = (int)ImageType.Server,
-                SelectedImageIndex = (int)ImageType.ServerSelected
+                ImageIndex = (int)IconLoader.Icon.Server,
+                SelectedImageIndex = (int)IconLoader.Icon.ServersView
             };
 
             CreateHandlers();
@@ -150,7 +150,7 @@ namespace ZenroTo.Common.ControlSnapIn.PKS
             if (!isAdmin)
             {
                 IEnumerable<Handler> handlers = Config.GetHandlers().Where(n => n.RunMode == HandlerBase.RunType.AutomaticMode);
-                TaskLauncher.Execute(handlers, TaskType.LoadToService, Resources.PKSFullName, null);
+                TaskLauncher.Execute(handlers, TaskType.AutoRun, Resources.PKSFullName, null);
             }
         }
 
