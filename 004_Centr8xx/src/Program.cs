@@ -4,7 +4,7 @@ namespace RegCenterApp
     using System.Windows.Forms;
     using DevExpress.LookAndFeel;
     using Microsoft.VisualBasic.ApplicationServices;
-    using CSWinFormSingleInstanceApp;
+    using RegCenterApp.SingleInstance;
 
 
     static class Program

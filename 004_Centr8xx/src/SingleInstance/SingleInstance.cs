@@ -2,7 +2,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.ApplicationServices;
 using System.Windows.Forms;
 
-namespace CSWinFormSingleInstanceApp {
+namespace RegCenterApp.SingleInstance {
     class SingleInstanceApp : WindowsFormsApplicationBase {
 
         public SingleInstanceApp() {

@@ -3,7 +3,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.ApplicationServices;
 using System.Windows.Forms;
 
-namespace CSWinFormSingleInstanceApp {
+namespace RegCenterApp.SingleInstance {
     public class SingleInstanceAppStarter {
         private static SingleInstanceApp app = null;
         public static void Start(System.Windows.Forms.Form f,
