@@ -14,7 +14,7 @@ namespace RegCenterApp {
 
                 return f.GetSelectedTokenType();
             } finally {
-                if (f != null) ((IDisposable)f).Dispose();
+                if (f != null) f.Dispose();
             }
         }
 
@@ -26,7 +26,7 @@ namespace RegCenterApp {
 
                 return f.GetSelectedTokenType();
             } finally {
-                if (f != null) ((IDisposable)f).Dispose();
+                if (f != null) f.Dispose();
             }
         }
 
@@ -69,10 +69,6 @@ namespace RegCenterApp {
 
         public static void WriteMessageToLog(byte messageType, string message) {
             NORNELIN.Interop.Common.WriteLog(messageType, message);
-        }
-
-        public static void WriteMessageToLog(uint messageType, string message) {
-            WriteMessageToLog((byte)messageType, message);
         }
     }
 }

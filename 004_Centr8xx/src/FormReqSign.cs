@@ -1196,7 +1196,7 @@ namespace RegCenterApp
                                     {
                                         if (distributionGroup.Length == 0)
                                         {
-                                            Common.WriteMessageToLog((uint)0, "Ошибка получения номера группы рассылок." +
+                                            Common.WriteMessageToLog(0, "Ошибка получения номера группы рассылок." +
                                                 "\n\nКлюч не содержит значение.");
                                             XtraMessageBox.Show("Ошибка получения номера группы рассылок." +
                                                 "\n\nКлюч не содержит значение.", errCaption,
@@ -1227,7 +1227,7 @@ namespace RegCenterApp
                                         else
                                             if (returnCode == 536870911u)
                                             {
-                                                Common.WriteMessageToLog((uint)0, "Ошибка загрузки XML-документа при подписи заявки на ключ ЭЦП.");
+                                                Common.WriteMessageToLog(0, "Ошибка загрузки XML-документа при подписи заявки на ключ ЭЦП.");
                                                 XtraMessageBox.Show("Ошибка загрузки XML-документа", errCaption,
                                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             }
@@ -1345,7 +1345,7 @@ namespace RegCenterApp
             ret = token.ReadKeys(TokenKeyInfo.GET_REG_NUM | TokenKeyInfo.GET_P_KEY, ref regNum, ref key, ref pin, ref keyTr, ref fldsok);
             if (ret == 0)
             {
-                if (fldsok == 3)
+                if (fldsok == (uint)(TokenKeyInfo.GET_REG_NUM | TokenKeyInfo.GET_P_KEY))
                 {
                     if (key.IsSerialNonZero())
                     {
@@ -1377,22 +1377,22 @@ namespace RegCenterApp
                     }
                     else
                     {
-                        Common.WriteMessageToLog((uint)1, "Ошибка загрузки информации о ключе ЭЦП из локальной базы: cерийный номер личного ключа ЭЦП на носителе отсутствует.");
+                        Common.WriteMessageToLog(1, "Ошибка загрузки информации о ключе ЭЦП из локальной базы: cерийный номер личного ключа ЭЦП на носителе отсутствует.");
                         XtraMessageBox.Show("Серийный номер личного ключа ЭЦП на носителе отсутствует.", errCaption,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
                 {
-                    if ((fldsok & 1) == 0)
+                    if ((fldsok & (uint)TokenKeyInfo.GET_REG_NUM) == 0)
                     {
-                        Common.WriteMessageToLog((uint)1, "Ошибка загрузки информации о ключе ЭЦП из локальной базы: идентификатор ключа ЭЦП на носителе отсутствует.");
+                        Common.WriteMessageToLog(1, "Ошибка загрузки информации о ключе ЭЦП из локальной базы: идентификатор ключа ЭЦП на носителе отсутствует.");
                         XtraMessageBox.Show("Идентификатор ключа ЭЦП на носителе отсутствует.", errCaption,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
-                        Common.WriteMessageToLog((uint)1, "Ошибка загрузки информации о ключе ЭЦП из локальной базы: личный ключ ЭЦП на носителе отсутствует.");
+                        Common.WriteMessageToLog(1, "Ошибка загрузки информации о ключе ЭЦП из локальной базы: личный ключ ЭЦП на носителе отсутствует.");
                         XtraMessageBox.Show("Личный ключ ЭЦП на носителе отсутствует.", errCaption,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
