@@ -49,7 +49,7 @@ namespace RegCenterApp
         private DevExpress.XtraLayout.LayoutControlItem lciDateStop;
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
         private DevExpress.XtraEditors.SimpleButton btnCancel;
-        private DevExpress.XtraEditors.SimpleButton bntCreate;
+        private DevExpress.XtraEditors.SimpleButton btnCreate;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem18;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem19;
         private DevExpress.XtraEditors.SimpleButton btnLoad;
@@ -111,15 +111,15 @@ namespace RegCenterApp
             KEY_PERSONAL keyPersonal = new KEY_PERSONAL();
             PSW psw = new PSW();
             KEY_TRANSPORT transportKey = new KEY_TRANSPORT(true);
-            uint struction = 0;
+            uint fldsok = 0;
 
             uint retCode = token.ReadKeys(TokenKeyInfo.GET_REG_NUM | TokenKeyInfo.GET_P_KEY | TokenKeyInfo.GET_T_KEY, ref regNumber,
                                             ref keyPersonal, ref psw,
-                                            ref transportKey, ref struction);
+                                            ref transportKey, ref fldsok);
 
             if (retCode == 0)
             {
-                if (struction == (uint)(TokenKeyInfo.GET_REG_NUM | TokenKeyInfo.GET_P_KEY | TokenKeyInfo.GET_T_KEY))
+                if (fldsok == (uint)(TokenKeyInfo.GET_REG_NUM | TokenKeyInfo.GET_P_KEY | TokenKeyInfo.GET_T_KEY))
                 {
                     if (transportKey.IsSerialNonZero())
                     {
@@ -155,7 +155,7 @@ namespace RegCenterApp
                                                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                else if ((struction & (uint)TokenKeyInfo.GET_REG_NUM) == 0)
+                else if ((fldsok & (uint)TokenKeyInfo.GET_REG_NUM) == 0)
                 {               
                     Common.WriteMessageToLog(1, "Ошибка загрузки информации о ключе шифрования из локальной базы: идентификатор ключа ЭЦП на носителе отсутствует.");
                     DevExpress.XtraEditors.XtraMessageBox.Show("Идентификатор ключа ЭЦП на носителе отсутствует.", this.errCaption,
@@ -241,7 +241,7 @@ namespace RegCenterApp
             return TokenType.eToken;
         }
 
-        private void bntCreate_Click(object sender, System.EventArgs e)
+        private void btnCreate_Click(object sender, System.EventArgs e)
         {
             if (this.dxErrorProviderReqEnc.HasErrors)
                 DevExpress.XtraEditors.XtraMessageBox.Show("Заявка не отправлена!\n\nЗаполните все необходимые поля и повторите попытку.", this.errCaption,
@@ -630,7 +630,7 @@ namespace RegCenterApp
             this.lblForm = new DevExpress.XtraEditors.LabelControl();
             this.btnLoad = new DevExpress.XtraEditors.SimpleButton();
             this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
-            this.bntCreate = new DevExpress.XtraEditors.SimpleButton();
+            this.btnCreate = new DevExpress.XtraEditors.SimpleButton();
             this.dateStop = new DevExpress.XtraEditors.DateEdit();
             this.dateStart = new DevExpress.XtraEditors.DateEdit();
             this.txtNick = new DevExpress.XtraEditors.TextEdit();
@@ -741,7 +741,7 @@ namespace RegCenterApp
             this.layoutControl1.Controls.Add(this.lblForm);
             this.layoutControl1.Controls.Add(this.btnLoad);
             this.layoutControl1.Controls.Add(this.btnCancel);
-            this.layoutControl1.Controls.Add(this.bntCreate);
+            this.layoutControl1.Controls.Add(this.btnCreate);
             this.layoutControl1.Controls.Add(this.dateStop);
             this.layoutControl1.Controls.Add(this.dateStart);
             this.layoutControl1.Controls.Add(this.txtNick);
@@ -841,15 +841,15 @@ namespace RegCenterApp
             this.btnCancel.TabIndex = 22;
             this.btnCancel.Text = "Отмена";
             // 
-            // bntCreate
+            // btnCreate
             // 
-            this.bntCreate.Location = new System.Drawing.Point(12, 541);
-            this.bntCreate.Name = "bntCreate";
-            this.bntCreate.Size = new System.Drawing.Size(124, 22);
-            this.bntCreate.StyleController = this.layoutControl1;
-            this.bntCreate.TabIndex = 21;
-            this.bntCreate.Text = "Создать заявку";
-            this.bntCreate.Click += new System.EventHandler(this.bntCreate_Click);
+            this.btnCreate.Location = new System.Drawing.Point(12, 541);
+            this.btnCreate.Name = "btnCreate";
+            this.btnCreate.Size = new System.Drawing.Size(124, 22);
+            this.btnCreate.StyleController = this.layoutControl1;
+            this.btnCreate.TabIndex = 21;
+            this.btnCreate.Text = "Создать заявку";
+            this.btnCreate.Click += new System.EventHandler(this.btnCreate_Click);
             // 
             // dateStop
             // 
@@ -1263,7 +1263,7 @@ namespace RegCenterApp
             // 
             // layoutControlItem18
             // 
-            this.layoutControlItem18.Control = this.bntCreate;
+            this.layoutControlItem18.Control = this.btnCreate;
             this.layoutControlItem18.CustomizationFormText = "layoutControlItem18";
             this.layoutControlItem18.Location = new System.Drawing.Point(0, 529);
             this.layoutControlItem18.Name = "layoutControlItem18";
@@ -1377,7 +1377,7 @@ namespace RegCenterApp
             // 
             // FormReqEnc
             // 
-            this.AcceptButton = this.bntCreate;
+            this.AcceptButton = this.btnCreate;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;

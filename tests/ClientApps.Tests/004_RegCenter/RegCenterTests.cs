@@ -270,7 +270,7 @@ namespace ClientApps.Tests.RegCenter
                 Assert.True(Field<BaseEdit>(form, "dateStart").ReadOnly);
                 Click(form, "btnLoad");
                 Assert.Equal("Сидоров", Field<BaseEdit>(form, "txtSurname").Text);
-                Click(form, "bntCreate");
+                Click(form, "btnCreate");
             }
             Assert.Single(messages);
             string req = Assert.Single(Requests());
