@@ -90,9 +90,8 @@ namespace RegCenterApp
         {
             btnReloadRefresh.Enabled = false;
             WaitDialogForm frm = new WaitDialogForm("Ожидание ответа ...", "Пожалуйста, подождите");
-            uint uiResult = 0;
-                uiResult = SendReceive.SendActualizeLocalDB();
-                frm.Close();
+            uint uiResult = SendReceive.SendActualizeLocalDB();
+            frm.Close();
 
             if (uiResult == 0)
             {
@@ -272,7 +271,7 @@ namespace RegCenterApp
             this.layoutControl1.Dock = DockStyle.Fill;
             this.layoutControl1.Location = new Point(0, 0);
             this.layoutControl1.Name = "layoutControl1";
-            this.layoutControl1.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle?(new Rectangle(0x2a9, 0x194, 250, 350));
+            this.layoutControl1.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(0x2a9, 0x194, 250, 350);
             this.layoutControl1.Root = this.layoutControlGroup1;
             this.layoutControl1.Size = new Size(0x34c, 0xed);
             this.layoutControl1.TabIndex = 0;
@@ -290,10 +289,7 @@ namespace RegCenterApp
             this.gridCertDB.Name = "gridCertDB";
             this.gridCertDB.Size = new Size(0x2b1, 0xd5);
             this.gridCertDB.TabIndex = 4;
-            ViewRepositoryCollection viewRepositories1 = this.gridCertDB.ViewCollection;
-            BaseView[] views1 = new BaseView[] { this.gridView };
-            viewRepositories1.AddRange(views1);
-            GridColumnCollection columns = this.gridView.Columns;
+            this.gridCertDB.ViewCollection.AddRange(new BaseView[] { this.gridView });
             GridColumn[] gridColumnArray1 = new GridColumn[0x18];
             gridColumnArray1[0] = this.grCertColSN;
             gridColumnArray1[1] = this.grCertColReason;
@@ -319,7 +315,7 @@ namespace RegCenterApp
             gridColumnArray1[0x15] = this.grCertColKUKeyCrlSign;
             gridColumnArray1[0x16] = this.grCertColKUEncOnly;
             gridColumnArray1[0x17] = this.grCertColKUDecOnly;
-            columns.AddRange(gridColumnArray1);
+            this.gridView.Columns.AddRange(gridColumnArray1);
             this.gridView.GridControl = this.gridCertDB;
             this.gridView.Name = "gridView";
             this.gridView.ColumnFilterChanged += new System.EventHandler(this.gridView_ColumnFilterChanged);
@@ -540,7 +536,6 @@ namespace RegCenterApp
             this.layoutControlGroup1.CustomizationFormText = "layoutControlGroup1";
             this.layoutControlGroup1.EnableIndentsWithoutBorders = DefaultBoolean.True;
             this.layoutControlGroup1.GroupBordersVisible = false;
-            LayoutGroupItemCollection items1 = this.layoutControlGroup1.Items;
             BaseLayoutItem[] baseLayoutItemArray1 = new BaseLayoutItem[8];
             baseLayoutItemArray1[0] = this.layoutControlItem1;
             baseLayoutItemArray1[1] = this.layoutControlItem3;
@@ -550,7 +545,7 @@ namespace RegCenterApp
             baseLayoutItemArray1[5] = this.emptySpaceItem3;
             baseLayoutItemArray1[6] = this.layoutControlItem2;
             baseLayoutItemArray1[7] = this.layoutControlItem4;
-            items1.AddRange(baseLayoutItemArray1);
+            this.layoutControlGroup1.Items.AddRange(baseLayoutItemArray1);
             this.layoutControlGroup1.Location = new Point(0, 0);
             this.layoutControlGroup1.Name = "Root";
             this.layoutControlGroup1.Size = new Size(0x34c, 0xed);
@@ -629,17 +624,13 @@ namespace RegCenterApp
             this.layoutControlItem4.TextToControlDistance = 0;
             this.layoutControlItem4.TextVisible = false;
             this.barManager.AllowCustomization = false;
-            Bars bars1 = this.barManager.Bars;
-            Bar[] bars = new Bar[] { this.bar3 };
-            bars1.AddRange(bars);
+            this.barManager.Bars.AddRange(new Bar[] { this.bar3 });
             this.barManager.DockControls.Add(this.barDockControlTop);
             this.barManager.DockControls.Add(this.barDockControlBottom);
             this.barManager.DockControls.Add(this.barDockControlLeft);
             this.barManager.DockControls.Add(this.barDockControlRight);
             this.barManager.Form = this;
-            BarItems items2 = this.barManager.Items;
-            BarItem[] itemArray = new BarItem[] { this.barStaticItem1, this.barStatus };
-            items2.AddRange(itemArray);
+            this.barManager.Items.AddRange(new BarItem[] { this.barStaticItem1, this.barStatus });
             this.barManager.MaxItemId = 2;
             this.barManager.StatusBar = this.bar3;
             this.bar3.BarName = "Status bar";
@@ -647,9 +638,7 @@ namespace RegCenterApp
             this.bar3.DockCol = 0;
             this.bar3.DockRow = 0;
             this.bar3.DockStyle = BarDockStyle.Bottom;
-            LinksInfo linksPersistInfo1 = this.bar3.LinksPersistInfo;
-            LinkPersistInfo[] infoArray = new LinkPersistInfo[] { new LinkPersistInfo(this.barStatus) };
-            linksPersistInfo1.AddRange(infoArray);
+            this.bar3.LinksPersistInfo.AddRange(new LinkPersistInfo[] { new LinkPersistInfo(this.barStatus) });
             this.bar3.OptionsBar.AllowQuickCustomization = false;
             this.bar3.OptionsBar.DisableClose = true;
             this.bar3.OptionsBar.DrawDragBorder = false;
