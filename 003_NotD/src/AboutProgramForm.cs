@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace NotD
+namespace NotDoc
 {
     /// <summary>
     /// Окно "О программе": название и версия программы.

@@ -12,8 +12,6 @@ using System.Text;
 using Microsoft.Win32;
 using NORNELIN.Interop;
 
-using NotD;
-
 namespace NotDoc
 {
     public partial class FNotDoc : Form

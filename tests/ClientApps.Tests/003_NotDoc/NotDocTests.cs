@@ -128,7 +128,7 @@ namespace ClientApps.Tests.NotDoc
                     Shown.Add((string)text.GetValue(f));
                     f.DialogResult = Answer;
                 }
-                else if (f is NotD.AboutProgramForm && f.Visible)
+                else if (f is global::NotDoc.AboutProgramForm && f.Visible)
                 {
                     Shown.Add(string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text)));
                     f.DialogResult = DialogResult.OK;
