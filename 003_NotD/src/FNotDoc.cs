@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using System.Runtime.InteropServices;
-using System.Text;
 using Microsoft.Win32;
 using NORNELIN.Interop;
 
