@@ -203,7 +203,7 @@ namespace NotDoc
         void ReceiveEncodeAuthorInfo(IntPtr ptrFieldCert)
         {
             Common.GetBytesFromPointer(ptrFieldCert, 0, ref pAuthorInfo.SN, 32);
-            pAuthorInfo.Cert_Status = Marshal.ReadByte((IntPtr)(ptrFieldCert + 32));
+            pAuthorInfo.Cert_Status = Marshal.ReadByte(ptrFieldCert + 32);
             Common.GetBytesFromPointer(ptrFieldCert + 61, 0, ref pAuthorInfo.KEY_UNIT_ID, 6);
             Common.GetBytesFromPointer(ptrFieldCert + 67, 0, ref pAuthorInfo.NOT_BEFORE, 27);
             Common.GetBytesFromPointer(ptrFieldCert + 94, 0, ref pAuthorInfo.NOT_AFTER, 27);
@@ -222,7 +222,7 @@ namespace NotDoc
             {
                 try
                 {
-                    s = Marshal.PtrToStringAnsi((IntPtr)ptr, len);
+                    s = Marshal.PtrToStringAnsi(ptr, len);
                     s = s.Trim(new Char[] { '\0' });
                     dtast = DateTime.ParseExact(s, "yyyy-MM-dd HH:mm:ss", null);
                     ts = System.TimeZone.CurrentTimeZone.GetUtcOffset(dtast);
@@ -234,21 +234,21 @@ namespace NotDoc
 
                     Common.WriteLog((byte)(MsgType.LOGTYPE_WARNING), "Срок действия сертификата отображается без применения локализации. Причина: " + ex.Message);
                     Byte[] byters = new Byte[len];
-                    Marshal.Copy((IntPtr)ptr, byters, startIndex, len);
+                    Marshal.Copy(ptr, byters, startIndex, len);
                     return Encoding.UTF8.GetString(byters);
                 }
             }
             else
             {
                 Byte[] byters = new Byte[len];
-                Marshal.Copy((IntPtr)ptr, byters, startIndex, len);
+                Marshal.Copy(ptr, byters, startIndex, len);
                 return Encoding.UTF8.GetString(byters);
             }
         }
         void FillDGVInfoUser(IntPtr ptrFieldCert)
         {
              DGVInfoUser.Rows[0].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert, 0, 32).Trim(new Char[] { '\0' });
-            DGVInfoUser.Rows[1].Cells[1].Value = Marshal.ReadByte((IntPtr)(ptrFieldCert + 32));
+            DGVInfoUser.Rows[1].Cells[1].Value = Marshal.ReadByte(ptrFieldCert + 32);
             DGVInfoUser.Rows[2].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert + 67, 0, 27, true).Trim(new Char[] { '\0' });
             DGVInfoUser.Rows[3].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert + 94, 0, 27, true).Trim(new Char[] { '\0' });
             DGVInfoUser.Rows[4].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert + 61, 0, 6).Trim(new Char[] { '\0' });
@@ -318,7 +318,7 @@ namespace NotDoc
                     LVListFiles.Refresh();
                 }
                 //Если не афктивен
-                else if (!(Marshal.ReadByte((IntPtr)ptrFieldCert + 32) == 1))
+                else if (!(Marshal.ReadByte(ptrFieldCert + 32) == 1))
                 {
                     MessageBox.Show("Ключ, которым подписан документ \"" + LVListFiles.Items[index].Text + "\", не является активным (т.е. проверка подписи будет не возможна).", "NotDoc", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Common.WriteLog((byte)MsgType.LOGTYPE_WARNING, "Ключ, которым подписан документ \"" + LVListFiles.Items[index].Text + "\", не является активным (т.е. проверка подписи будет не возможна).");
@@ -389,7 +389,7 @@ namespace NotDoc
                     LVDLListFiles.Refresh();
                 }
                 //Если не афктивен
-                else if (!(Marshal.ReadByte((IntPtr)ptrFieldCert + 32) == 1))
+                else if (!(Marshal.ReadByte(ptrFieldCert + 32) == 1))
                 {
                     MessageBox.Show("Ключ, которым подписан документ \"" + LVDLListFiles.Items[index].Text + "\", не является активным (т.е. проверка подписи будет не возможна).", "NotDoc", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Common.WriteLog((byte)MsgType.LOGTYPE_WARNING, "Ключ, которым подписан документ \"" + LVDLListFiles.Items[index].Text + "\", не является активным (т.е. проверка подписи будет не возможна).");
