@@ -855,14 +855,12 @@ namespace NotDoc
         #region Обработка событий, происходящих с листвью
         private void LVListFiles_SizeChanged(object sender, EventArgs e)
         {
-            ListView listView = (ListView)this.LVListFiles;
-            listView.Columns[0].Width = LVListFiles.ClientRectangle.Width - 1;
+            LVListFiles.Columns[0].Width = LVListFiles.ClientRectangle.Width - 1;
         }
 
         private void LVDLListFiles_SizeChanged(object sender, EventArgs e)
         {
-            ListView listView = (ListView)this.LVDLListFiles;
-            listView.Columns[0].Width = LVDLListFiles.ClientRectangle.Width - 1;
+            LVDLListFiles.Columns[0].Width = LVDLListFiles.ClientRectangle.Width - 1;
         }
 
         private void LVListFiles_Click(object sender, EventArgs e)
@@ -1169,7 +1167,7 @@ namespace NotDoc
             {
                 Int32 index = FindSelectedFileIndex();
                 if ((TCListFiles.SelectedTab == TPDLListFiles )&&(!mFileInfo[index].DLDoc)){
-                   MessageBox.Show((IWin32Window)null,"Данный документ не является документом DL формата.","NotDoc",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                   MessageBox.Show(null,"Данный документ не является документом DL формата.","NotDoc",MessageBoxButtons.OK,MessageBoxIcon.Warning);
                     LVDLListFiles.Enabled = false;
                     TCListFiles.SelectedTab = TPListFiles;
                 }
@@ -1181,7 +1179,6 @@ namespace NotDoc
         {
             Int32 index = 0;
             IntPtr ptr = IntPtr.Zero;
-            Int32 buff;
             this.Cursor = Cursors.WaitCursor;
             Clear_DGVInfoUser();
             bUpdate.Enabled = false;
@@ -1191,8 +1188,7 @@ namespace NotDoc
                 
                
                     WindowsRB.Checked = true;
-                    buff = (Int32)Code_Type.Win_code;
-                    ShowEncodingDoc(index, buff, true);
+                    ShowEncodingDoc(index, (Int32)Code_Type.Win_code, true);
                     if (InDLFileInfo[index].VisibleNotButton)
                     {
                         LoadFieldCert(index, ref ptr, true);
