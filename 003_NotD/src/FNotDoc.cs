@@ -474,7 +474,7 @@ namespace NotDoc
             try
             {
                NodeType Node = SendReceive.ReceiveNodeType();
-                if ((Int32)Node == 2)
+                if (Node == NodeType.ARMSEC)
                 {
                     XMLMenu.Enabled = false;
                     RemoteRepMenu.Enabled = false;
