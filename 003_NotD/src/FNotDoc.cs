@@ -75,7 +75,7 @@ namespace NotDoc
 
         #region Форматы документов и кодировки
         enum Code_Type : int { Dos_code = 866, Win_code = 1251, UTF8_code = 65001 }
-        enum RepositoryType : UInt32 { REPTYPE_LOCAL = 0, PEPTYPE_REMOTE = 2 }
+        enum RepositoryType : UInt32 { REPTYPE_LOCAL = 0, REPTYPE_REMOTE = 2 }
          #endregion
         void Clear_DGVInfoUser()
         {
@@ -423,7 +423,7 @@ namespace NotDoc
 
         private void RemoteRepMenu_Click(object sender, EventArgs e)
         {
-            Choose_Repository = (UInt32)RepositoryType.PEPTYPE_REMOTE;
+            Choose_Repository = (UInt32)RepositoryType.REPTYPE_REMOTE;
             LocalRepMenu.Checked = false;
             RemoteRepMenu.Checked = true;
             if (LVListFiles.Items.Count != 0)
