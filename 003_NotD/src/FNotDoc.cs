@@ -546,7 +546,7 @@ namespace NotDoc
         void BISSMenu_Click(object sender, EventArgs e)
         {
             UInt32 ret = 0;
-            Byte[] ByteOUSF = new Byte[] { (Byte)'S', (Byte)'O', (Byte)'H' };
+            Byte[] ByteSOH = new Byte[] { (Byte)'S', (Byte)'O', (Byte)'H' };
             Int32 CountBrackDoc = 0;
             OpenFile.Title = "Открыть BISS/DL документ";
             LVListFiles.ForeColor = System.Drawing.Color.Black;
@@ -604,7 +604,7 @@ namespace NotDoc
                     {
                         if (mFileInfo[i].VisibleNotButton) //Определяется какой формат документа находится в памяти
                         {
-                            if ((mFileInfo[i].PContentDoc[0] == ByteOUSF[0]) && (mFileInfo[i].PContentDoc[1] == ByteOUSF[1]) && (mFileInfo[i].PContentDoc[2] == ByteOUSF[2]))
+                            if ((mFileInfo[i].PContentDoc[0] == ByteSOH[0]) && (mFileInfo[i].PContentDoc[1] == ByteSOH[1]) && (mFileInfo[i].PContentDoc[2] == ByteSOH[2]))
                             {
                                 if (mFileInfo[i].PContentDoc[20] == 'D')
                                 {
