@@ -44,7 +44,7 @@ namespace NotDoc
         };
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        struct FileInfo//Информация о документах 
+        struct DocFileInfo//Информация о документах 
         {
             public UInt32 TypeDoc;
             public UInt32 SizeDoc;
@@ -53,7 +53,7 @@ namespace NotDoc
             public Byte[] CertID;
             public bool VisibleNotButton;
             public bool NeedUpdate;
-            public FileInfo(UInt32 SizeDoc)
+            public DocFileInfo(UInt32 SizeDoc)
             {
                 TypeDoc = 0;
                 this.SizeDoc = SizeDoc;
@@ -66,8 +66,8 @@ namespace NotDoc
         };
 
         Author_info pAuthorInfo;
-        FileInfo[] mFileInfo;
-        FileInfo[] InDLFileInfo;
+        DocFileInfo[] mFileInfo;
+        DocFileInfo[] InDLFileInfo;
        
 
         private UInt32 File_open = (UInt32)Crypt_Doc_DocType.TYPE_BISS;
@@ -96,7 +96,7 @@ namespace NotDoc
 
             UInt32 ret = 0;
             Int32 countInfo = Convert.ToInt32(Encoding.UTF8.GetString(mFileInfo[index].PContentDoc, 4, 3), 10);
-            InDLFileInfo = new FileInfo[countInfo];
+            InDLFileInfo = new DocFileInfo[countInfo];
             string buff = System.Text.Encoding.GetEncoding((Int32)Code_Type.Win_code).GetString(mFileInfo[index].PContentDoc, 19, (Int32)mFileInfo[index].SizeDoc - 19);
            
             LVDLListFiles.Items.Clear();
@@ -110,7 +110,7 @@ namespace NotDoc
 
                 posInStart = buff.IndexOf("\r\n\r\n", posInFinish);
 
-                InDLFileInfo[i] = new FileInfo((UInt32)(posInStart - posInFinish));
+                InDLFileInfo[i] = new DocFileInfo((UInt32)(posInStart - posInFinish));
                 Array.Copy(mFileInfo[index].PContentDoc, sizeInfo, InDLFileInfo[i].PContentDoc, 0, InDLFileInfo[i].SizeDoc);
                 posInFinish = posInStart + 4;
                 sizeInfo = posInFinish + 19;
@@ -570,10 +570,10 @@ namespace NotDoc
                     LVListFiles.Items.Add(strOpenFile);
                 }
                 //Заполняем структуру  mFileInfo, которая содержит информацию для каждого документа, выбранного для открытия
-                mFileInfo = new FileInfo[LVListFiles.Items.Count];
+                mFileInfo = new DocFileInfo[LVListFiles.Items.Count];
                 for (int i = 0; i < LVListFiles.Items.Count; i++)
                 {
-                    mFileInfo[i] = new FileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
+                    mFileInfo[i] = new DocFileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
                     mFileInfo[i].PContentDoc = File.ReadAllBytes(OpenFile.FileNames[i]);
                     mFileInfo[i].TypeDoc = (UInt32)Crypt_Doc_DocType.TYPE_BISS;
                     //получаем серийный номер ЭП докумета для дальнейшей обработки.
@@ -704,10 +704,10 @@ namespace NotDoc
                     LVListFiles.Items.Add(strOpenFile);
                 }
                 //Заполняем структуру  mFileInfo, которая содержит информацию для каждого документа, выбранного для открытия
-                mFileInfo = new FileInfo[LVListFiles.Items.Count];
+                mFileInfo = new DocFileInfo[LVListFiles.Items.Count];
                 for (int i = 0; i < LVListFiles.Items.Count; i++)
                 {
-                    mFileInfo[i] = new FileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
+                    mFileInfo[i] = new DocFileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
                     mFileInfo[i].PContentDoc = File.ReadAllBytes(OpenFile.FileNames[i]);
                     mFileInfo[i].TypeDoc = (UInt32)Crypt_Doc_DocType.TYPE_XML;
                     //получаем серийный номер ЭП докумета для дальнейшей обработки.
@@ -786,10 +786,10 @@ namespace NotDoc
                     LVListFiles.Items.Add(strOpenFile);
                 }
                 //Заполняем структуру  mFileInfo, которая содержит информацию для каждого документа, выбранного для открытия
-                mFileInfo = new FileInfo[LVListFiles.Items.Count];
+                mFileInfo = new DocFileInfo[LVListFiles.Items.Count];
                 for (int i = 0; i < LVListFiles.Items.Count; i++)
                 {
-                    mFileInfo[i] = new FileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
+                    mFileInfo[i] = new DocFileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
                     mFileInfo[i].PContentDoc = File.ReadAllBytes(OpenFile.FileNames[i]);
                     mFileInfo[i].TypeDoc = (UInt32)Crypt_Doc_DocType.TYPE_CMS;
                     //получаем серийный номер ЭП докумета для дальнейшей обработки.
