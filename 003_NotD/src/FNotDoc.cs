@@ -8,11 +8,8 @@ using System.Windows.Forms;
 using System.IO;
 
 using System.Runtime.InteropServices;
-using System.Text;
 using Microsoft.Win32;
 using NORNELIN.Interop;
-
-using NotD;
 
 namespace NotDoc
 {
@@ -47,7 +44,7 @@ namespace NotDoc
         };
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        struct FileInfo//Информация о документах 
+        struct DocFileInfo//Информация о документах 
         {
             public UInt32 TypeDoc;
             public UInt32 SizeDoc;
@@ -56,7 +53,7 @@ namespace NotDoc
             public Byte[] CertID;
             public bool VisibleNotButton;
             public bool NeedUpdate;
-            public FileInfo(UInt32 SizeDoc)
+            public DocFileInfo(UInt32 SizeDoc)
             {
                 TypeDoc = 0;
                 this.SizeDoc = SizeDoc;
@@ -69,8 +66,8 @@ namespace NotDoc
         };
 
         Author_info pAuthorInfo;
-        FileInfo[] mFileInfo;
-        FileInfo[] InDLFileInfo;
+        DocFileInfo[] mFileInfo;
+        DocFileInfo[] InDLFileInfo;
        
 
         private UInt32 File_open = (UInt32)Crypt_Doc_DocType.TYPE_BISS;
@@ -78,7 +75,7 @@ namespace NotDoc
 
         #region Форматы документов и кодировки
         enum Code_Type : int { Dos_code = 866, Win_code = 1251, UTF8_code = 65001 }
-        enum RepositoryType : UInt32 { REPTYPE_LOCAL = 0, PEPTYPE_REMOTE = 2 }
+        enum RepositoryType : UInt32 { REPTYPE_LOCAL = 0, REPTYPE_REMOTE = 2 }
          #endregion
         void Clear_DGVInfoUser()
         {
@@ -99,7 +96,7 @@ namespace NotDoc
 
             UInt32 ret = 0;
             Int32 countInfo = Convert.ToInt32(Encoding.UTF8.GetString(mFileInfo[index].PContentDoc, 4, 3), 10);
-            InDLFileInfo = new FileInfo[countInfo];
+            InDLFileInfo = new DocFileInfo[countInfo];
             string buff = System.Text.Encoding.GetEncoding((Int32)Code_Type.Win_code).GetString(mFileInfo[index].PContentDoc, 19, (Int32)mFileInfo[index].SizeDoc - 19);
            
             LVDLListFiles.Items.Clear();
@@ -113,7 +110,7 @@ namespace NotDoc
 
                 posInStart = buff.IndexOf("\r\n\r\n", posInFinish);
 
-                InDLFileInfo[i] = new FileInfo((UInt32)(posInStart - posInFinish));
+                InDLFileInfo[i] = new DocFileInfo((UInt32)(posInStart - posInFinish));
                 Array.Copy(mFileInfo[index].PContentDoc, sizeInfo, InDLFileInfo[i].PContentDoc, 0, InDLFileInfo[i].SizeDoc);
                 posInFinish = posInStart + 4;
                 sizeInfo = posInFinish + 19;
@@ -206,7 +203,7 @@ namespace NotDoc
         void ReceiveEncodeAuthorInfo(IntPtr ptrFieldCert)
         {
             Common.GetBytesFromPointer(ptrFieldCert, 0, ref pAuthorInfo.SN, 32);
-            pAuthorInfo.Cert_Status = Marshal.ReadByte((IntPtr)(ptrFieldCert + 32));
+            pAuthorInfo.Cert_Status = Marshal.ReadByte(ptrFieldCert + 32);
             Common.GetBytesFromPointer(ptrFieldCert + 61, 0, ref pAuthorInfo.KEY_UNIT_ID, 6);
             Common.GetBytesFromPointer(ptrFieldCert + 67, 0, ref pAuthorInfo.NOT_BEFORE, 27);
             Common.GetBytesFromPointer(ptrFieldCert + 94, 0, ref pAuthorInfo.NOT_AFTER, 27);
@@ -225,7 +222,7 @@ namespace NotDoc
             {
                 try
                 {
-                    s = Marshal.PtrToStringAnsi((IntPtr)ptr, len);
+                    s = Marshal.PtrToStringAnsi(ptr, len);
                     s = s.Trim(new Char[] { '\0' });
                     dtast = DateTime.ParseExact(s, "yyyy-MM-dd HH:mm:ss", null);
                     ts = System.TimeZone.CurrentTimeZone.GetUtcOffset(dtast);
@@ -237,21 +234,21 @@ namespace NotDoc
 
                     Common.WriteLog((byte)(MsgType.LOGTYPE_WARNING), "Срок действия сертификата отображается без применения локализации. Причина: " + ex.Message);
                     Byte[] byters = new Byte[len];
-                    Marshal.Copy((IntPtr)ptr, byters, startIndex, len);
+                    Marshal.Copy(ptr, byters, startIndex, len);
                     return Encoding.UTF8.GetString(byters);
                 }
             }
             else
             {
                 Byte[] byters = new Byte[len];
-                Marshal.Copy((IntPtr)ptr, byters, startIndex, len);
+                Marshal.Copy(ptr, byters, startIndex, len);
                 return Encoding.UTF8.GetString(byters);
             }
         }
         void FillDGVInfoUser(IntPtr ptrFieldCert)
         {
              DGVInfoUser.Rows[0].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert, 0, 32).Trim(new Char[] { '\0' });
-            DGVInfoUser.Rows[1].Cells[1].Value = Marshal.ReadByte((IntPtr)(ptrFieldCert + 32));
+            DGVInfoUser.Rows[1].Cells[1].Value = Marshal.ReadByte(ptrFieldCert + 32);
             DGVInfoUser.Rows[2].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert + 67, 0, 27, true).Trim(new Char[] { '\0' });
             DGVInfoUser.Rows[3].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert + 94, 0, 27, true).Trim(new Char[] { '\0' });
             DGVInfoUser.Rows[4].Cells[1].Value = GetStringUTF8FromPointer(ptrFieldCert + 61, 0, 6).Trim(new Char[] { '\0' });
@@ -321,7 +318,7 @@ namespace NotDoc
                     LVListFiles.Refresh();
                 }
                 //Если не афктивен
-                else if (!(Marshal.ReadByte((IntPtr)ptrFieldCert + 32) == 1))
+                else if (!(Marshal.ReadByte(ptrFieldCert + 32) == 1))
                 {
                     MessageBox.Show("Ключ, которым подписан документ \"" + LVListFiles.Items[index].Text + "\", не является активным (т.е. проверка подписи будет не возможна).", "NotDoc", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Common.WriteLog((byte)MsgType.LOGTYPE_WARNING, "Ключ, которым подписан документ \"" + LVListFiles.Items[index].Text + "\", не является активным (т.е. проверка подписи будет не возможна).");
@@ -392,7 +389,7 @@ namespace NotDoc
                     LVDLListFiles.Refresh();
                 }
                 //Если не афктивен
-                else if (!(Marshal.ReadByte((IntPtr)ptrFieldCert + 32) == 1))
+                else if (!(Marshal.ReadByte(ptrFieldCert + 32) == 1))
                 {
                     MessageBox.Show("Ключ, которым подписан документ \"" + LVDLListFiles.Items[index].Text + "\", не является активным (т.е. проверка подписи будет не возможна).", "NotDoc", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     Common.WriteLog((byte)MsgType.LOGTYPE_WARNING, "Ключ, которым подписан документ \"" + LVDLListFiles.Items[index].Text + "\", не является активным (т.е. проверка подписи будет не возможна).");
@@ -426,7 +423,7 @@ namespace NotDoc
 
         private void RemoteRepMenu_Click(object sender, EventArgs e)
         {
-            Choose_Repository = (UInt32)RepositoryType.PEPTYPE_REMOTE;
+            Choose_Repository = (UInt32)RepositoryType.REPTYPE_REMOTE;
             LocalRepMenu.Checked = false;
             RemoteRepMenu.Checked = true;
             if (LVListFiles.Items.Count != 0)
@@ -477,7 +474,7 @@ namespace NotDoc
             try
             {
                NodeType Node = SendReceive.ReceiveNodeType();
-                if ((Int32)Node == 2)
+                if (Node == NodeType.ARMSEC)
                 {
                     XMLMenu.Enabled = false;
                     RemoteRepMenu.Enabled = false;
@@ -549,7 +546,7 @@ namespace NotDoc
         void BISSMenu_Click(object sender, EventArgs e)
         {
             UInt32 ret = 0;
-            Byte[] ByteOUSF = new Byte[] { (Byte)'S', (Byte)'O', (Byte)'H' };
+            Byte[] ByteSOH = new Byte[] { (Byte)'S', (Byte)'O', (Byte)'H' };
             Int32 CountBrackDoc = 0;
             OpenFile.Title = "Открыть BISS/DL документ";
             LVListFiles.ForeColor = System.Drawing.Color.Black;
@@ -573,10 +570,10 @@ namespace NotDoc
                     LVListFiles.Items.Add(strOpenFile);
                 }
                 //Заполняем структуру  mFileInfo, которая содержит информацию для каждого документа, выбранного для открытия
-                mFileInfo = new FileInfo[LVListFiles.Items.Count];
+                mFileInfo = new DocFileInfo[LVListFiles.Items.Count];
                 for (int i = 0; i < LVListFiles.Items.Count; i++)
                 {
-                    mFileInfo[i] = new FileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
+                    mFileInfo[i] = new DocFileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
                     mFileInfo[i].PContentDoc = File.ReadAllBytes(OpenFile.FileNames[i]);
                     mFileInfo[i].TypeDoc = (UInt32)Crypt_Doc_DocType.TYPE_BISS;
                     //получаем серийный номер ЭП докумета для дальнейшей обработки.
@@ -607,7 +604,7 @@ namespace NotDoc
                     {
                         if (mFileInfo[i].VisibleNotButton) //Определяется какой формат документа находится в памяти
                         {
-                            if ((mFileInfo[i].PContentDoc[0] == ByteOUSF[0]) && (mFileInfo[i].PContentDoc[1] == ByteOUSF[1]) && (mFileInfo[i].PContentDoc[2] == ByteOUSF[2]))
+                            if ((mFileInfo[i].PContentDoc[0] == ByteSOH[0]) && (mFileInfo[i].PContentDoc[1] == ByteSOH[1]) && (mFileInfo[i].PContentDoc[2] == ByteSOH[2]))
                             {
                                 if (mFileInfo[i].PContentDoc[20] == 'D')
                                 {
@@ -707,10 +704,10 @@ namespace NotDoc
                     LVListFiles.Items.Add(strOpenFile);
                 }
                 //Заполняем структуру  mFileInfo, которая содержит информацию для каждого документа, выбранного для открытия
-                mFileInfo = new FileInfo[LVListFiles.Items.Count];
+                mFileInfo = new DocFileInfo[LVListFiles.Items.Count];
                 for (int i = 0; i < LVListFiles.Items.Count; i++)
                 {
-                    mFileInfo[i] = new FileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
+                    mFileInfo[i] = new DocFileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
                     mFileInfo[i].PContentDoc = File.ReadAllBytes(OpenFile.FileNames[i]);
                     mFileInfo[i].TypeDoc = (UInt32)Crypt_Doc_DocType.TYPE_XML;
                     //получаем серийный номер ЭП докумета для дальнейшей обработки.
@@ -789,10 +786,10 @@ namespace NotDoc
                     LVListFiles.Items.Add(strOpenFile);
                 }
                 //Заполняем структуру  mFileInfo, которая содержит информацию для каждого документа, выбранного для открытия
-                mFileInfo = new FileInfo[LVListFiles.Items.Count];
+                mFileInfo = new DocFileInfo[LVListFiles.Items.Count];
                 for (int i = 0; i < LVListFiles.Items.Count; i++)
                 {
-                    mFileInfo[i] = new FileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
+                    mFileInfo[i] = new DocFileInfo((UInt32)File.ReadAllBytes(OpenFile.FileNames[i]).Length);
                     mFileInfo[i].PContentDoc = File.ReadAllBytes(OpenFile.FileNames[i]);
                     mFileInfo[i].TypeDoc = (UInt32)Crypt_Doc_DocType.TYPE_CMS;
                     //получаем серийный номер ЭП докумета для дальнейшей обработки.
@@ -858,14 +855,12 @@ namespace NotDoc
         #region Обработка событий, происходящих с листвью
         private void LVListFiles_SizeChanged(object sender, EventArgs e)
         {
-            ListView listView = (ListView)this.LVListFiles;
-            listView.Columns[0].Width = LVListFiles.ClientRectangle.Width - 1;
+            LVListFiles.Columns[0].Width = LVListFiles.ClientRectangle.Width - 1;
         }
 
         private void LVDLListFiles_SizeChanged(object sender, EventArgs e)
         {
-            ListView listView = (ListView)this.LVDLListFiles;
-            listView.Columns[0].Width = LVDLListFiles.ClientRectangle.Width - 1;
+            LVDLListFiles.Columns[0].Width = LVDLListFiles.ClientRectangle.Width - 1;
         }
 
         private void LVListFiles_Click(object sender, EventArgs e)
@@ -1172,7 +1167,7 @@ namespace NotDoc
             {
                 Int32 index = FindSelectedFileIndex();
                 if ((TCListFiles.SelectedTab == TPDLListFiles )&&(!mFileInfo[index].DLDoc)){
-                   MessageBox.Show((IWin32Window)null,"Данный документ не является документом DL формата.","NotDoc",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                   MessageBox.Show(null,"Данный документ не является документом DL формата.","NotDoc",MessageBoxButtons.OK,MessageBoxIcon.Warning);
                     LVDLListFiles.Enabled = false;
                     TCListFiles.SelectedTab = TPListFiles;
                 }
@@ -1184,7 +1179,6 @@ namespace NotDoc
         {
             Int32 index = 0;
             IntPtr ptr = IntPtr.Zero;
-            Int32 buff;
             this.Cursor = Cursors.WaitCursor;
             Clear_DGVInfoUser();
             bUpdate.Enabled = false;
@@ -1194,8 +1188,7 @@ namespace NotDoc
                 
                
                     WindowsRB.Checked = true;
-                    buff = (Int32)Code_Type.Win_code;
-                    ShowEncodingDoc(index, buff, true);
+                    ShowEncodingDoc(index, (Int32)Code_Type.Win_code, true);
                     if (InDLFileInfo[index].VisibleNotButton)
                     {
                         LoadFieldCert(index, ref ptr, true);
