@@ -6,9 +6,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Resources;
-using InformaticsEnabledType;
-using VRegAccess;
-using UndeclaredParameter;
 
 
 namespace TransportParam_2_0

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using TransportParams_2_0.Properties;
+using TransportParam_2_0.Properties;
 using System.Text.RegularExpressions;
-using TransportParam_2_0.Dsm;
 using TransportParam_2_0;
 using System.Reflection;
 

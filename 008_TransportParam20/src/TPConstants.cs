@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using TransportParam_2_0.MQ;
-using TransportParams_2_0.Properties;
+using TransportParam_2_0.Properties;
 
 
 namespace TransportParam_2_0
