@@ -385,12 +385,12 @@ namespace TransportParam_2_0
         private void GetPCRoutes(RegistryManager rM)
 		{
             dataGridView1.Rows.Clear();
-            string[] PCRouteNames = Program.rM.VELVERORoot.GetSubKeyNames();
+            string[] PCRouteNames = Program.rM.RouterKey.GetSubKeyNames();
             Array.Sort(PCRouteNames, StringComparer.OrdinalIgnoreCase);   // порядок реестра Windows
             Program.PCRouteCollection.Clear();
 			foreach( string i in PCRouteNames)
 			{
-                Program.PCRouteCollection.Add(rM.RTAConversion(rM.VELVERORoot.OpenSubKey(i)));
+                Program.PCRouteCollection.Add(rM.RTAConversion(rM.RouterKey.OpenSubKey(i)));
                 dataGridView1.Rows.Add(
                                         i,
                                         0

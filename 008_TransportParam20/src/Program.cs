@@ -67,12 +67,12 @@ namespace TransportParam_2_0 {
 
         private static void Launch() {
             try {
-                Boolean WriteRestricted; // Признак, можно ли писать в реестр
-                WriteRestricted = RegistryManager.GetRegistryRights();
+                Boolean WriteAllowed; // Признак, можно ли писать в реестр
+                WriteAllowed = RegistryManager.GetRegistryRights();
 
                 // Если писать можно
-                if (WriteRestricted) {
-                    rM = new RegistryManager(WriteRestricted);
+                if (WriteAllowed) {
+                    rM = new RegistryManager(WriteAllowed);
                     Form1 mainForm = new Form1(true);
                     ApplicationLogRecord.SendLog(0, 2233466880, "TransportParam запущена в обычном режиме");
                     Application.Run(mainForm);
@@ -80,8 +80,8 @@ namespace TransportParam_2_0 {
                 // Иначе - если писать нельзя
                 else {
                     // Определяем, действительно ли нет прав записи
-                    rM = new RegistryManager(WriteRestricted);
-                    if (rM.VELVERORoot != null && rM.Router != null) {
+                    rM = new RegistryManager(WriteAllowed);
+                    if (rM.RouterKey != null && rM.VELVEROKey != null) {
                         MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                         DialogResult result = MessageBox.Show("Нет прав на изменение ветви HKEY_LOCAL_MACHINE\\SOFTWARE\\VELVERO\\Router. Запустить в режиме просмотра?", "Запуск в режиме просмотра", buttons, MessageBoxIcon.Warning);
                         if (result == DialogResult.Yes) {

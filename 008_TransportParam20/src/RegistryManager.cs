@@ -12,23 +12,23 @@ namespace TransportParam_2_0
         /// <summary>
         /// ветка реестра с маршрутами - указывает на последний подключ
         /// </summary>
-        RegistryKey btcroot;
+        RegistryKey routerKey;
 
-        public RegistryKey VELVERORoot
+        public RegistryKey RouterKey
         {
-            get { return btcroot; }
-            set { btcroot = value; }
+            get { return routerKey; }
+            set { routerKey = value; }
         }
 
         /// <summary>
         /// корневая ветка VELVERO
         /// </summary>
-        RegistryKey router;
+        RegistryKey velveroKey;
 
-        public RegistryKey Router
+        public RegistryKey VELVEROKey
         {
-            get { return router; }
-            set { router = value; }
+            get { return velveroKey; }
+            set { velveroKey = value; }
         }
 
         /// <summary>
@@ -43,8 +43,8 @@ namespace TransportParam_2_0
             {
                 try
                 {
-                    VELVERORoot = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("VELVERO").OpenSubKey("Router", true);
-                    Router = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("VELVERO", true);
+                    RouterKey = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("VELVERO").OpenSubKey("Router", true);
+                    VELVEROKey = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("VELVERO", true);
                 }
                 catch (Exception)
                 {
@@ -58,9 +58,9 @@ namespace TransportParam_2_0
             {
                 try
                 {
-                    VELVERORoot = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("VELVERO").OpenSubKey("Router");
-                    Router = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("VELVERO");
-                    String[] s = VELVERORoot.GetSubKeyNames();
+                    RouterKey = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("VELVERO").OpenSubKey("Router");
+                    VELVEROKey = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("VELVERO");
+                    String[] s = RouterKey.GetSubKeyNames();
                 }
                 catch (Exception)
                 {
@@ -105,7 +105,7 @@ namespace TransportParam_2_0
                 // извращение связанное с конвертацией типов реестра в тип параметра поля MQTransportType
             if (name.Equals("MQTransportType"))
             {
-                Object ob = VELVERORoot.GetValue(name);
+                Object ob = RouterKey.GetValue(name);
                 if (ob == null)
                     return null;
                 try
@@ -116,7 +116,7 @@ namespace TransportParam_2_0
             }
             else
             {
-                Object ob = VELVERORoot.GetValue(name);
+                Object ob = RouterKey.GetValue(name);
                 return ob;
             }
             
@@ -128,7 +128,7 @@ namespace TransportParam_2_0
         /// <returns>массив строковых значений, содержащий название маршрутов</returns>
         public String[] GetListOfRoutes()
         {
-            return VELVERORoot.GetSubKeyNames();
+            return RouterKey.GetSubKeyNames();
         }
 
         internal string GetRegAuthData(string path)
@@ -163,7 +163,7 @@ namespace TransportParam_2_0
         /// <param name="useMF">true - чтение маршрута MFile.</param>
         public int GetRouteType (string name, bool useMF)
         {
-            return Convert.ToInt16(VELVERORoot.OpenSubKey(name).GetValue("TransferType"));
+            return Convert.ToInt16(RouterKey.OpenSubKey(name).GetValue("TransferType"));
         }
 
         /// <summary>
@@ -175,17 +175,17 @@ namespace TransportParam_2_0
         {
             // необходимо получить все подключи и каждый удалить отдельно
 
-            String[] subs = VELVERORoot.OpenSubKey(name).GetSubKeyNames();
+            String[] subs = RouterKey.OpenSubKey(name).GetSubKeyNames();
             if (subs.Length > 0)
             {
                 for (int i = 0; i < subs.Length; i++)
                 {
-                    VELVERORoot.OpenSubKey(name, true).DeleteSubKeyTree(subs[i]);
+                    RouterKey.OpenSubKey(name, true).DeleteSubKeyTree(subs[i]);
                 }
             }
 
             // теперь можно спокойно и безопасно удалить ключ с маршрутом
-            VELVERORoot.DeleteSubKey(name);
+            RouterKey.DeleteSubKey(name);
 
         }
 
@@ -317,8 +317,8 @@ namespace TransportParam_2_0
                             // KeyUnitType
                             if (routeType == 2054)
                             {
-                                if (Router.OpenSubKey("Crypt_Doc") != null)
-                                    r.GetType().GetProperty("KeyUnitType").SetValue(r, Router.OpenSubKey("Crypt_Doc").GetValue("PK_source"), null);
+                                if (VELVEROKey.OpenSubKey("Crypt_Doc") != null)
+                                    r.GetType().GetProperty("KeyUnitType").SetValue(r, VELVEROKey.OpenSubKey("Crypt_Doc").GetValue("PK_source"), null);
                             }
                         return r;
                         }
@@ -406,7 +406,7 @@ namespace TransportParam_2_0
         /// <param name="ipstub">выбор работы с MFile хуком. 4.2.0</param>
         public RegistryKey GetRoute(string name, bool ipstub)
         {
-            return VELVERORoot.OpenSubKey(name);
+            return RouterKey.OpenSubKey(name);
         }
 
         /// <summary>
@@ -446,7 +446,7 @@ namespace TransportParam_2_0
         /// <param name="mfstub">true - запись маршрутов напрямую в ветку VELVERO\Router\*Маршрут*</param>
         public void WriteRouteToRegistry(string name, object r, bool code, bool mfstub)
         {
-            RegistryKey route = VELVERORoot;
+            RegistryKey route = RouterKey;
             RegistryKey curkey;
 
             if (code)
@@ -740,19 +740,19 @@ namespace TransportParam_2_0
             foreach (PropertyInfo pi in pcr.GetType().GetProperties())
             {
                 if (pi.GetValue(pcr, null) == null || pi.GetValue(pcr, null).ToString().Equals("") || pi.GetValue(pcr, null).ToString().Equals(":Отключено"))
-                    VELVERORoot.DeleteValue(pi.Name, false);
+                    RouterKey.DeleteValue(pi.Name, false);
                 else
                 {
                     if (pi.Name.Equals("MQTransportType"))
-                        VELVERORoot.SetValue(pi.Name, BitConverter.ToInt32((byte[])pi.GetValue(pcr, null), 0));
+                        RouterKey.SetValue(pi.Name, BitConverter.ToInt32((byte[])pi.GetValue(pcr, null), 0));
                     else
                     {
                         if ((pi.Name.Equals("ShortRetryCount") || pi.Name.Equals("ShortRetryInterval")
                             || pi.Name.Equals("LongRetryInterval") || pi.Name.Equals("LongRetryCount"))
                             && pi.GetValue(pcr, null) == null)
-                            VELVERORoot.SetValue(pi.Name, 0);
+                            RouterKey.SetValue(pi.Name, 0);
                         else
-                            VELVERORoot.SetValue(pi.Name, pi.GetValue(pcr, null));
+                            RouterKey.SetValue(pi.Name, pi.GetValue(pcr, null));
                     }
                 }
             }
@@ -775,7 +775,7 @@ namespace TransportParam_2_0
                 al.Add(pi.Name);
             }
             
-            String[] vals = VELVERORoot.OpenSubKey(name).GetValueNames();
+            String[] vals = RouterKey.OpenSubKey(name).GetValueNames();
             for (int i = 0; i < vals.Length; i++)
             {
                 foreach (String s1 in al)
@@ -792,7 +792,7 @@ namespace TransportParam_2_0
                 }
                 flag = true;
             }
-            String[] subkeys = VELVERORoot.OpenSubKey(name).GetSubKeyNames();
+            String[] subkeys = RouterKey.OpenSubKey(name).GetSubKeyNames();
             if (subkeys.Length != 0)
             {
                 s = s + "Узлы:\n";
