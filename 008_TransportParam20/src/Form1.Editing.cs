@@ -493,7 +493,7 @@ namespace TransportParam_2_0
 
         private void dataGridView1_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            DataGridView dgv = SetDataGrid(Program.UseMF);
+            DataGridView dgv = GetDataGrid(Program.UseMF);
             if (e.RowIndex >=0)
             {
                 dgv.Rows[e.RowIndex].Selected = true;
@@ -504,7 +504,7 @@ namespace TransportParam_2_0
             }
         }
 
-        private DataGridView SetDataGrid(bool mf)
+        private DataGridView GetDataGrid(bool mf)
         {
             if (mf) return dataGridView2;
             else return dataGridView1;

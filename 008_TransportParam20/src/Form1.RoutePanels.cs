@@ -550,7 +550,7 @@ namespace TransportParam_2_0
                 }
                
             }
-            DataGridView dgv = SetDataGrid(Program.UseMF);
+            DataGridView dgv = GetDataGrid(Program.UseMF);
             if (dgv.SelectedRows.Count == 0) return;
             Program.buffer =  GetRouteBySelection(dgv.SelectedRows[0].Cells[0].Value.ToString(), Convert.ToInt32(dgv.SelectedRows[0].Cells[1].Value));
             SetRoute RC = new SetRoute(this, 2, dgv.SelectedRows[0].Index, Program.UseMF);
@@ -569,7 +569,7 @@ namespace TransportParam_2_0
                     ShowData(Program.UseMF);
                 }
             }
-            DataGridView dgv = SetDataGrid(Program.UseMF);
+            DataGridView dgv = GetDataGrid(Program.UseMF);
             Program.buffer = GetRouteBySelection(Program.RouteName, Program.RouteType);
             toolStripMenuItem5.Visible = true;
         }
@@ -662,7 +662,7 @@ namespace TransportParam_2_0
                     if (Program.UseMF)
                         button13.Enabled = false;
                     else button_SaveRouteSettings.Enabled = false;
-                    ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + SetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
+                    ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + GetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
                    
                 }
                 catch (Exception e)
@@ -670,7 +670,7 @@ namespace TransportParam_2_0
                     if (e is NullReferenceException)
                     {
                         ApplicationLogRecord.ShowErrorMessage(1, 3897688075, "Ошибка сохранения параметров маршрута", "Введенные значения некорректны, их не удалось сохранить");
-                        ApplicationLogRecord.SendLog(1, 3897688075, "Ошибка сохранения параметров маршрута. Не удалось изменить параметры для маршрута " + SetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
+                        ApplicationLogRecord.SendLog(1, 3897688075, "Ошибка сохранения параметров маршрута. Не удалось изменить параметры для маршрута " + GetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
                         return;
                     }
                     if (e is IOException)

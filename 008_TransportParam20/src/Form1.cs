@@ -294,7 +294,7 @@ namespace TransportParam_2_0
             regButton.Visible = false;
             dataGridView2.Rows.Clear();
             Program.PCRouteCollection.Clear();
-            List<string> RouteNames = Program.RemM.ExtrtactMFRoutes();
+            List<string> RouteNames = Program.RemM.ExtractMFRoutes();
             if (RouteNames != null)
                 foreach (string name in RouteNames)
                 {
@@ -390,7 +390,7 @@ namespace TransportParam_2_0
             Program.PCRouteCollection.Clear();
 			foreach( string i in PCRouteNames)
 			{
-                Program.PCRouteCollection.Add(rM.RTAConversion(rM.RouterKey.OpenSubKey(i)));
+                Program.PCRouteCollection.Add(rM.ConvertToRoute(rM.RouterKey.OpenSubKey(i)));
                 dataGridView1.Rows.Add(
                                         i,
                                         0
@@ -418,7 +418,7 @@ namespace TransportParam_2_0
         /// <param name="useMF"> True - для маршрутов, хранящихся на z/OS, false - на ПК</param>
         private void AddRoute(bool useMF)
         {
-            DataGridView temp = SetDataGrid(useMF);
+            DataGridView temp = GetDataGrid(useMF);
             SetRoute F = new SetRoute(this, 0, temp.SelectedRows.Count > 0 ? temp.SelectedRows[0].Index : -1, useMF);
             F.Show();
         }
@@ -497,7 +497,7 @@ namespace TransportParam_2_0
                     ShowData(Program.UseMF);
                 }
             }
-            DataGridView temp=SetDataGrid(Program.UseMF);
+            DataGridView temp=GetDataGrid(Program.UseMF);
             DataGridViewSelectedRowCollection x = temp.SelectedRows;
             if (x.Count == 0) return;
             SetRoute F = new SetRoute(this, 1, temp.SelectedRows[0].Index, Program.UseMF);
@@ -507,7 +507,7 @@ namespace TransportParam_2_0
         private void dataGridView1_SelectionChanged(object sender, EventArgs e)
         {
          
-            DataGridView temp=SetDataGrid(Program.UseMF);
+            DataGridView temp=GetDataGrid(Program.UseMF);
              if (temp.SelectedRows.Count != 0 && temp.SelectedRows[0].Cells[0].Value != null)
              {
                if (changed)
@@ -582,7 +582,7 @@ namespace TransportParam_2_0
                 }
                 else
                 {
-                    route = Program.rM.RTAConversion(Program.rM.GetRoute(dg.SelectedRows[0].Cells[0].Value.ToString(), mf));
+                    route = Program.rM.ConvertToRoute(Program.rM.GetRoute(dg.SelectedRows[0].Cells[0].Value.ToString(), mf));
                     temp = route.GetType().GetProperty("Name").GetValue(route, null).ToString();
                     temp = temp.Substring(temp.LastIndexOf(@"\") + 1);
                     Program.PCRouteCollection.Remove(GetRouteBySelection(temp));

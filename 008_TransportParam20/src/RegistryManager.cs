@@ -193,7 +193,7 @@ namespace TransportParam_2_0
         /// Метод конвертации ключа реестра в тип данных текущего маршрута
         /// <param name="rk">конвертируемый ключ реестра</param>
         /// </summary>
-        public Object RTAConversion(RegistryKey rk)
+        public Object ConvertToRoute(RegistryKey rk)
         {
             bool isKnow = false;
             PCUndefTP u;

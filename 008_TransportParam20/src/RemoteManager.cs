@@ -146,7 +146,7 @@ namespace TransportParam_2_0
             }
         }
 
-        public List<string> ExtrtactMFRoutes()
+        public List<string> ExtractMFRoutes()
         {
             List<string> mfRoutes = new List<string>();
             IntPtr refResult = IntPtr.Zero;
@@ -269,7 +269,7 @@ namespace TransportParam_2_0
 
                         PCCommTP r = new PCCommTP(
                             name, new string(buf.subpath),GetInteger( buf.GeneralInfo.RemCll), new string(buf.recfm),
-                             GetTables(buf.lrecl), GetTables(buf.blksize), 
+                             GetShort(buf.lrecl), GetShort(buf.blksize), 
                              new string(buf.addparams));
                         Program.RouteType = Type;
                         return r;
@@ -282,7 +282,7 @@ namespace TransportParam_2_0
                         PCMQTransParam r = new PCMQTransParam(name, new string(buf.SubPath),
                             GetInteger(buf.GeneralInfo.RemCll), buf.MQS_Type, new string(buf.QMName),
                             new string(buf.PQName), new string(buf.GQName), new string(buf.Format),
-                            GetTables(buf.LocalCodeTable), GetTables(buf.RemoteCodeTable),
+                            GetShort(buf.LocalCodeTable), GetShort(buf.RemoteCodeTable),
                             GetInteger(buf.WaitInterval), BitConverter.GetBytes( GetInteger(buf.TransportType)), new string(buf.ConnName), new string(buf.Channel));
                         Program.RouteType = Type;
                         return r;
@@ -312,7 +312,7 @@ namespace TransportParam_2_0
                 case 5:
                     {
                         DatasetTransParamMF buf = (DatasetTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(DatasetTransParamMF));
-                        MFDatasetTP r = new MFDatasetTP(name, "", GetInteger(buf.GeneralInfo.RemCll), new string(buf.recfm), GetTables(buf.lrecl), GetTables(buf.blksize), new string(buf.volser), buf.alcunit, GetInteger(buf.primaryUnitCount), GetInteger(buf.secondaryUnitCount), new string(buf.addparams), new string(buf.datasetName));
+                        MFDatasetTP r = new MFDatasetTP(name, "", GetInteger(buf.GeneralInfo.RemCll), new string(buf.recfm), GetShort(buf.lrecl), GetShort(buf.blksize), new string(buf.volser), buf.alcunit, GetInteger(buf.primaryUnitCount), GetInteger(buf.secondaryUnitCount), new string(buf.addparams), new string(buf.datasetName));
                         Program.RouteType = Type;
                         return r;
                     }
@@ -350,7 +350,7 @@ namespace TransportParam_2_0
 
         }
 
-        public ushort GetTables(ushort tableval)
+        public ushort GetShort(ushort tableval)
         {
             byte[] rawValueAsBytes = BitConverter.GetBytes(tableval);
             byte temp = rawValueAsBytes[0];

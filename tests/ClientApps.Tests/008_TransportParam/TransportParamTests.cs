@@ -385,7 +385,7 @@ namespace ClientApps.Tests.TransportParam
             Assert.Equal(9, route.WaitInterval);
             Tp.C<Button>(f, "button16").PerformClick();
             Tp.SetRoute("MQB", "2");
-            Assert.Equal(new[] { "DIRA", "MQB" }, Program.RemM.ExtrtactMFRoutes());
+            Assert.Equal(new[] { "DIRA", "MQB" }, Program.RemM.ExtractMFRoutes());
             tabs.SelectedIndex = 0;
             tabs.SelectedIndex = 2;
             Assert.Equal(2, f.dataGridView2.Rows.Count);
