@@ -215,18 +215,18 @@ namespace TransportParam_2_0
       this.dataGridView2 = new System.Windows.Forms.DataGridView();
       this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
       this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-      this.button13 = new System.Windows.Forms.Button();
-      this.button14 = new System.Windows.Forms.Button();
-      this.button15 = new System.Windows.Forms.Button();
-      this.button16 = new System.Windows.Forms.Button();
+      this.button_SaveMFRouteSettings = new System.Windows.Forms.Button();
+      this.button_ChangeTypeOfMFRoute = new System.Windows.Forms.Button();
+      this.button_DeleteMFRoute = new System.Windows.Forms.Button();
+      this.button_AddMFRoute = new System.Windows.Forms.Button();
       this.contextRoutePC = new System.Windows.Forms.ContextMenuStrip(this.components);
-      this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-      this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-      this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-      this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-      this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
-      this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
-      this.button5 = new System.Windows.Forms.Button();
+      this.toolStripMenuItem_Delete = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem_Add = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem_Save = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem_CopyContents = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem_PasteContents = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem_CopyRoute = new System.Windows.Forms.ToolStripMenuItem();
+      this.button_Exit = new System.Windows.Forms.Button();
       this.SoundDialog = new System.Windows.Forms.OpenFileDialog();
       this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
       this.tabControl1.SuspendLayout();
@@ -2128,7 +2128,7 @@ namespace TransportParam_2_0
       this.SaveRouter.TabIndex = 1;
       this.SaveRouter.Text = "Сохранить";
       this.SaveRouter.UseVisualStyleBackColor = true;
-      this.SaveRouter.Click += new System.EventHandler(this.button1_Click);
+      this.SaveRouter.Click += new System.EventHandler(this.SaveRouter_Click);
       // 
       // groupBox_RouterParams
       // 
@@ -2457,10 +2457,10 @@ namespace TransportParam_2_0
       // tabPage3
       // 
       this.tabPage3.Controls.Add(this.dataGridView2);
-      this.tabPage3.Controls.Add(this.button13);
-      this.tabPage3.Controls.Add(this.button14);
-      this.tabPage3.Controls.Add(this.button15);
-      this.tabPage3.Controls.Add(this.button16);
+      this.tabPage3.Controls.Add(this.button_SaveMFRouteSettings);
+      this.tabPage3.Controls.Add(this.button_ChangeTypeOfMFRoute);
+      this.tabPage3.Controls.Add(this.button_DeleteMFRoute);
+      this.tabPage3.Controls.Add(this.button_AddMFRoute);
       this.tabPage3.Location = new System.Drawing.Point(4, 22);
       this.tabPage3.Name = "tabPage3";
       this.tabPage3.Size = new System.Drawing.Size(679, 579);
@@ -2516,109 +2516,109 @@ namespace TransportParam_2_0
       this.dataGridViewTextBoxColumn2.Name = "dataGridViewTextBoxColumn2";
       this.dataGridViewTextBoxColumn2.ReadOnly = true;
       // 
-      // button13
+      // button_SaveMFRouteSettings
       // 
-      this.button13.Location = new System.Drawing.Point(144, 546);
-      this.button13.Name = "button13";
-      this.button13.Size = new System.Drawing.Size(128, 29);
-      this.button13.TabIndex = 9;
-      this.button13.Text = "Сохранить";
-      this.button13.UseVisualStyleBackColor = true;
-      this.button13.Click += new System.EventHandler(this.button_SaveRouteSettings_Click);
+      this.button_SaveMFRouteSettings.Location = new System.Drawing.Point(144, 546);
+      this.button_SaveMFRouteSettings.Name = "button_SaveMFRouteSettings";
+      this.button_SaveMFRouteSettings.Size = new System.Drawing.Size(128, 29);
+      this.button_SaveMFRouteSettings.TabIndex = 9;
+      this.button_SaveMFRouteSettings.Text = "Сохранить";
+      this.button_SaveMFRouteSettings.UseVisualStyleBackColor = true;
+      this.button_SaveMFRouteSettings.Click += new System.EventHandler(this.button_SaveRouteSettings_Click);
       // 
-      // button14
+      // button_ChangeTypeOfMFRoute
       // 
-      this.button14.Location = new System.Drawing.Point(4, 546);
-      this.button14.Name = "button14";
-      this.button14.Size = new System.Drawing.Size(134, 29);
-      this.button14.TabIndex = 8;
-      this.button14.Text = "Изменить тип";
-      this.button14.UseVisualStyleBackColor = true;
-      this.button14.Click += new System.EventHandler(this.button_ChangeTypeOfRoute_Click);
+      this.button_ChangeTypeOfMFRoute.Location = new System.Drawing.Point(4, 546);
+      this.button_ChangeTypeOfMFRoute.Name = "button_ChangeTypeOfMFRoute";
+      this.button_ChangeTypeOfMFRoute.Size = new System.Drawing.Size(134, 29);
+      this.button_ChangeTypeOfMFRoute.TabIndex = 8;
+      this.button_ChangeTypeOfMFRoute.Text = "Изменить тип";
+      this.button_ChangeTypeOfMFRoute.UseVisualStyleBackColor = true;
+      this.button_ChangeTypeOfMFRoute.Click += new System.EventHandler(this.button_ChangeTypeOfRoute_Click);
       // 
-      // button15
+      // button_DeleteMFRoute
       // 
-      this.button15.Location = new System.Drawing.Point(144, 511);
-      this.button15.Name = "button15";
-      this.button15.Size = new System.Drawing.Size(128, 29);
-      this.button15.TabIndex = 7;
-      this.button15.Text = "Удалить маршрут";
-      this.button15.UseVisualStyleBackColor = true;
-      this.button15.Click += new System.EventHandler(this.button_DeleteRoute_Click);
+      this.button_DeleteMFRoute.Location = new System.Drawing.Point(144, 511);
+      this.button_DeleteMFRoute.Name = "button_DeleteMFRoute";
+      this.button_DeleteMFRoute.Size = new System.Drawing.Size(128, 29);
+      this.button_DeleteMFRoute.TabIndex = 7;
+      this.button_DeleteMFRoute.Text = "Удалить маршрут";
+      this.button_DeleteMFRoute.UseVisualStyleBackColor = true;
+      this.button_DeleteMFRoute.Click += new System.EventHandler(this.button_DeleteRoute_Click);
       // 
-      // button16
+      // button_AddMFRoute
       // 
-      this.button16.Location = new System.Drawing.Point(4, 511);
-      this.button16.Name = "button16";
-      this.button16.Size = new System.Drawing.Size(134, 29);
-      this.button16.TabIndex = 6;
-      this.button16.Text = "Добавить маршрут";
-      this.button16.UseVisualStyleBackColor = true;
-      this.button16.Click += new System.EventHandler(this.button_AddRoute_Click);
+      this.button_AddMFRoute.Location = new System.Drawing.Point(4, 511);
+      this.button_AddMFRoute.Name = "button_AddMFRoute";
+      this.button_AddMFRoute.Size = new System.Drawing.Size(134, 29);
+      this.button_AddMFRoute.TabIndex = 6;
+      this.button_AddMFRoute.Text = "Добавить маршрут";
+      this.button_AddMFRoute.UseVisualStyleBackColor = true;
+      this.button_AddMFRoute.Click += new System.EventHandler(this.button_AddRoute_Click);
       // 
       // contextRoutePC
       // 
       this.contextRoutePC.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem2,
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem4,
-            this.toolStripMenuItem5,
-            this.toolStripMenuItem6});
+            this.toolStripMenuItem_Delete,
+            this.toolStripMenuItem_Add,
+            this.toolStripMenuItem_Save,
+            this.toolStripMenuItem_CopyContents,
+            this.toolStripMenuItem_PasteContents,
+            this.toolStripMenuItem_CopyRoute});
       this.contextRoutePC.Name = "contextRoutePC";
       this.contextRoutePC.Size = new System.Drawing.Size(213, 136);
       // 
-      // toolStripMenuItem1
+      // toolStripMenuItem_Delete
       // 
-      this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-      this.toolStripMenuItem1.Size = new System.Drawing.Size(212, 22);
-      this.toolStripMenuItem1.Text = "Удалить";
-      this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+      this.toolStripMenuItem_Delete.Name = "toolStripMenuItem_Delete";
+      this.toolStripMenuItem_Delete.Size = new System.Drawing.Size(212, 22);
+      this.toolStripMenuItem_Delete.Text = "Удалить";
+      this.toolStripMenuItem_Delete.Click += new System.EventHandler(this.toolStripMenuItem_Delete_Click);
       // 
-      // toolStripMenuItem2
+      // toolStripMenuItem_Add
       // 
-      this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-      this.toolStripMenuItem2.Size = new System.Drawing.Size(212, 22);
-      this.toolStripMenuItem2.Text = "Добавить";
-      this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+      this.toolStripMenuItem_Add.Name = "toolStripMenuItem_Add";
+      this.toolStripMenuItem_Add.Size = new System.Drawing.Size(212, 22);
+      this.toolStripMenuItem_Add.Text = "Добавить";
+      this.toolStripMenuItem_Add.Click += new System.EventHandler(this.toolStripMenuItem_Add_Click);
       // 
-      // toolStripMenuItem3
+      // toolStripMenuItem_Save
       // 
-      this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-      this.toolStripMenuItem3.Size = new System.Drawing.Size(212, 22);
-      this.toolStripMenuItem3.Text = "Сохранить";
-      this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+      this.toolStripMenuItem_Save.Name = "toolStripMenuItem_Save";
+      this.toolStripMenuItem_Save.Size = new System.Drawing.Size(212, 22);
+      this.toolStripMenuItem_Save.Text = "Сохранить";
+      this.toolStripMenuItem_Save.Click += new System.EventHandler(this.toolStripMenuItem_Save_Click);
       // 
-      // toolStripMenuItem4
+      // toolStripMenuItem_CopyContents
       // 
-      this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-      this.toolStripMenuItem4.Size = new System.Drawing.Size(212, 22);
-      this.toolStripMenuItem4.Text = "Копировать содержимое";
-      this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+      this.toolStripMenuItem_CopyContents.Name = "toolStripMenuItem_CopyContents";
+      this.toolStripMenuItem_CopyContents.Size = new System.Drawing.Size(212, 22);
+      this.toolStripMenuItem_CopyContents.Text = "Копировать содержимое";
+      this.toolStripMenuItem_CopyContents.Click += new System.EventHandler(this.toolStripMenuItem_CopyContents_Click);
       // 
-      // toolStripMenuItem5
+      // toolStripMenuItem_PasteContents
       // 
-      this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-      this.toolStripMenuItem5.Size = new System.Drawing.Size(212, 22);
-      this.toolStripMenuItem5.Text = "Вставить содержимое";
-      this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+      this.toolStripMenuItem_PasteContents.Name = "toolStripMenuItem_PasteContents";
+      this.toolStripMenuItem_PasteContents.Size = new System.Drawing.Size(212, 22);
+      this.toolStripMenuItem_PasteContents.Text = "Вставить содержимое";
+      this.toolStripMenuItem_PasteContents.Click += new System.EventHandler(this.toolStripMenuItem_PasteContents_Click);
       // 
-      // toolStripMenuItem6
+      // toolStripMenuItem_CopyRoute
       // 
-      this.toolStripMenuItem6.Name = "toolStripMenuItem6";
-      this.toolStripMenuItem6.Size = new System.Drawing.Size(212, 22);
-      this.toolStripMenuItem6.Text = "Копировать маршрут";
-      this.toolStripMenuItem6.Click += new System.EventHandler(this.toolStripMenuItem6_Click);
+      this.toolStripMenuItem_CopyRoute.Name = "toolStripMenuItem_CopyRoute";
+      this.toolStripMenuItem_CopyRoute.Size = new System.Drawing.Size(212, 22);
+      this.toolStripMenuItem_CopyRoute.Text = "Копировать маршрут";
+      this.toolStripMenuItem_CopyRoute.Click += new System.EventHandler(this.toolStripMenuItem_CopyRoute_Click);
       // 
-      // button5
+      // button_Exit
       // 
-      this.button5.Location = new System.Drawing.Point(612, 615);
-      this.button5.Name = "button5";
-      this.button5.Size = new System.Drawing.Size(85, 24);
-      this.button5.TabIndex = 1;
-      this.button5.Text = "Выход";
-      this.button5.UseVisualStyleBackColor = true;
-      this.button5.Click += new System.EventHandler(this.button5_Click);
+      this.button_Exit.Location = new System.Drawing.Point(612, 615);
+      this.button_Exit.Name = "button_Exit";
+      this.button_Exit.Size = new System.Drawing.Size(85, 24);
+      this.button_Exit.TabIndex = 1;
+      this.button_Exit.Text = "Выход";
+      this.button_Exit.UseVisualStyleBackColor = true;
+      this.button_Exit.Click += new System.EventHandler(this.button_Exit_Click);
       // 
       // SoundDialog
       // 
@@ -2638,7 +2638,7 @@ namespace TransportParam_2_0
       this.BackColor = System.Drawing.Color.WhiteSmoke;
       this.ClientSize = new System.Drawing.Size(704, 642);
       this.Controls.Add(this.tabControl1);
-      this.Controls.Add(this.button5);
+      this.Controls.Add(this.button_Exit);
       this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
       this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -326,7 +326,7 @@ namespace TransportParam_2_0
             }
         }
 
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_Save_Click(object sender, EventArgs e)
         {
             SaveRoute(Program.UseMF);
         }
@@ -370,7 +370,7 @@ namespace TransportParam_2_0
             return null;
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_Delete_Click(object sender, EventArgs e)
         {
             DeleteRoute();
         }
@@ -385,7 +385,7 @@ namespace TransportParam_2_0
             return transportType;
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_Add_Click(object sender, EventArgs e)
         {
             if (changed)
             {
@@ -462,7 +462,7 @@ namespace TransportParam_2_0
         private void Auth2_CheckedChanged(object sender, EventArgs e)
         {
             changed = true;
-            button13.Enabled = true;
+            button_SaveMFRouteSettings.Enabled = true;
             button_SaveRouteSettings.Enabled = true;
             if (Auth2.Checked)
             {
@@ -478,7 +478,7 @@ namespace TransportParam_2_0
         private void Crypt2_CheckedChanged(object sender, EventArgs e)
         {
             changed = true;
-            button13.Enabled = true;
+            button_SaveMFRouteSettings.Enabled = true;
             button_SaveRouteSettings.Enabled = true;
             if (Crypt2.Checked)
             {
@@ -522,7 +522,7 @@ namespace TransportParam_2_0
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void SaveRouter_Click(object sender, EventArgs e)
         {
             SaveRouterValues();
         }
@@ -645,7 +645,7 @@ namespace TransportParam_2_0
         private void MQSType2_SelectedIndexChanged(object sender, EventArgs e)
         {
             changed = true; 
-            if (Program.UseMF) button13.Enabled = true;
+            if (Program.UseMF) button_SaveMFRouteSettings.Enabled = true;
             else button_SaveRouteSettings.Enabled = true;
             if (MQSType2.SelectedIndex == 0)
             {
@@ -666,7 +666,7 @@ namespace TransportParam_2_0
         private void SignChanged(object sender, EventArgs e)
         {
             changed = true;
-            if (Program.UseMF) button13.Enabled = true;
+            if (Program.UseMF) button_SaveMFRouteSettings.Enabled = true;
             else button_SaveRouteSettings.Enabled = true;
             if (FormatIn.Checked) SignIn.Enabled = true;
             else
@@ -685,7 +685,7 @@ namespace TransportParam_2_0
         private void ValueChanged(object sender, EventArgs e)
         {
             changed = true;
-            if (Program.UseMF) button13.Enabled = true;
+            if (Program.UseMF) button_SaveMFRouteSettings.Enabled = true;
             else button_SaveRouteSettings.Enabled = true;
         }
 
@@ -803,7 +803,7 @@ namespace TransportParam_2_0
             if (cyl.Checked) trk.Checked = false;
             else trk.Checked = true;
             changed = true;
-            button13.Enabled = true;
+            button_SaveMFRouteSettings.Enabled = true;
         }
 
         private void TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -817,7 +817,7 @@ namespace TransportParam_2_0
             if (trk.Checked) cyl.Checked = false;
             else cyl.Checked = true;
             changed = true;
-            button13.Enabled = true;
+            button_SaveMFRouteSettings.Enabled = true;
         }
     }
 }

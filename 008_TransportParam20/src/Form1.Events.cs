@@ -39,7 +39,7 @@ namespace TransportParam_2_0
             }
             changed = true;
             if (Program.UseMF)
-                button13.Enabled = true;
+                button_SaveMFRouteSettings.Enabled = true;
             else
                 button_SaveRouteSettings.Enabled = true;
         }

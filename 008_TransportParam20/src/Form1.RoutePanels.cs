@@ -537,7 +537,7 @@ namespace TransportParam_2_0
                 textBox_RouteDescription.Text = r.GetType().GetProperty("Description").GetValue(r, null).ToString();
         }
 
-        private void toolStripMenuItem6_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_CopyRoute_Click(object sender, EventArgs e)
         {
             if (changed)
             {
@@ -557,7 +557,7 @@ namespace TransportParam_2_0
             RC.Show();
         }
 
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_CopyContents_Click(object sender, EventArgs e)
         {
             if (changed)
             {
@@ -571,10 +571,10 @@ namespace TransportParam_2_0
             }
             DataGridView dgv = GetDataGrid(Program.UseMF);
             Program.buffer = GetRouteBySelection(Program.RouteName, Program.RouteType);
-            toolStripMenuItem5.Visible = true;
+            toolStripMenuItem_PasteContents.Visible = true;
         }
 
-        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_PasteContents_Click(object sender, EventArgs e)
         {
             DialogResult rslt;
             MessageBoxButtons MBB = MessageBoxButtons.YesNo;
@@ -660,7 +660,7 @@ namespace TransportParam_2_0
                     changed = false;
                     ShowData(mf);
                     if (Program.UseMF)
-                        button13.Enabled = false;
+                        button_SaveMFRouteSettings.Enabled = false;
                     else button_SaveRouteSettings.Enabled = false;
                     ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + GetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
                    

@@ -20,7 +20,7 @@ namespace TransportParam_2_0
         private Button button_DeleteRoute;
         private Button button_AddRoute;
         public DataGridView dataGridView1;
-        private Button button5;
+        private Button button_Exit;
         private GroupBox groupBox_RouterParams;
         private Label label2;
         private ComboBox RMQSType;
@@ -46,12 +46,12 @@ namespace TransportParam_2_0
         private Label label3;
         private OpenFileDialog SoundDialog;
         private ContextMenuStrip contextRoutePC;
-        private ToolStripMenuItem toolStripMenuItem1;
-        private ToolStripMenuItem toolStripMenuItem2;
-        private ToolStripMenuItem toolStripMenuItem3;
-        private ToolStripMenuItem toolStripMenuItem4;
-        private ToolStripMenuItem toolStripMenuItem5;
-        private ToolStripMenuItem toolStripMenuItem6;
+        private ToolStripMenuItem toolStripMenuItem_Delete;
+        private ToolStripMenuItem toolStripMenuItem_Add;
+        private ToolStripMenuItem toolStripMenuItem_Save;
+        private ToolStripMenuItem toolStripMenuItem_CopyContents;
+        private ToolStripMenuItem toolStripMenuItem_PasteContents;
+        private ToolStripMenuItem toolStripMenuItem_CopyRoute;
         private DataGridViewTextBoxColumn RouteName;
         private DataGridViewTextBoxColumn RouteType;
         private Panel Route0;
@@ -178,10 +178,10 @@ namespace TransportParam_2_0
         private TextBox DllName999;
         private Label label36;
         private CheckBox RemCall999;
-        private Button button13;
-        private Button button14;
-        private Button button15;
-        private Button button16;
+        private Button button_SaveMFRouteSettings;
+        private Button button_ChangeTypeOfMFRoute;
+        private Button button_DeleteMFRoute;
+        private Button button_AddMFRoute;
         public DataGridView dataGridView2;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
@@ -252,7 +252,7 @@ namespace TransportParam_2_0
         {
             AcsessMode = accMode;
             InitializeComponent();
-            this.toolStripMenuItem5.Visible = false;
+            this.toolStripMenuItem_PasteContents.Visible = false;
             SetForm(AcsessMode);
             SetPCTabControl();
           
@@ -281,7 +281,7 @@ namespace TransportParam_2_0
                 dataGridView1.Focus();
             }
             if (Program.buffer == null)
-                this.toolStripMenuItem5.Visible = false;
+                this.toolStripMenuItem_PasteContents.Visible = false;
         }
         /// <summary>
         /// Отображение данных вкладки маршрутов с z/OS
@@ -289,7 +289,7 @@ namespace TransportParam_2_0
         void SetMFTabControl()
         {
             if (Program.buffer == null)
-                this.toolStripMenuItem5.Visible = false;
+                this.toolStripMenuItem_PasteContents.Visible = false;
             Program.UseMF = true;
             regButton.Visible = false;
             dataGridView2.Rows.Clear();
@@ -313,7 +313,7 @@ namespace TransportParam_2_0
                 Program.RouteType = GetRouteType(Program.PCRouteCollection[0]);
                 dataGridView2.Rows[0].Selected = true;
                 dataGridView1_SelectionChanged(dataGridView2, EventArgs.Empty);
-                button13.Enabled = false;
+                button_SaveMFRouteSettings.Enabled = false;
             }
             dataGridView2.Focus();
         }
@@ -368,10 +368,10 @@ namespace TransportParam_2_0
                 button_ChangeTypeOfRoute.Hide();
                 button_DeleteRoute.Hide();
                 button_SaveRouteSettings.Hide();
-                button13.Hide();
-                button14.Hide();
-                button15.Hide();
-                button16.Hide();
+                button_SaveMFRouteSettings.Hide();
+                button_ChangeTypeOfMFRoute.Hide();
+                button_DeleteMFRoute.Hide();
+                button_AddMFRoute.Hide();
                 dataGridView1.Height = 570;
                 dataGridView2.Height = 570;
                 contextRoutePC.Enabled=false;
@@ -478,7 +478,7 @@ namespace TransportParam_2_0
                 ApplicationLogRecord.SendLog(1, 3897688070, "Ошибка удаления маршрута. Не удалось удалить маршрут по причине " + routeEx.Message);
             }
         }
-        private void button5_Click(object sender, EventArgs e)
+        private void button_Exit_Click(object sender, EventArgs e)
         {
             if (changed && tabControl1.SelectedIndex == 1) SaveRouterValues();   // вкладка "Маршрутизатор"
             else if (changed) SaveRoute(Program.UseMF);
@@ -689,7 +689,7 @@ namespace TransportParam_2_0
                 }
                 Program.RouteType = rt;
                 changed = false;
-                button13.Enabled = false;
+                button_SaveMFRouteSettings.Enabled = false;
                 button_SaveRouteSettings.Enabled = false;
                
             }

@@ -64,7 +64,7 @@ namespace ClientApps.Tests.TransportParam
                 t.Stop();
                 Tp.Select(f.dataGridView1, "Dir_Arch");
                 Tp.C<TextBox>(f, "Path4").Text = @"C:\unsaved";
-                Tp.C<Button>(f, "button5").PerformClick();
+                Tp.C<Button>(f, "button_Exit").PerformClick();
             };
             t.Start();
             Launch();
@@ -79,7 +79,7 @@ namespace ClientApps.Tests.TransportParam
                 t.Stop();
                 Tp.C<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 Tp.C<TextBox>(f, "RInputQueue").Text = "RQ.IN";
-                Tp.C<Button>(f, "button5").PerformClick();
+                Tp.C<Button>(f, "button_Exit").PerformClick();
             };
             t.Start();
             Launch();
@@ -249,7 +249,7 @@ namespace ClientApps.Tests.TransportParam
             Assert.Null(Tp.Route("First"));
             Assert.Equal(0, f.dataGridView1.Rows.Count);
             Tp.C<Button>(f, "button_ChangeTypeOfRoute").PerformClick();   // пустой список: без исключений и диалогов
-            typeof(Form1).GetMethod("toolStripMenuItem6_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+            typeof(Form1).GetMethod("toolStripMenuItem_CopyRoute_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is SetRoute);
             Assert.Contains("Маршрут с именем First создан", Tp.Log);
             Assert.Contains("Тип маршрута First изменен", Tp.Log);
@@ -265,23 +265,23 @@ namespace ClientApps.Tests.TransportParam
             Form1 f = Tp.Open();
             var items = (ContextMenuStrip)typeof(Form1).GetField("contextRoutePC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
             Tp.Select(f.dataGridView1, "File_In");
-            items.Items["toolStripMenuItem6"].PerformClick();
+            items.Items["toolStripMenuItem_CopyRoute"].PerformClick();
             Tp.SetRoute("File_Copy", null);
             Assert.Equal(@"C:\in\a.dat", Tp.Value("File_Copy", "Path"));
             Assert.Equal(0, Tp.Value("File_Copy", "TransferType"));
             Assert.Equal(14, f.dataGridView1.Rows.Count);
 
             Tp.Select(f.dataGridView1, "Dir_Arch");
-            items.Items["toolStripMenuItem4"].PerformClick();
+            items.Items["toolStripMenuItem_CopyContents"].PerformClick();
             Tp.Select(f.dataGridView1, "Ext");
-            items.Items["toolStripMenuItem5"].PerformClick();
+            items.Items["toolStripMenuItem_PasteContents"].PerformClick();
             Assert.Contains("не совпадают", a.All);
             Tp.Select(f.dataGridView1, "File_Copy");
             Tp.C<TextBox>(f, "Path0").Text = @"E:\copied";
             Save(f);
-            items.Items["toolStripMenuItem4"].PerformClick();
+            items.Items["toolStripMenuItem_CopyContents"].PerformClick();
             Tp.Select(f.dataGridView1, "File_In");
-            items.Items["toolStripMenuItem5"].PerformClick();
+            items.Items["toolStripMenuItem_PasteContents"].PerformClick();
             Assert.Equal(@"E:\copied", Tp.Value("File_In", "Path"));
             Assert.Contains("Создан дубликат маршрута", Tp.Log);
             f.Close();
@@ -369,21 +369,21 @@ namespace ClientApps.Tests.TransportParam
             Application.DoEvents();
             Assert.True(Program.UseMF);
             string table = Path.Combine(Tp.Basic, "Remote_RouteTable", "TBROUTER");
-            Tp.C<Button>(f, "button16").PerformClick();
+            Tp.C<Button>(f, "button_AddMFRoute").PerformClick();
             Tp.SetRoute("DIRA", "4");
             Assert.True(File.Exists(Path.Combine(table, "DIRA")));
             Tp.Select(f.dataGridView2, "DIRA");
             Assert.True(Tp.C<Panel>(f, "Route4").Visible, a.All);
             Tp.C<TextBox>(f, "Path4").Text = "MF.PATH";
             Tp.C<TextBox>(f, "WaitInterval4").Text = "9";
-            Tp.C<Button>(f, "button13").PerformClick();
+            Tp.C<Button>(f, "button_SaveMFRouteSettings").PerformClick();
             Assert.Contains("Изменен маршрут с именем DIRA", Tp.Log);
             Program.RemM = new RemoteManager();
             Assert.True(Program.RemM.SetConnection(""));
             var route = (PCDirTP)Program.RemM.GetMFRoute("DIRA");
             Assert.Equal("MF.PATH", route.Path.TrimEnd('\0'));
             Assert.Equal(9, route.WaitInterval);
-            Tp.C<Button>(f, "button16").PerformClick();
+            Tp.C<Button>(f, "button_AddMFRoute").PerformClick();
             Tp.SetRoute("MQB", "2");
             Assert.Equal(new[] { "DIRA", "MQB" }, Program.RemM.ExtractMFRoutes());
             tabs.SelectedIndex = 0;
@@ -393,19 +393,19 @@ namespace ClientApps.Tests.TransportParam
             Assert.True(Tp.C<Panel>(f, "Route2").Visible);
             Tp.Select(f.dataGridView2, "DIRA");
 
-            Tp.C<Button>(f, "button14").PerformClick();
+            Tp.C<Button>(f, "button_ChangeTypeOfMFRoute").PerformClick();
             Tp.SetRoute(null, "2058");
             Assert.IsType<PCAuthTP>(Program.RemM.GetMFRoute("DIRA"));
-            Tp.C<Button>(f, "button15").PerformClick();
+            Tp.C<Button>(f, "button_DeleteMFRoute").PerformClick();
             Assert.False(File.Exists(Path.Combine(table, "DIRA")));
             Assert.DoesNotContain("Ошибка чтения маршрута", a.All);
             Assert.Equal("MQB", Tp.C<GroupBox>(f, "groupBox1").Text);
             Assert.True(Tp.C<Panel>(f, "Route2").Visible);
-            Tp.C<Button>(f, "button16").PerformClick();
+            Tp.C<Button>(f, "button_AddMFRoute").PerformClick();
             Tp.SetRoute("REG3", "3");
             Tp.Select(f.dataGridView2, "REG3");
             Tp.C<TextBox>(f, "Path3").Text = "MF.REG";
-            Tp.C<Button>(f, "button13").PerformClick();
+            Tp.C<Button>(f, "button_SaveMFRouteSettings").PerformClick();
             Assert.Contains("Изменен маршрут с именем REG3", Tp.Log);
             Assert.Equal("MF.REG", ((PCUndefTP)Program.RemM.GetMFRoute("REG3")).Path.TrimEnd('\0'));
             // 2064: имена схемы, подсистемы и плана - в EBCDIC на ЦВК и обратно
