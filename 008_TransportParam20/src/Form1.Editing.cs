@@ -361,7 +361,6 @@ namespace TransportParam_2_0
             {
                 string n = route.GetType().GetProperty("Name").GetValue(route, null).ToString();
                 string name1 = n.Substring(n.LastIndexOf("\\") + 1);
-                Object at = route.GetType().GetCustomAttributes(false)[0].GetType().GetField("routeType").GetValue(route.GetType().GetCustomAttributes(false)[0]);
                 if (name1.Equals(name, StringComparison.OrdinalIgnoreCase))
                 {
                     return route;

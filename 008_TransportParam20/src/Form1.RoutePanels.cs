@@ -14,10 +14,9 @@ namespace TransportParam_2_0
     {
         private string GetRouteDescription(int routetype)
         {
-            object cur, att;
-            foreach (var item in TPConstants.RouteTemplates)
+            object att;
+            foreach (var cur in TPConstants.RouteTemplates)
             {
-                cur = item;
                 att = cur.GetType().GetCustomAttributes(false)[0];
                 if (Convert.ToInt32(att.GetType().GetField("routeType").GetValue(att)) == routetype)
                     return cur.GetType().GetProperty("Description").GetValue(cur, null).ToString();
@@ -232,16 +231,14 @@ namespace TransportParam_2_0
             li.Add(FormatOut);
             li.Add(SignIn);
             li.Add(SignOut);
-            List<CheckBox> li1 = li;
             string[] routes;
-            int count = 0;
             try
             {
-                SetOptionsCheckbox(Convert.ToInt32(r.GetType().GetProperty("Options").GetValue(r, null)), count, li1);
+                SetOptionsCheckbox(Convert.ToInt32(r.GetType().GetProperty("Options").GetValue(r, null)), 0, li);
             }
             catch (NullReferenceException)
             {
-                SetOptionsCheckbox(0x0F, count, li1);
+                SetOptionsCheckbox(0x0F, 0, li);
             }
             ArchiveIn.Items.Clear();
             ArchiveOut.Items.Clear();
@@ -440,7 +437,7 @@ namespace TransportParam_2_0
         {
             try
             {
-                Transport2.SelectedIndex = (int)val[0];
+                Transport2.SelectedIndex = val[0];
                 switch (val[3])
                 {
                     case 128:
@@ -569,7 +566,6 @@ namespace TransportParam_2_0
                     ShowData(Program.UseMF);
                 }
             }
-            DataGridView dgv = GetDataGrid(Program.UseMF);
             Program.buffer = GetRouteBySelection(Program.RouteName, Program.RouteType);
             toolStripMenuItem_PasteContents.Visible = true;
         }
@@ -596,8 +592,6 @@ namespace TransportParam_2_0
                 }
                 if (GetRouteType(cur) == GetRouteType(Program.buffer))
                 {
-                    PropertyInfo[] pcLocal = cur.GetType().GetProperties();
-                    PropertyInfo[] pcServer = Program.buffer.GetType().GetProperties();
                     foreach (var item in cur.GetType().GetProperties())
                     {
                         if (!item.Name.Equals("Name"))//именно property

@@ -178,7 +178,7 @@ namespace TransportParam_2_0
 
             unsafe
             {
-                string r = Marshal.PtrToStringAnsi((IntPtr)refResult);
+                string r = Marshal.PtrToStringAnsi(refResult);
                 if (!Regex.IsMatch(r, "^[a-zA-Z0-9]+$", RegexOptions.IgnoreCase)) return null;
 
                 int bi = 0, ci = -1;
@@ -233,7 +233,7 @@ namespace TransportParam_2_0
             // Если ранее не было зафиксировано ошибок и сам code equals 0 то возвращаем пустой объект
             if (result == 0) return new PCUndefTP("EMPTY");
 
-            object structure = Marshal.PtrToStructure((IntPtr)refResult, typeof(MFRoute));
+            object structure = Marshal.PtrToStructure(refResult, typeof(MFRoute));
             int Type = GetInteger(((MFRoute)structure).TrType);
             result = PathConvert(refResult + Marshal.SizeOf(typeof(MFRoute)), Table1025to1251);
             if (result < 0 && !Convert.ToString(result, 16).Equals("e80300f0"))
@@ -255,7 +255,7 @@ namespace TransportParam_2_0
                 case 0:
                     {
                         UndefTransParamMF buf = 
-                            (UndefTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(UndefTransParamMF));
+                            (UndefTransParamMF)Marshal.PtrToStructure(refResult, typeof(UndefTransParamMF));
                         PCUndefTP r = new PCUndefTP(
                             name, new string(buf.path), GetInteger(buf.GeneralInfo.RemCll));
                         Program.RouteType = Type;
@@ -265,7 +265,7 @@ namespace TransportParam_2_0
                 #region File
                 case 1:
                     {
-                        CommTransParamMF buf = (CommTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(CommTransParamMF));
+                        CommTransParamMF buf = (CommTransParamMF)Marshal.PtrToStructure(refResult, typeof(CommTransParamMF));
 
                         PCCommTP r = new PCCommTP(
                             name, new string(buf.subpath),GetInteger( buf.GeneralInfo.RemCll), new string(buf.recfm),
@@ -278,7 +278,7 @@ namespace TransportParam_2_0
                 #region MQ
                 case 2:
                     {
-                        MQTransParamMF buf = (MQTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(MQTransParamMF));
+                        MQTransParamMF buf = (MQTransParamMF)Marshal.PtrToStructure(refResult, typeof(MQTransParamMF));
                         PCMQTransParam r = new PCMQTransParam(name, new string(buf.SubPath),
                             GetInteger(buf.GeneralInfo.RemCll), buf.MQS_Type, new string(buf.QMName),
                             new string(buf.PQName), new string(buf.GQName), new string(buf.Format),
@@ -291,7 +291,7 @@ namespace TransportParam_2_0
                 #region Local File
                 case 3:
                     {
-                        UndefTransParamMF buf = (UndefTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(UndefTransParamMF));
+                        UndefTransParamMF buf = (UndefTransParamMF)Marshal.PtrToStructure(refResult, typeof(UndefTransParamMF));
                         PCRegTP r = new PCRegTP(   // тип 3, как при записи (GetPointerToRoute): иначе маршрут не найти для сохранения
                             name, new string(buf.path), GetInteger(buf.GeneralInfo.RemCll), "");
                         Program.RouteType = Type;
@@ -301,7 +301,7 @@ namespace TransportParam_2_0
                 #region Directory
                 case 4:
                     {
-                        DirTransParamMF buf = (DirTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(DirTransParamMF));
+                        DirTransParamMF buf = (DirTransParamMF)Marshal.PtrToStructure(refResult, typeof(DirTransParamMF));
                         PCDirTP r = new PCDirTP(name,
                                                 new string(buf.Path), GetInteger(buf.GeneralInfo.RemCll), GetInteger(buf.WaitInterval));
                         Program.RouteType = Type;
@@ -311,7 +311,7 @@ namespace TransportParam_2_0
                 #region Dataset (File in MF)
                 case 5:
                     {
-                        DatasetTransParamMF buf = (DatasetTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(DatasetTransParamMF));
+                        DatasetTransParamMF buf = (DatasetTransParamMF)Marshal.PtrToStructure(refResult, typeof(DatasetTransParamMF));
                         MFDatasetTP r = new MFDatasetTP(name, "", GetInteger(buf.GeneralInfo.RemCll), new string(buf.recfm), GetShort(buf.lrecl), GetShort(buf.blksize), new string(buf.volser), buf.alcunit, GetInteger(buf.primaryUnitCount), GetInteger(buf.secondaryUnitCount), new string(buf.addparams), new string(buf.datasetName));
                         Program.RouteType = Type;
                         return r;
@@ -320,7 +320,7 @@ namespace TransportParam_2_0
                 #region Extern
                 case 2058:
                     {
-                        ExternTransParamMF buf = (ExternTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(ExternTransParamMF));
+                        ExternTransParamMF buf = (ExternTransParamMF)Marshal.PtrToStructure(refResult, typeof(ExternTransParamMF));
                         PCAuthTP r = new PCAuthTP(name, new string(buf.path), GetInteger(buf.GeneralInfo.RemCll), new string(buf.dllname));
                         Program.RouteType = Type;
                         return r;
@@ -332,7 +332,7 @@ namespace TransportParam_2_0
                         // имена перекодируются на месте, в байтах записи (ANSI под Mono - UTF-8, EBCDIC через строку не проходит)
                         foreach (string f in new[] { "schemaName", "subsysName", "planName" })
                             PathConvert(refResult + (int)Marshal.OffsetOf(typeof(KeyDBTransParamMF), f), Table1025to1251);
-                        KeyDBTransParamMF buf = (KeyDBTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(KeyDBTransParamMF));
+                        KeyDBTransParamMF buf = (KeyDBTransParamMF)Marshal.PtrToStructure(refResult, typeof(KeyDBTransParamMF));
                         //обертки для функций выше нужны для преобразования char массива в string
                         MFKeyDBP r = new MFKeyDBP(name, "", GetInteger(buf.GeneralInfo.RemCll), new string(buf.dllName), new string(buf.schemaName), new string(buf.subsysName), new string(buf.planName));
                         Program.RouteType = Type;
@@ -341,7 +341,7 @@ namespace TransportParam_2_0
                 #endregion
                 default:
                     {
-                        ExternTransParamMF buf = (ExternTransParamMF)Marshal.PtrToStructure((IntPtr)refResult, typeof(ExternTransParamMF));
+                        ExternTransParamMF buf = (ExternTransParamMF)Marshal.PtrToStructure(refResult, typeof(ExternTransParamMF));
                         PCUnknownTP r = new PCUnknownTP(name, new string(buf.path), GetInteger(buf.GeneralInfo.RemCll), new string(buf.dllname), GetInteger(buf.GeneralInfo.TrType));
                         Program.RouteType = Type;
                         return r;
@@ -375,7 +375,7 @@ namespace TransportParam_2_0
 
         int Get_Qualify_Set(string name, out IntPtr ref_newpath)
         {
-            string q = "DD:TBROUTER(" + name + ")";
+            string q = TPConstants.DDTBROUTER + "(" + name + ")";
             IntPtr new_path = Marshal.StringToCoTaskMemAnsi(q);
             string newpath1 = "";
             IntPtr ref_Respath = Marshal.StringToCoTaskMemAnsi(newpath1);

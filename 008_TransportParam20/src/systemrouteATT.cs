@@ -1,7 +1,7 @@
 namespace TransportParam_2_0
 {
     /// <summary>
-    /// Основа классов описания транспортных параметров (Transport.cs)
+    /// Основа классов описания транспортных параметров
     /// </summary>
     abstract class systemrouteATT
     {
