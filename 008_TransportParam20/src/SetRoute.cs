@@ -16,12 +16,12 @@ namespace TransportParam_2_0
         Form1 parentForm;
         private int position;
         private Label label1;
-        private TextBox textBox1;
+        private TextBox RouteNameText;
         private ComboBox RouteTypeChoice;
         private TextBox RouteTypeText;
         private Label label2;
-        private Button button1;
-        private Button button2;
+        private Button BackButton;
+        private Button OkButton;
         public bool RetCode
         {
             get { return retcode; }
@@ -47,7 +47,7 @@ namespace TransportParam_2_0
                 {
                     RouteTypeChoice.Items.Add(s);
                 }
-                textBox1.MaxLength = 8;
+                RouteNameText.MaxLength = 8;
             }
             else
             {
@@ -60,18 +60,18 @@ namespace TransportParam_2_0
             {
                 case 1:
                     //Переименование маршрута
-                    textBox1.ReadOnly = true;
-                    textBox1.Text = Program.RouteName;
+                    RouteNameText.ReadOnly = true;
+                    RouteNameText.Text = Program.RouteName;
                     RouteTypeText.Text = Program.RouteType.ToString();
                     break;
                 case 0:
                     //Создание маршрута
                     RouteTypeChoice.SelectedItem = RouteTypeChoice.Items[2];
-                    button2.Enabled = false;
+                    OkButton.Enabled = false;
                     break;
                 default:
                     //Создание дубля
-                    textBox1.Text = Program.RouteName;
+                    RouteNameText.Text = Program.RouteName;
                     RouteTypeText.Text = Program.RouteType.ToString();
                     RouteTypeChoice.Enabled = false;
                     RouteTypeText.Enabled = false;
@@ -86,12 +86,12 @@ namespace TransportParam_2_0
                 RouteTypeText.Text = RouteTypeChoice.SelectedItem.ToString().Substring(0, RouteTypeChoice.SelectedItem.ToString().IndexOf(' '));
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void BackButton_Click(object sender, EventArgs e)
         {
             Close();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void OkButton_Click(object sender, EventArgs e)
         {
             DataGridView dgw;
             if (mf) dgw = parentForm.dataGridView2; else dgw = parentForm.dataGridView1;
@@ -109,20 +109,20 @@ namespace TransportParam_2_0
                        && Convert.ToInt32(RouteTypeText.Text) <= 15 && !mf)
                             throw te;
                         object newType = CreateNewRoute(Convert.ToInt32(RouteTypeText.Text), 
-                            textBox1.Text, RouteTypeText.Text);
+                            RouteNameText.Text, RouteTypeText.Text);
                         Program.RouteType = Convert.ToInt32(RouteTypeText.Text);
                         if (mf)
-                            Program.RemM.SendToMF(newType, textBox1.Text, true);
+                            Program.RemM.SendToMF(newType, RouteNameText.Text, true);
                         else
                         {
-                            Program.rM.DelRouteFromReg(textBox1.Text, mf);
-                            Program.rM.WriteRouteToRegistry(textBox1.Text, newType, true, mf);
+                            Program.rM.DelRouteFromReg(RouteNameText.Text, mf);
+                            Program.rM.WriteRouteToRegistry(RouteNameText.Text, newType, true, mf);
                         }
                         dgw.Rows[position].Cells[1].Value = RouteTypeText.Text;
                         Program.PCRouteCollection[position] = newType;
                         Program.RouteType = Convert.ToInt32(RouteTypeText.Text);
                         this.parentForm.ShowData(mf);
-                        ApplicationLogRecord.SendLog(0, 2, "Тип маршрута " + textBox1.Text + " изменен");
+                        ApplicationLogRecord.SendLog(0, 2, "Тип маршрута " + RouteNameText.Text + " изменен");
                     }
                     catch (Exception ex)
                     {
@@ -134,8 +134,8 @@ namespace TransportParam_2_0
                             else
                             {
                                 ApplicationLogRecord.ShowErrorMessage(1, 0xE52DD493, "Ошибка изменения типа",
-                                    "Невозможно изменить тип маршрута " + textBox1.Text + " так как " + ex.Message);
-                                ApplicationLogRecord.SendLog(1, 0xE52DD493, "Невозможно изменить тип маршрута " + textBox1.Text + 
+                                    "Невозможно изменить тип маршрута " + RouteNameText.Text + " так как " + ex.Message);
+                                ApplicationLogRecord.SendLog(1, 0xE52DD493, "Невозможно изменить тип маршрута " + RouteNameText.Text + 
                                     " так как " + ex.Message);
                             }
                     }
@@ -153,26 +153,26 @@ namespace TransportParam_2_0
                         throw te;
                     foreach (PCUndefTP s in Program.PCRouteCollection)
                     {
-                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1), StringComparison.OrdinalIgnoreCase))
+                        if (this.RouteNameText.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1), StringComparison.OrdinalIgnoreCase))
                             throw eq;
                     }
                     object newRoute = CreateNewRoute(Convert.ToInt32(RouteTypeText.Text), 
-                        textBox1.Text, RouteTypeText.Text);
+                        RouteNameText.Text, RouteTypeText.Text);
                     if (mf)
                     {
                         Program.RouteType = Convert.ToInt32(RouteTypeText.Text); 
-                        Program.RemM.SendToMF(newRoute, textBox1.Text, true);
+                        Program.RemM.SendToMF(newRoute, RouteNameText.Text, true);
                     }
                     else
-                        Program.rM.WriteRouteToRegistry(textBox1.Text, newRoute, true, mf);
-                    ApplicationLogRecord.SendLog(0, 3, "Маршрут с именем " + textBox1.Text + " создан");
+                        Program.rM.WriteRouteToRegistry(RouteNameText.Text, newRoute, true, mf);
+                    ApplicationLogRecord.SendLog(0, 3, "Маршрут с именем " + RouteNameText.Text + " создан");
                     Program.PCRouteCollection.Insert(position + 1, newRoute);
-                    Object[] row = { textBox1.Text, RouteTypeText.Text };
+                    Object[] row = { RouteNameText.Text, RouteTypeText.Text };
                     dgw.Rows.Insert(position + 1, row);
                     dgw.Sort(dgw.Columns[0], ListSortDirection.Ascending);
                     foreach (DataGridViewRow dr in dgw.Rows)
                     {
-                        if (dr.Cells[0].Value.ToString().Equals(textBox1.Text))
+                        if (dr.Cells[0].Value.ToString().Equals(RouteNameText.Text))
                         {
                             Program.RouteType = Convert.ToInt32(RouteTypeText.Text);
                             dgw.ClearSelection();   // Mono не снимает выделение прежней строки (MultiSelect = false)
@@ -208,34 +208,34 @@ namespace TransportParam_2_0
                 {
                     foreach (PCUndefTP s in Program.PCRouteCollection)
                     {
-                        if (this.textBox1.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1), StringComparison.OrdinalIgnoreCase))
+                        if (this.RouteNameText.Text.Equals(s.Name.Substring(s.Name.LastIndexOf("\\") + 1), StringComparison.OrdinalIgnoreCase))
                             throw eq;
                     }
                     String oldName = dgw.SelectedRows[0].Cells[0].Value.ToString();
                     Program.buffer = parentForm.GetRouteBySelection(Program.RouteName, Program.RouteType);
                     object newRouteDup = CreateNewRoute(Convert.ToInt32(RouteTypeText.Text), 
-                        textBox1.Text, RouteTypeText.Text);
+                        RouteNameText.Text, RouteTypeText.Text);
                     PropertyInfo[] properties = Program.buffer.GetType().GetProperties();
                     foreach (PropertyInfo pi in properties)
                     {
                         newRouteDup.GetType().GetProperty(pi.Name).SetValue(newRouteDup, pi.GetValue(Program.buffer, null), null);
                     }
-                    newRouteDup.GetType().GetProperty("Name").SetValue(newRouteDup, textBox1.Text, null);
+                    newRouteDup.GetType().GetProperty("Name").SetValue(newRouteDup, RouteNameText.Text, null);
                     if (mf)
                     {
                         if (newRouteDup.GetType().Equals(typeof(PCUnknownTP)))
                             Program.RouteType = Convert.ToInt32(RouteTypeText.Text); 
-                        Program.RemM.SendToMF(newRouteDup, textBox1.Text, true);
+                        Program.RemM.SendToMF(newRouteDup, RouteNameText.Text, true);
                     }
                     else
-                        Program.rM.WriteRouteToRegistry(textBox1.Text, newRouteDup, true, mf);
+                        Program.rM.WriteRouteToRegistry(RouteNameText.Text, newRouteDup, true, mf);
                     Program.PCRouteCollection.Insert(position + 1, newRouteDup);
-                    Object[] row = { textBox1.Text, RouteTypeText.Text };
+                    Object[] row = { RouteNameText.Text, RouteTypeText.Text };
                     dgw.Rows.Insert(position+1, row);
                     dgw.Sort(dgw.Columns[0], ListSortDirection.Ascending);
                     foreach (DataGridViewRow dr in dgw.Rows)
                     {
-                        if (dr.Cells[0].Value.ToString().Equals(textBox1.Text))
+                        if (dr.Cells[0].Value.ToString().Equals(RouteNameText.Text))
                         {
                             Program.RouteType = Convert.ToInt32(RouteTypeText.Text);
                             dgw.ClearSelection();   // Mono не снимает выделение прежней строки (MultiSelect = false)
@@ -245,7 +245,7 @@ namespace TransportParam_2_0
                         }
                     }
                     Program.buffer = null;
-                    ApplicationLogRecord.SendLog(0, 5, "Создан дубликат маршрута " + oldName + " с именем " + textBox1.Text);
+                    ApplicationLogRecord.SendLog(0, 5, "Создан дубликат маршрута " + oldName + " с именем " + RouteNameText.Text);
                 }
                 catch (Exception ex)
                 {
@@ -254,8 +254,8 @@ namespace TransportParam_2_0
                     else
                     {
                         ApplicationLogRecord.ShowErrorMessage(1, 0xE52DD495, "Ошибка создания маршрута",
-                            "Не удалось создать дубликат маршрута " + textBox1.Text);
-                        ApplicationLogRecord.SendLog(1, 0xE52DD495, "Не удалось создать дубликат маршрута " + textBox1.Text);
+                            "Не удалось создать дубликат маршрута " + RouteNameText.Text);
+                        ApplicationLogRecord.SendLog(1, 0xE52DD495, "Не удалось создать дубликат маршрута " + RouteNameText.Text);
                     }
                 }                
 
@@ -311,9 +311,9 @@ namespace TransportParam_2_0
         {
             bool flag1 = false;
             if (RouteTypeText.Text.Equals(""))
-                button2.Enabled = false;
+                OkButton.Enabled = false;
             else
-                textBox1_TextChanged(sender, e);   // ОК - только с допустимым именем
+                RouteNameText_TextChanged(sender, e);   // ОК - только с допустимым именем
 
             try
             {
@@ -336,13 +336,13 @@ namespace TransportParam_2_0
             
         }
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void RouteNameText_TextChanged(object sender, EventArgs e)
         {
             String regexpCheckMF = @"(^\d+)|([^0-9a-zA-Z]+)";
-            if (textBox1.Text == "" || (new Regex(regexpCheckMF).IsMatch(textBox1.Text) && mf))
-                button2.Enabled = false;
+            if (RouteNameText.Text == "" || (new Regex(regexpCheckMF).IsMatch(RouteNameText.Text) && mf))
+                OkButton.Enabled = false;
             else
-                button2.Enabled = true;
+                OkButton.Enabled = true;
         }
 
         private void TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -365,12 +365,12 @@ namespace TransportParam_2_0
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SetRoute));
             this.label1 = new System.Windows.Forms.Label();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.RouteNameText = new System.Windows.Forms.TextBox();
             this.RouteTypeChoice = new System.Windows.Forms.ComboBox();
             this.RouteTypeText = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.BackButton = new System.Windows.Forms.Button();
+            this.OkButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // label1
@@ -382,13 +382,13 @@ namespace TransportParam_2_0
             this.label1.TabIndex = 0;
             this.label1.Text = "Имя";
             // 
-            // textBox1
+            // RouteNameText
             // 
-            this.textBox1.Location = new System.Drawing.Point(60, 7);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(374, 20);
-            this.textBox1.TabIndex = 1;
-            this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.RouteNameText.Location = new System.Drawing.Point(60, 7);
+            this.RouteNameText.Name = "RouteNameText";
+            this.RouteNameText.Size = new System.Drawing.Size(374, 20);
+            this.RouteNameText.TabIndex = 1;
+            this.RouteNameText.TextChanged += new System.EventHandler(this.RouteNameText_TextChanged);
             // 
             // RouteTypeChoice
             // 
@@ -418,40 +418,40 @@ namespace TransportParam_2_0
             this.label2.TabIndex = 4;
             this.label2.Text = "Тип";
             // 
-            // button1
+            // BackButton
             // 
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.Location = new System.Drawing.Point(343, 78);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(89, 24);
-            this.button1.TabIndex = 5;
-            this.button1.Text = "Назад";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BackButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.BackButton.Location = new System.Drawing.Point(343, 78);
+            this.BackButton.Name = "BackButton";
+            this.BackButton.Size = new System.Drawing.Size(89, 24);
+            this.BackButton.TabIndex = 5;
+            this.BackButton.Text = "Назад";
+            this.BackButton.UseVisualStyleBackColor = true;
+            this.BackButton.Click += new System.EventHandler(this.BackButton_Click);
             // 
-            // button2
+            // OkButton
             // 
-            this.button2.Location = new System.Drawing.Point(249, 78);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(88, 23);
-            this.button2.TabIndex = 6;
-            this.button2.Text = "ОК";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.OkButton.Location = new System.Drawing.Point(249, 78);
+            this.OkButton.Name = "OkButton";
+            this.OkButton.Size = new System.Drawing.Size(88, 23);
+            this.OkButton.TabIndex = 6;
+            this.OkButton.Text = "ОК";
+            this.OkButton.UseVisualStyleBackColor = true;
+            this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
             // 
             // SetRoute
             // 
-            this.AcceptButton = this.button2;
+            this.AcceptButton = this.OkButton;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.button1;
+            this.CancelButton = this.BackButton;
             this.ClientSize = new System.Drawing.Size(444, 114);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.OkButton);
+            this.Controls.Add(this.BackButton);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.RouteTypeText);
             this.Controls.Add(this.RouteTypeChoice);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.RouteNameText);
             this.Controls.Add(this.label1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "SetRoute";

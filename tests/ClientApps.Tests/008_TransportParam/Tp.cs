@@ -105,9 +105,9 @@ namespace ClientApps.Tests.TransportParam
         public static void SetRoute(string name, string type)
         {
             Form d = Application.OpenForms.Cast<Form>().Last(x => x is SetRoute);
-            if (name != null) C<TextBox>(d, "textBox1").Text = name;
+            if (name != null) C<TextBox>(d, "RouteNameText").Text = name;
             if (type != null) C<TextBox>(d, "RouteTypeText").Text = type;
-            C<Button>(d, "button2").PerformClick();
+            C<Button>(d, "OkButton").PerformClick();
             Application.DoEvents();
         }
 

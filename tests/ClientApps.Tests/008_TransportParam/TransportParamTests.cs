@@ -217,7 +217,7 @@ namespace ClientApps.Tests.TransportParam
             Tp.C<Button>(f, "button_AddRoute").PerformClick();
             Form d = Application.OpenForms.Cast<Form>().Last(x => x is SetRoute);
             Tp.C<TextBox>(d, "RouteTypeText").Text = "4";
-            Assert.False(Tp.C<Button>(d, "button2").Enabled);   // без имени ОК недоступна
+            Assert.False(Tp.C<Button>(d, "OkButton").Enabled);   // без имени ОК недоступна
             Tp.SetRoute("First", null);
             Assert.Equal(4, Tp.Value("First", "TransferType"));
             Assert.Equal("Чтение/запись файлов в каталог", Tp.Route("First").GetValue(null));
