@@ -92,11 +92,11 @@ namespace TransportParam_2_0
       this.label25 = new System.Windows.Forms.Label();
       this.Route2053 = new System.Windows.Forms.Panel();
       this.panel1 = new System.Windows.Forms.Panel();
-      this.button11 = new System.Windows.Forms.Button();
-      this.button10 = new System.Windows.Forms.Button();
-      this.button9 = new System.Windows.Forms.Button();
-      this.button8 = new System.Windows.Forms.Button();
-      this.button7 = new System.Windows.Forms.Button();
+      this.button_ErrorSound = new System.Windows.Forms.Button();
+      this.button_WarningSound = new System.Windows.Forms.Button();
+      this.button_NotificationSound = new System.Windows.Forms.Button();
+      this.button_StopSound = new System.Windows.Forms.Button();
+      this.button_StartSound = new System.Windows.Forms.Button();
       this.ErrorSound = new System.Windows.Forms.TextBox();
       this.WarningSound = new System.Windows.Forms.TextBox();
       this.NotificationSound = new System.Windows.Forms.TextBox();
@@ -1168,11 +1168,11 @@ namespace TransportParam_2_0
       // 
       // panel1
       // 
-      this.panel1.Controls.Add(this.button11);
-      this.panel1.Controls.Add(this.button10);
-      this.panel1.Controls.Add(this.button9);
-      this.panel1.Controls.Add(this.button8);
-      this.panel1.Controls.Add(this.button7);
+      this.panel1.Controls.Add(this.button_ErrorSound);
+      this.panel1.Controls.Add(this.button_WarningSound);
+      this.panel1.Controls.Add(this.button_NotificationSound);
+      this.panel1.Controls.Add(this.button_StopSound);
+      this.panel1.Controls.Add(this.button_StartSound);
       this.panel1.Controls.Add(this.ErrorSound);
       this.panel1.Controls.Add(this.WarningSound);
       this.panel1.Controls.Add(this.NotificationSound);
@@ -1188,55 +1188,55 @@ namespace TransportParam_2_0
       this.panel1.Size = new System.Drawing.Size(370, 145);
       this.panel1.TabIndex = 8;
       // 
-      // button11
+      // button_ErrorSound
       // 
-      this.button11.Location = new System.Drawing.Point(325, 113);
-      this.button11.Name = "button11";
-      this.button11.Size = new System.Drawing.Size(41, 23);
-      this.button11.TabIndex = 14;
-      this.button11.Text = "...";
-      this.button11.UseVisualStyleBackColor = true;
-      this.button11.Click += new System.EventHandler(this.button11_Click);
+      this.button_ErrorSound.Location = new System.Drawing.Point(325, 113);
+      this.button_ErrorSound.Name = "button_ErrorSound";
+      this.button_ErrorSound.Size = new System.Drawing.Size(41, 23);
+      this.button_ErrorSound.TabIndex = 14;
+      this.button_ErrorSound.Text = "...";
+      this.button_ErrorSound.UseVisualStyleBackColor = true;
+      this.button_ErrorSound.Click += new System.EventHandler(this.button_ErrorSound_Click);
       // 
-      // button10
+      // button_WarningSound
       // 
-      this.button10.Location = new System.Drawing.Point(325, 85);
-      this.button10.Name = "button10";
-      this.button10.Size = new System.Drawing.Size(41, 23);
-      this.button10.TabIndex = 13;
-      this.button10.Text = "...";
-      this.button10.UseVisualStyleBackColor = true;
-      this.button10.Click += new System.EventHandler(this.button10_Click);
+      this.button_WarningSound.Location = new System.Drawing.Point(325, 85);
+      this.button_WarningSound.Name = "button_WarningSound";
+      this.button_WarningSound.Size = new System.Drawing.Size(41, 23);
+      this.button_WarningSound.TabIndex = 13;
+      this.button_WarningSound.Text = "...";
+      this.button_WarningSound.UseVisualStyleBackColor = true;
+      this.button_WarningSound.Click += new System.EventHandler(this.button_WarningSound_Click);
       // 
-      // button9
+      // button_NotificationSound
       // 
-      this.button9.Location = new System.Drawing.Point(325, 58);
-      this.button9.Name = "button9";
-      this.button9.Size = new System.Drawing.Size(41, 23);
-      this.button9.TabIndex = 12;
-      this.button9.Text = "...";
-      this.button9.UseVisualStyleBackColor = true;
-      this.button9.Click += new System.EventHandler(this.button9_Click);
+      this.button_NotificationSound.Location = new System.Drawing.Point(325, 58);
+      this.button_NotificationSound.Name = "button_NotificationSound";
+      this.button_NotificationSound.Size = new System.Drawing.Size(41, 23);
+      this.button_NotificationSound.TabIndex = 12;
+      this.button_NotificationSound.Text = "...";
+      this.button_NotificationSound.UseVisualStyleBackColor = true;
+      this.button_NotificationSound.Click += new System.EventHandler(this.button_NotificationSound_Click);
       // 
-      // button8
+      // button_StopSound
       // 
-      this.button8.Location = new System.Drawing.Point(325, 31);
-      this.button8.Name = "button8";
-      this.button8.Size = new System.Drawing.Size(41, 23);
-      this.button8.TabIndex = 11;
-      this.button8.Text = "...";
-      this.button8.UseVisualStyleBackColor = true;
-      this.button8.Click += new System.EventHandler(this.button8_Click);
+      this.button_StopSound.Location = new System.Drawing.Point(325, 31);
+      this.button_StopSound.Name = "button_StopSound";
+      this.button_StopSound.Size = new System.Drawing.Size(41, 23);
+      this.button_StopSound.TabIndex = 11;
+      this.button_StopSound.Text = "...";
+      this.button_StopSound.UseVisualStyleBackColor = true;
+      this.button_StopSound.Click += new System.EventHandler(this.button_StopSound_Click);
       // 
-      // button7
+      // button_StartSound
       // 
-      this.button7.Location = new System.Drawing.Point(325, 6);
-      this.button7.Name = "button7";
-      this.button7.Size = new System.Drawing.Size(41, 23);
-      this.button7.TabIndex = 10;
-      this.button7.Text = "...";
-      this.button7.UseVisualStyleBackColor = true;
-      this.button7.Click += new System.EventHandler(this.button7_Click);
+      this.button_StartSound.Location = new System.Drawing.Point(325, 6);
+      this.button_StartSound.Name = "button_StartSound";
+      this.button_StartSound.Size = new System.Drawing.Size(41, 23);
+      this.button_StartSound.TabIndex = 10;
+      this.button_StartSound.Text = "...";
+      this.button_StartSound.UseVisualStyleBackColor = true;
+      this.button_StartSound.Click += new System.EventHandler(this.button_StartSound_Click);
       // 
       // ErrorSound
       // 

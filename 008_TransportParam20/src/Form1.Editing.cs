@@ -410,27 +410,27 @@ namespace TransportParam_2_0
             }
         }
 
-        private void button10_Click(object sender, EventArgs e)
+        private void button_WarningSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(WarningSound);
         }
 
-        private void button11_Click(object sender, EventArgs e)
+        private void button_ErrorSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(ErrorSound);
         }
 
-        private void button7_Click(object sender, EventArgs e)
+        private void button_StartSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(StartSound);
         }
 
-        private void button8_Click(object sender, EventArgs e)
+        private void button_StopSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(StopSound);
         }
 
-        private void button9_Click(object sender, EventArgs e)
+        private void button_NotificationSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(NotificationSound);
         }

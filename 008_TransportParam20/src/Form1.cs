@@ -114,11 +114,11 @@ namespace TransportParam_2_0
         private Label label15;
         private Panel Route2053;
         private Panel panel1;
-        private Button button11;
-        private Button button10;
-        private Button button9;
-        private Button button8;
-        private Button button7;
+        private Button button_ErrorSound;
+        private Button button_WarningSound;
+        private Button button_NotificationSound;
+        private Button button_StopSound;
+        private Button button_StartSound;
         private TextBox ErrorSound;
         private TextBox WarningSound;
         private TextBox NotificationSound;
