@@ -6,9 +6,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Resources;
-using InformaticsEnabledType;
-using VRegAccess;
-using UndeclaredParameter;
 
 
 namespace TransportParam_2_0
@@ -17,10 +14,9 @@ namespace TransportParam_2_0
     {
         private string GetRouteDescription(int routetype)
         {
-            object cur, att;
-            foreach (var item in TPConstants.RouteTemplates)
+            object att;
+            foreach (var cur in TPConstants.RouteTemplates)
             {
-                cur = item;
                 att = cur.GetType().GetCustomAttributes(false)[0];
                 if (Convert.ToInt32(att.GetType().GetField("routeType").GetValue(att)) == routetype)
                     return cur.GetType().GetProperty("Description").GetValue(cur, null).ToString();
@@ -235,16 +231,14 @@ namespace TransportParam_2_0
             li.Add(FormatOut);
             li.Add(SignIn);
             li.Add(SignOut);
-            List<CheckBox> li1 = li;
             string[] routes;
-            int count = 0;
             try
             {
-                SetOptionsCheckbox(Convert.ToInt32(r.GetType().GetProperty("Options").GetValue(r, null)), count, li1);
+                SetOptionsCheckbox(Convert.ToInt32(r.GetType().GetProperty("Options").GetValue(r, null)), 0, li);
             }
             catch (NullReferenceException)
             {
-                SetOptionsCheckbox(0x0F, count, li1);
+                SetOptionsCheckbox(0x0F, 0, li);
             }
             ArchiveIn.Items.Clear();
             ArchiveOut.Items.Clear();
@@ -443,7 +437,7 @@ namespace TransportParam_2_0
         {
             try
             {
-                Transport2.SelectedIndex = (int)val[0];
+                Transport2.SelectedIndex = val[0];
                 switch (val[3])
                 {
                     case 128:
@@ -540,7 +534,7 @@ namespace TransportParam_2_0
                 textBox_RouteDescription.Text = r.GetType().GetProperty("Description").GetValue(r, null).ToString();
         }
 
-        private void toolStripMenuItem6_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_CopyRoute_Click(object sender, EventArgs e)
         {
             if (changed)
             {
@@ -553,14 +547,14 @@ namespace TransportParam_2_0
                 }
                
             }
-            DataGridView dgv = SetDataGrid(Program.UseMF);
+            DataGridView dgv = GetDataGrid(Program.UseMF);
             if (dgv.SelectedRows.Count == 0) return;
             Program.buffer =  GetRouteBySelection(dgv.SelectedRows[0].Cells[0].Value.ToString(), Convert.ToInt32(dgv.SelectedRows[0].Cells[1].Value));
             SetRoute RC = new SetRoute(this, 2, dgv.SelectedRows[0].Index, Program.UseMF);
             RC.Show();
         }
 
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_CopyContents_Click(object sender, EventArgs e)
         {
             if (changed)
             {
@@ -572,12 +566,11 @@ namespace TransportParam_2_0
                     ShowData(Program.UseMF);
                 }
             }
-            DataGridView dgv = SetDataGrid(Program.UseMF);
             Program.buffer = GetRouteBySelection(Program.RouteName, Program.RouteType);
-            toolStripMenuItem5.Visible = true;
+            toolStripMenuItem_PasteContents.Visible = true;
         }
 
-        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_PasteContents_Click(object sender, EventArgs e)
         {
             DialogResult rslt;
             MessageBoxButtons MBB = MessageBoxButtons.YesNo;
@@ -599,8 +592,6 @@ namespace TransportParam_2_0
                 }
                 if (GetRouteType(cur) == GetRouteType(Program.buffer))
                 {
-                    PropertyInfo[] pcLocal = cur.GetType().GetProperties();
-                    PropertyInfo[] pcServer = Program.buffer.GetType().GetProperties();
                     foreach (var item in cur.GetType().GetProperties())
                     {
                         if (!item.Name.Equals("Name"))//именно property
@@ -663,9 +654,9 @@ namespace TransportParam_2_0
                     changed = false;
                     ShowData(mf);
                     if (Program.UseMF)
-                        button13.Enabled = false;
+                        button_SaveMFRouteSettings.Enabled = false;
                     else button_SaveRouteSettings.Enabled = false;
-                    ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + SetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
+                    ApplicationLogRecord.SendLog(0, 0x2, "Изменен маршрут с именем " + GetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
                    
                 }
                 catch (Exception e)
@@ -673,7 +664,7 @@ namespace TransportParam_2_0
                     if (e is NullReferenceException)
                     {
                         ApplicationLogRecord.ShowErrorMessage(1, 3897688075, "Ошибка сохранения параметров маршрута", "Введенные значения некорректны, их не удалось сохранить");
-                        ApplicationLogRecord.SendLog(1, 3897688075, "Ошибка сохранения параметров маршрута. Не удалось изменить параметры для маршрута " + SetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
+                        ApplicationLogRecord.SendLog(1, 3897688075, "Ошибка сохранения параметров маршрута. Не удалось изменить параметры для маршрута " + GetDataGrid(mf).SelectedRows[0].Cells[0].Value.ToString());
                         return;
                     }
                     if (e is IOException)

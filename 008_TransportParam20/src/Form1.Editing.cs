@@ -326,7 +326,7 @@ namespace TransportParam_2_0
             }
         }
 
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_Save_Click(object sender, EventArgs e)
         {
             SaveRoute(Program.UseMF);
         }
@@ -361,7 +361,6 @@ namespace TransportParam_2_0
             {
                 string n = route.GetType().GetProperty("Name").GetValue(route, null).ToString();
                 string name1 = n.Substring(n.LastIndexOf("\\") + 1);
-                Object at = route.GetType().GetCustomAttributes(false)[0].GetType().GetField("routeType").GetValue(route.GetType().GetCustomAttributes(false)[0]);
                 if (name1.Equals(name, StringComparison.OrdinalIgnoreCase))
                 {
                     return route;
@@ -370,7 +369,7 @@ namespace TransportParam_2_0
             return null;
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_Delete_Click(object sender, EventArgs e)
         {
             DeleteRoute();
         }
@@ -385,7 +384,7 @@ namespace TransportParam_2_0
             return transportType;
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void toolStripMenuItem_Add_Click(object sender, EventArgs e)
         {
             if (changed)
             {
@@ -411,27 +410,27 @@ namespace TransportParam_2_0
             }
         }
 
-        private void button10_Click(object sender, EventArgs e)
+        private void button_WarningSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(WarningSound);
         }
 
-        private void button11_Click(object sender, EventArgs e)
+        private void button_ErrorSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(ErrorSound);
         }
 
-        private void button7_Click(object sender, EventArgs e)
+        private void button_StartSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(StartSound);
         }
 
-        private void button8_Click(object sender, EventArgs e)
+        private void button_StopSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(StopSound);
         }
 
-        private void button9_Click(object sender, EventArgs e)
+        private void button_NotificationSound_Click(object sender, EventArgs e)
         {
             SetSoundFile(NotificationSound);
         }
@@ -462,7 +461,7 @@ namespace TransportParam_2_0
         private void Auth2_CheckedChanged(object sender, EventArgs e)
         {
             changed = true;
-            button13.Enabled = true;
+            button_SaveMFRouteSettings.Enabled = true;
             button_SaveRouteSettings.Enabled = true;
             if (Auth2.Checked)
             {
@@ -478,7 +477,7 @@ namespace TransportParam_2_0
         private void Crypt2_CheckedChanged(object sender, EventArgs e)
         {
             changed = true;
-            button13.Enabled = true;
+            button_SaveMFRouteSettings.Enabled = true;
             button_SaveRouteSettings.Enabled = true;
             if (Crypt2.Checked)
             {
@@ -493,7 +492,7 @@ namespace TransportParam_2_0
 
         private void dataGridView1_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            DataGridView dgv = SetDataGrid(Program.UseMF);
+            DataGridView dgv = GetDataGrid(Program.UseMF);
             if (e.RowIndex >=0)
             {
                 dgv.Rows[e.RowIndex].Selected = true;
@@ -504,7 +503,7 @@ namespace TransportParam_2_0
             }
         }
 
-        private DataGridView SetDataGrid(bool mf)
+        private DataGridView GetDataGrid(bool mf)
         {
             if (mf) return dataGridView2;
             else return dataGridView1;
@@ -522,7 +521,7 @@ namespace TransportParam_2_0
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void SaveRouter_Click(object sender, EventArgs e)
         {
             SaveRouterValues();
         }
@@ -645,7 +644,7 @@ namespace TransportParam_2_0
         private void MQSType2_SelectedIndexChanged(object sender, EventArgs e)
         {
             changed = true; 
-            if (Program.UseMF) button13.Enabled = true;
+            if (Program.UseMF) button_SaveMFRouteSettings.Enabled = true;
             else button_SaveRouteSettings.Enabled = true;
             if (MQSType2.SelectedIndex == 0)
             {
@@ -666,7 +665,7 @@ namespace TransportParam_2_0
         private void SignChanged(object sender, EventArgs e)
         {
             changed = true;
-            if (Program.UseMF) button13.Enabled = true;
+            if (Program.UseMF) button_SaveMFRouteSettings.Enabled = true;
             else button_SaveRouteSettings.Enabled = true;
             if (FormatIn.Checked) SignIn.Enabled = true;
             else
@@ -685,7 +684,7 @@ namespace TransportParam_2_0
         private void ValueChanged(object sender, EventArgs e)
         {
             changed = true;
-            if (Program.UseMF) button13.Enabled = true;
+            if (Program.UseMF) button_SaveMFRouteSettings.Enabled = true;
             else button_SaveRouteSettings.Enabled = true;
         }
 
@@ -803,7 +802,7 @@ namespace TransportParam_2_0
             if (cyl.Checked) trk.Checked = false;
             else trk.Checked = true;
             changed = true;
-            button13.Enabled = true;
+            button_SaveMFRouteSettings.Enabled = true;
         }
 
         private void TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -817,7 +816,7 @@ namespace TransportParam_2_0
             if (trk.Checked) cyl.Checked = false;
             else cyl.Checked = true;
             changed = true;
-            button13.Enabled = true;
+            button_SaveMFRouteSettings.Enabled = true;
         }
     }
 }
