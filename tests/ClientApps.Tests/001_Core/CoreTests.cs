@@ -157,15 +157,15 @@ namespace ClientApps.Tests.Core
         public void XmlSerializer_RoundTripsFileAndString_BadInputGivesDefault()
         {
             var file = Path.GetTempFileName();
-            xmlSerializerHelper.XmlSerializeToFile(new Doc { Name = "БИСС", Size = 3 }, file);
-            Assert.Equal("БИСС", xmlSerializerHelper.XmlDeserializeFromFile<Doc>(file).Name);
-            var text = xmlSerializerHelper.XmlSerializeToString(new Doc { Size = 9 });
-            Assert.Equal(9, xmlSerializerHelper.XmlDeserializeFromString<Doc>(text).Size);
-            Assert.Null(xmlSerializerHelper.XmlDeserializeFromString<Doc>("<!DOCTYPE x [<!ENTITY e 'y'>]><Doc/>"));
-            Assert.Null(xmlSerializerHelper.XmlDeserializeFromFile<Doc>(file + ".none"));
+            XmlSerializerHelper.XmlSerializeToFile(new Doc { Name = "БИСС", Size = 3 }, file);
+            Assert.Equal("БИСС", XmlSerializerHelper.XmlDeserializeFromFile<Doc>(file).Name);
+            var text = XmlSerializerHelper.XmlSerializeToString(new Doc { Size = 9 });
+            Assert.Equal(9, XmlSerializerHelper.XmlDeserializeFromString<Doc>(text).Size);
+            Assert.Null(XmlSerializerHelper.XmlDeserializeFromString<Doc>("<!DOCTYPE x [<!ENTITY e 'y'>]><Doc/>"));
+            Assert.Null(XmlSerializerHelper.XmlDeserializeFromFile<Doc>(file + ".none"));
             using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))   // файл открыт другим только на чтение
-                Assert.Equal("БИСС", xmlSerializerHelper.XmlDeserializeFromFile<Doc>(file).Name);
-            Assert.Throws<DirectoryNotFoundException>(() => xmlSerializerHelper.XmlSerializeToFile(new Doc(), Path.Combine(file + ".none", "doc.xml")));
+                Assert.Equal("БИСС", XmlSerializerHelper.XmlDeserializeFromFile<Doc>(file).Name);
+            Assert.Throws<DirectoryNotFoundException>(() => XmlSerializerHelper.XmlSerializeToFile(new Doc(), Path.Combine(file + ".none", "doc.xml")));
         }
 
         [Fact]

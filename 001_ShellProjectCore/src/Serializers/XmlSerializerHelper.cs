@@ -4,7 +4,7 @@ using System.Xml;
 using System.Xml.Serialization;
 
 namespace ZenroTo.Core.Serializers {
-	public class xmlSerializerHelper {
+	public class XmlSerializerHelper {
 		private static XmlReaderSettings SafeReaderSettings() {
 			return new XmlReaderSettings {DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null};
 		}

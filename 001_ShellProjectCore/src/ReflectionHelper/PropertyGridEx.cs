@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 namespace ZenroTo.Core.ReflectionHelper {
-	public static class PropertyGrigEx {
+	public static class PropertyGridEx {
 		public static void SetFieldVisible(this PropertyGrid grid, string field, bool visible) {
 			// get all the properties
 			PropertyDescriptor pd = TypeDescriptor.GetProperties(grid.SelectedObject.GetType())[field];
