@@ -21,8 +21,8 @@ namespace ZenroTo.Core.Event {
 
 		private Logging() {}
 
-		public void Initialize(string source, string errorBoxCpation) {
-			_caption = errorBoxCpation;
+		public void Initialize(string source, string errorBoxCaption) {
+			_caption = errorBoxCaption;
 			_Source = source;
 
 			if (!EventLog.SourceExists(source)) {

@@ -75,7 +75,7 @@ namespace ZenroTo.Core.UI
         /// Открытие MessageBox TopMost 
         /// с возможностью задать детали
         /// </summary>
-        public static void ShowWarninge(string text, params string[] details)
+        public static void ShowWarning(string text, params string[] details)
         {
             InnerShow(MessageBoxIcon.Exclamation, text, details);
         }
@@ -85,7 +85,7 @@ namespace ZenroTo.Core.UI
         /// Открытие MessageBox TopMost 
         /// с возможностью задать детали
         /// </summary>
-        public static void ShowWarninge(string text, string caption, params string[] details)
+        public static void ShowWarning(string text, string caption, params string[] details)
         {
             InnerShow(MessageBoxIcon.Exclamation, text, caption, details);
         }
