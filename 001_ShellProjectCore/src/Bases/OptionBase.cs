@@ -38,8 +38,7 @@ namespace ZenroTo.Core.Bases {
 
 		public T Get<T>() {
 			try {
-				T val = (T) OptionsKey.GetValueEx(Name);
-				return val;
+				return (T) OptionsKey.GetValueEx(Name);
 			} catch (Exception) {
 				return default(T);
 			}
@@ -65,8 +64,7 @@ namespace ZenroTo.Core.Bases {
 	public static class LazyOptionsExtension {
 		public static T GetValue<T>(this Lazy<OptionBase> type) {
 			try {
-				var value = type.Value.Get<T>();
-				return value;
+				return type.Value.Get<T>();
 			} catch (Exception ex) {
 				Logging.Instance.Put(ex);
 				return default(T);

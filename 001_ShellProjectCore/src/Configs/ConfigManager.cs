@@ -51,7 +51,7 @@ namespace ZenroTo.Core.Configs {
 					} else
 						throw new ArgumentNullException(
 							String.Format("Cann't find 'userSettings' section in {0}", config.FilePath));
-				} ;
+				}
 			} catch (Exception ex) {
 				settings.Reload();
 				Logging.Instance.Put(ex);

@@ -20,8 +20,7 @@ namespace ZenroTo.Core.Extensions {
 				throw new ArgumentNullException(tos);
 
 			var key = Core.RegistryHelper.RegGetter.OpenSubKey(baseKey, tos, writable);
-			bool isKeyExist = key != null;
-			return isKeyExist;
+			return key != null;
 		}
 
 		private static RegistryKey OpenSubKeyEx(this RegistryKey key, string name, bool writable) {

@@ -20,7 +20,7 @@ namespace ZenroTo.Core.ProcessEx {
 						if (process.Responding || Type.GetType("Mono.Runtime") != null) { // Mono: Responding всегда false
 							IntPtr hWnd = process.MainWindowHandle;
 							if (hWnd != IntPtr.Zero) {
-								WindowsNative.ShowWindow(hWnd, ZenroTo.Wrapper.WinApi.WindowsNative.SW.SW_SHOWNORMAL);
+								WindowsNative.ShowWindow(hWnd, WindowsNative.SW.SW_SHOWNORMAL);
 								WindowsNative.SetForegroundWindow(hWnd);
 							}
 							Process.GetCurrentProcess().Kill();

@@ -18,8 +18,7 @@ namespace ZenroTo.Core.RegistryHelper {
 				throw new ArgumentNullException(tos);
 
 			var key = OpenSubKey(baseKey, tos, writable);
-			bool isKeyExist = key != null;
-			return isKeyExist;
+			return key != null;
 		}
 
 		public static RegistryKey OpenSubKey(RegistryKey key, string name, bool writable) {
