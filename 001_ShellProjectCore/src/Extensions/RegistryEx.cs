@@ -15,11 +15,11 @@ namespace ZenroTo.Core.Extensions {
 			return registryKey;
 		}
 
-		public static bool IsKeyExistEx(this RegistryKey baseKey, string tos, bool writable = false) {
+		public static bool IsKeyExistEx(this RegistryKey baseKey, string name, bool writable = false) {
 			if (baseKey == null)
-				throw new ArgumentNullException(tos);
+				throw new ArgumentNullException(name);
 
-			var key = Core.RegistryHelper.RegGetter.OpenSubKey(baseKey, tos, writable);
+			var key = Core.RegistryHelper.RegGetter.OpenSubKey(baseKey, name, writable);
 			return key != null;
 		}
 

@@ -13,11 +13,11 @@ namespace ZenroTo.Core.RegistryHelper {
 			return rk_base;
 		}
 		  
-		public static bool IsKeyExist(RegistryKey baseKey, string tos, bool writable = false) {
+		public static bool IsKeyExist(RegistryKey baseKey, string name, bool writable = false) {
 			if (baseKey == null)
-				throw new ArgumentNullException(tos);
+				throw new ArgumentNullException(name);
 
-			var key = OpenSubKey(baseKey, tos, writable);
+			var key = OpenSubKey(baseKey, name, writable);
 			return key != null;
 		}
 
