@@ -16,11 +16,11 @@ namespace ZenroTo.Core.Configs {
 			string assemblyPath = assembly.Location;
 
 			PropertyInfo[] properties = settings.GetType().GetProperties();
-			List<string> allpropertyname = new List<string>();
+			List<string> propertyNames = new List<string>();
 			foreach (var propertyInfo in properties) {
 				if (propertyInfo.Module.Name == Path.GetFileName(assemblyPath))
 					if (propertyInfo.CanWrite)
-						allpropertyname.Add(propertyInfo.Name);
+						propertyNames.Add(propertyInfo.Name);
 			}
 
 			try {
@@ -30,16 +30,16 @@ namespace ZenroTo.Core.Configs {
 					var sect = section.Sections[sectionName];
 					if (sect != null) {
 						ClientSettingsSection csec = (ClientSettingsSection) sect;
-						foreach (var propertyName in allpropertyname) {
+						foreach (var propertyName in propertyNames) {
 							var item = csec.Settings.Get(propertyName);
 							if (item != null) {
 								string resultStr = item.Value.ValueXml.InnerText;
 								Type propType = settings.Properties[propertyName].PropertyType;
 
 								if (!String.IsNullOrEmpty(resultStr)) {
-									var object_converted_from_string = Convert.ChangeType(resultStr, propType);
-									if (object_converted_from_string != null)
-										settings[propertyName] = object_converted_from_string;
+									var convertedValue = Convert.ChangeType(resultStr, propType);
+									if (convertedValue != null)
+										settings[propertyName] = convertedValue;
 									else
 										Logging.Instance.Put(new InvalidCastException(
 											String.Format("Cann't cast {0} to {1}", propertyName, propType.ToString())));

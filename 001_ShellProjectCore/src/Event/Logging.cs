@@ -9,7 +9,7 @@ namespace ZenroTo.Core.Event {
 	public class Logging {
 		private const string EventLogName = "NORNELINEvents";
 		private string _caption;
-		private string _Source;
+		private string _source;
 		private bool isInitialized;
 
 		private static readonly Lazy<Logging> lazy =
@@ -23,7 +23,7 @@ namespace ZenroTo.Core.Event {
 
 		public void Initialize(string source, string errorBoxCaption) {
 			_caption = errorBoxCaption;
-			_Source = source;
+			_source = source;
 
 			if (!EventLog.SourceExists(source)) {
 				EventLog.CreateEventSource(source, EventLogName);
@@ -89,7 +89,7 @@ namespace ZenroTo.Core.Event {
 				(str, next) => string.Format("{0}\n{1}", str, next));
 
 			lock (this) {
-				EventLog.WriteEntry(_Source, fulltext, type);
+				EventLog.WriteEntry(_source, fulltext, type);
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace ZenroTo.Core.Event {
 				(str, next) => string.Format("{0}\n{1}", str, next));
 
 			lock (this) {
-				EventLog.WriteEntry(_Source, fulltext, type);
+				EventLog.WriteEntry(_source, fulltext, type);
 			}
 		}
 

@@ -15,7 +15,7 @@ namespace ZenroTo.Core.WMI
         ///     Шаблоны запроса идентификаторов процесса
         /// </summary>
         private static string _pidQueryTemplate = "Select ProcessId From Win32_Process Where CommandLine Like \"\\\"{0}\\\"\" OR CommandLine Like \"\\\"{0}\\\" \"";
-        private static string _pidQueryTemplatewArgs = "Select ProcessId From Win32_Process Where CommandLine Like \"\\\"{0}\\\" {1}\" OR CommandLine Like \"\\\"{0}\\\" {1} \"";
+        private static string _pidQueryTemplateWithArgs = "Select ProcessId From Win32_Process Where CommandLine Like \"\\\"{0}\\\" {1}\" OR CommandLine Like \"\\\"{0}\\\" {1} \"";
 
         /// <summary>
         ///     Получение списка пид процесса по командной строке
@@ -25,7 +25,7 @@ namespace ZenroTo.Core.WMI
         {
             lock (_synchroot)
             {
-                var query = string.IsNullOrEmpty(executeArguments) ? string.Format(_pidQueryTemplate, EscapeWql(executeFile.Replace('\\', '%'))) : string.Format(_pidQueryTemplatewArgs, EscapeWql(executeFile.Replace('\\', '%')), EscapeWql(executeArguments.Replace('\\', '%')));
+                var query = string.IsNullOrEmpty(executeArguments) ? string.Format(_pidQueryTemplate, EscapeWql(executeFile.Replace('\\', '%'))) : string.Format(_pidQueryTemplateWithArgs, EscapeWql(executeFile.Replace('\\', '%')), EscapeWql(executeArguments.Replace('\\', '%')));
 
                 using (var searcher = new ManagementObjectSearcher(query))
                 {
@@ -33,7 +33,7 @@ namespace ZenroTo.Core.WMI
                     {
                         return searcher.Get()
                                        .Cast<ManagementObject>()
-                                       .Select(service => service["ProcessId"])
+                                       .Select(process => process["ProcessId"])
                                        .Select(n => int.Parse(n.ToString()))
                                        .ToList();
                     }
