@@ -23,16 +23,6 @@ namespace ZenroTo.Core.Extensions {
 			return key != null;
 		}
 
-		private static RegistryKey OpenSubKeyEx(this RegistryKey key, string name, bool writable) {
-			if (key == null)
-				throw new ArgumentNullException(name);
-			try {
-				return key.OpenSubKey(name, writable);
-			} catch (Exception) {
-				return null;
-			}
-		}
-
 		public static object GetValueEx(this RegistryKey key, string name) {
 			if (key == null)
 				return null;
