@@ -15,23 +15,12 @@ namespace ZenroTo.Core.Extensions {
 			return registryKey;
 		}
 
-		public static bool IsKeyExistEx(this RegistryKey baseKey, string tos, bool writable = false) {
+		public static bool IsKeyExistEx(this RegistryKey baseKey, string name, bool writable = false) {
 			if (baseKey == null)
-				throw new ArgumentNullException(tos);
-
-			var key = Core.RegistryHelper.RegGetter.OpenSubKey(baseKey, tos, writable);
-			bool isKeyExist = key != null;
-			return isKeyExist;
-		}
-
-		private static RegistryKey OpenSubKeyEx(this RegistryKey key, string name, bool writable) {
-			if (key == null)
 				throw new ArgumentNullException(name);
-			try {
-				return key.OpenSubKey(name, writable);
-			} catch (Exception) {
-				return null;
-			}
+
+			var key = Core.RegistryHelper.RegGetter.OpenSubKey(baseKey, name, writable);
+			return key != null;
 		}
 
 		public static object GetValueEx(this RegistryKey key, string name) {

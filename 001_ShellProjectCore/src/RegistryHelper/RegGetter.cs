@@ -13,13 +13,12 @@ namespace ZenroTo.Core.RegistryHelper {
 			return rk_base;
 		}
 		  
-		public static bool IsKeyExist(RegistryKey baseKey, string tos, bool writable = false) {
+		public static bool IsKeyExist(RegistryKey baseKey, string name, bool writable = false) {
 			if (baseKey == null)
-				throw new ArgumentNullException(tos);
+				throw new ArgumentNullException(name);
 
-			var key = OpenSubKey(baseKey, tos, writable);
-			bool isKeyExist = key != null;
-			return isKeyExist;
+			var key = OpenSubKey(baseKey, name, writable);
+			return key != null;
 		}
 
 		public static RegistryKey OpenSubKey(RegistryKey key, string name, bool writable) {
